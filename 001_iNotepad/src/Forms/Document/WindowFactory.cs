@@ -1,0 +1,747 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+
+namespace iNotepad.Forms.Document
+{
+    public class WindowFactory
+    {
+        private int maxPage;
+        /// <summary>
+        /// The owner form is held weakly, so this factory does not keep the main window alive.
+        /// After that form is collected, MainWindow returns null and every method that walks
+        /// MdiChildren or shows into MainPanel throws.
+        /// </summary>
+        private WeakReference mainWindow;
+
+        public WindowFactory(frmMain OwnerWindow)
+        {
+            this.maxPage = 0;
+            this.MainWindow = OwnerWindow;
+        }
+
+        private int MaxPage
+        {
+            get
+            {
+                // Pre-increment on every read: the first untitled document gets 1, the next 2, and
+                // so on. Reading this property anywhere else consumes a number, so only read it
+                // when a title is actually assigned.
+                return (this.maxPage = this.maxPage + 1);
+            }
+        }
+
+        public frmMain MainWindow
+        {
+            internal get
+            {
+                // Returns null once the target has been collected, or if the stored form was null.
+                return (this.mainWindow.Target as frmMain);
+            }
+            set
+            {
+                this.mainWindow = new WeakReference(value);
+            }
+        }
+
+        public bool NewWindow()
+        {
+            bool flag = false;
+            try
+            {
+                Window window = new Window();
+                window.Title = string.Format(ResourceHelper.GetString("SDocumentTitle"), this.MaxPage);
+                window.Show(this.MainWindow.MainPanel);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        /// <summary>
+        /// Trims the name and always checks for an already open tab before opening a new one.
+        /// </summary>
+        public bool NewWindow(string Filename)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            return this.NewWindow(Filename.Trim(), true);
+        }
+
+        public bool NewWindow(string Filename, bool CheckReopened)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string path = Filename.Trim();
+            // A missing path does not fail. It opens an empty untitled Window instead, so callers
+            // get true for a file that does not exist.
+            if (!File.Exists(path))
+            {
+                return this.NewWindow();
+            }
+            try
+            {
+                if (CheckReopened)
+                {
+                    // Every MDI child is cast straight to Window. A child of any other form type
+                    // throws InvalidCastException, which the catch below only logs; routing by
+                    // extension still runs afterwards, so a duplicate tab may open.
+                    foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                    {
+                        Window window = (Window)form;
+                        // Matching lowercases both paths, so "C:\A.txt" and "c:\a.TXT" count as
+                        // the same open file. Any open document type matches here, unlike the
+                        // typed overloads, which match only their own viewer.
+                        if ((window != null) && (window.Filename.ToLower() == path.ToLower()))
+                        {
+                            window.BringToFront();
+                            return true;
+                        }
+                    }
+                }
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            try
+            {
+                // Routing goes by extension alone, compared in lower case. Anything not listed,
+                // including extensionless files, falls to the code and plain text editor.
+                switch (Path.GetExtension(path).ToLower())
+                {
+                    case ".swf":
+                        this.NewBrowser(path, string.Empty, CheckReopened);
+                        break;
+
+                    case ".bmp":
+                    case ".jpe":
+                    case ".jpg":
+                    case ".jpeg":
+                    case ".gif":
+                    case ".png":
+                    case ".ico":
+                    case ".tif":
+                    case ".tiff":
+                    case ".wmf":
+                    case ".jfif":
+                        this.NewPhoto(path, CheckReopened);
+                        break;
+
+                    case ".rtf":
+                        this.NewRTFEditor(path, CheckReopened);
+                        break;
+
+                    case ".doc":
+                    case ".docx":
+                    case ".xls":
+                    case ".xlsx":
+                    case ".ppt":
+                    case ".pptx":
+                    case ".pdf":
+                        // Office and PDF files are handed to the shell's associated program, and
+                        // no tab is created. This counts as success even though the application
+                        // never tracks the document.
+                        Process.Start(path);
+                        break;
+
+                    default:
+                        this.NewEditor(path, CheckReopened);
+                        break;
+                }
+                // This is reached even when the typed opener returned false, because those return
+                // values are ignored. Only an exception escaping the switch makes this method
+                // report failure.
+                flag = true;
+            }
+            catch (Exception exception2)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception2.Message);
+            }
+            return flag;
+        }
+
+        public bool NewEditor()
+        {
+            bool flag = false;
+            try
+            {
+                Editor editor = new Editor();
+                editor.Title = string.Format(ResourceHelper.GetString("SDocumentTitle"), this.MaxPage);
+                // The tooltip copies TabText after Title is set, so assigning Title must already
+                // have updated TabText for the tooltip to show the new name.
+                editor.ToolTipText = editor.TabText;
+                editor.Show(this.MainWindow.MainPanel);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewEditor(string Filename)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string fileName = Filename.Trim();
+            // Unlike NewWindow, the editor overloads return false for a missing file rather than
+            // opening a blank document.
+            if (!File.Exists(fileName))
+            {
+                return flag;
+            }
+            try
+            {
+                Editor editor = new Editor();
+                editor.Open(fileName);
+                editor.Show(this.MainWindow.MainPanel);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewEditor(string Filename, int LineNumber)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string fileName = Filename.Trim();
+            if (!File.Exists(fileName))
+            {
+                return flag;
+            }
+            try
+            {
+                Editor editor = new Editor();
+                editor.Open(fileName);
+                editor.Show(this.MainWindow.MainPanel);
+                // GotoLine runs after Show, so the editor is already on the dock panel when it
+                // moves to the line.
+                editor.GotoLine(LineNumber);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewEditor(string Filename, bool CheckReopened)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string path = Filename.Trim();
+            if (!File.Exists(path))
+            {
+                return flag;
+            }
+            try
+            {
+                if (CheckReopened)
+                {
+                    foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                    {
+                        Window window = (Window)form;
+                        if ((window is Editor) && (window.Filename.ToLower() == path.ToLower()))
+                        {
+                            window.BringToFront();
+                            return true;
+                        }
+                    }
+                }
+                // Delegates to the single-argument overload, which trims and checks existence
+                // again; the path is already trimmed, so the repeat is harmless.
+                return this.NewEditor(path);
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewEditor(string Filename, bool CheckReopened, int LineNumber)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string path = Filename.Trim();
+            if (!File.Exists(path))
+            {
+                return flag;
+            }
+            try
+            {
+                if (CheckReopened)
+                {
+                    foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                    {
+                        Window window = (Window)form;
+                        if ((window is Editor) && (window.Filename.ToLower() == path.ToLower()))
+                        {
+                            window.BringToFront();
+                            (window as Editor).GotoLine(LineNumber);
+                            return true;
+                        }
+                    }
+                }
+                return this.NewEditor(path, LineNumber);
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewEditor(string Filename, bool CheckReopened, int LineNumber, int Column, string SelectedText)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string fileName = Filename.Trim();
+            if (!File.Exists(fileName))
+            {
+                return flag;
+            }
+            try
+            {
+                if (CheckReopened)
+                {
+                    foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                    {
+                        Window window = (Window)form;
+                        // This overload compares with OrdinalIgnoreCase instead of lowercasing
+                        // both strings. Both give the same result for ordinary paths.
+                        if ((window is Editor) && (string.Compare(window.Filename, fileName, StringComparison.OrdinalIgnoreCase) == 0))
+                        {
+                            window.BringToFront();
+                            (window as Editor).SetSelected(LineNumber, Column, SelectedText);
+                            return true;
+                        }
+                    }
+                }
+                Editor editor = new Editor();
+                editor.Open(fileName);
+                editor.Show(this.MainWindow.MainPanel);
+                editor.SetSelected(LineNumber, Column, SelectedText);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewRTFEditor()
+        {
+            bool flag = false;
+            try
+            {
+                RTFEditor editor = new RTFEditor(this.MainWindow);
+                editor.Title = string.Format(ResourceHelper.GetString("SDocumentTitle"), this.MaxPage);
+                editor.ToolTipText = editor.TabText;
+                editor.Show(this.MainWindow.MainPanel);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewRTFEditor(string Filename)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string fileName = Filename.Trim();
+            if (!File.Exists(fileName))
+            {
+                return flag;
+            }
+            try
+            {
+                RTFEditor editor = new RTFEditor(this.MainWindow);
+                editor.Open(fileName);
+                editor.Show(this.MainWindow.MainPanel);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewRTFEditor(string Filename, bool CheckReopened)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string path = Filename.Trim();
+            if (!File.Exists(path))
+            {
+                return flag;
+            }
+            try
+            {
+                if (CheckReopened)
+                {
+                    foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                    {
+                        Window window = (Window)form;
+                        if ((window is RTFEditor) && (window.Filename.ToLower() == path.ToLower()))
+                        {
+                            window.BringToFront();
+                            return true;
+                        }
+                    }
+                }
+                return this.NewRTFEditor(path);
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewBrowser(string URLInfo, string TextInfo, bool CheckReopened)
+        {
+            bool flag = false;
+            try
+            {
+                // Reuse applies only to a non-empty URL. Content given as text is never matched
+                // against open tabs.
+                if (CheckReopened && !string.IsNullOrEmpty(URLInfo))
+                {
+                    foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                    {
+                        Window window = (Window)form;
+                        if ((window is Browser) && (string.Compare((window as Browser).URL, URLInfo.Trim(), StringComparison.OrdinalIgnoreCase) == 0))
+                        {
+                            (window as Browser).Navigate(URLInfo.Trim());
+                            window.Title = URLInfo.Trim();
+                            window.BringToFront();
+                            return true;
+                        }
+                    }
+                }
+                // An empty, whitespace-only or about:blank URL falls through to the text branch.
+                if ((URLInfo != null) && ((URLInfo.Trim().Length > 0) && (URLInfo.Trim().ToLower() != "about:blank")))
+                {
+                    Browser browser = new Browser(this.MainWindow);
+                    browser.Navigate(URLInfo.Trim());
+                    browser.Show(this.MainWindow.MainPanel);
+                    flag = true;
+                }
+                else if (TextInfo.Length > 0)
+                {
+                    Browser browser2 = new Browser(this.MainWindow);
+                    browser2.NavigateText(TextInfo);
+                    browser2.Show(this.MainWindow.MainPanel);
+                    flag = true;
+                }
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewPhoto()
+        {
+            bool flag = false;
+            try
+            {
+                Photo photo = new Photo();
+                photo.Show(this.MainWindow.MainPanel);
+                // With no file given, the new photo tab is filled with a screen capture. It is
+                // shown first so the tab exists before the capture is taken.
+                photo.CaptureScreen();
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewPhoto(string Filename, bool CheckReopened)
+        {
+            bool flag = false;
+            if (string.IsNullOrEmpty(Filename))
+            {
+                return flag;
+            }
+            string fileName = Filename.Trim();
+            // The length test cannot be true after IsNullOrEmpty unless the name was whitespace
+            // only. In that case File.Exists would return false anyway.
+            if ((fileName.Length <= 0) || !File.Exists(fileName))
+            {
+                return false;
+            }
+            try
+            {
+                if (CheckReopened)
+                {
+                    foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                    {
+                        Window window = (Window)form;
+                        if ((window is Photo) && (window.Filename.ToLower() == fileName.ToLower()))
+                        {
+                            window.BringToFront();
+                            return true;
+                        }
+                    }
+                }
+                Photo photo = new Photo();
+                photo.Open(fileName);
+                photo.Show(this.MainWindow.MainPanel);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool NewDifference(string LeftFilename, string RightFilename)
+        {
+            bool flag = false;
+            // Only null is rejected; empty or nonexistent names pass through to Difference.Open.
+            if ((LeftFilename == null) || (RightFilename == null))
+            {
+                return flag;
+            }
+            string leftFilename = LeftFilename.Trim();
+            string rightFilename = RightFilename.Trim();
+            try
+            {
+                Difference difference = new Difference();
+                // Gives the comparison view the paths of every open document that has a file name,
+                // for example so another file can be picked to compare. Untitled tabs have no name
+                // and are skipped.
+                foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+                {
+                    if (form is Window)
+                    {
+                        string filename = (form as Window).Filename;
+                        if (!string.IsNullOrEmpty(filename))
+                        {
+                            difference.AllOpenFiles.Add(filename);
+                        }
+                    }
+                }
+                difference.Open(leftFilename, rightFilename);
+                difference.Show(this.MainWindow.MainPanel);
+                flag = true;
+            }
+            catch (Exception exception)
+            {
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
+            }
+            return flag;
+        }
+
+        public bool Save(Window ActiveWindow)
+        {
+            return ((ActiveWindow != null) && ActiveWindow.Save());
+        }
+
+        public bool SaveAs(Window ActiveWindow)
+        {
+            return ((ActiveWindow != null) && ActiveWindow.SaveAs());
+        }
+
+        public bool SaveAs(Editor ActiveEditor, iNotepad.Controls.DocumentType FileType)
+        {
+            return ((ActiveEditor != null) && ActiveEditor.SaveAs(FileType));
+        }
+
+        public bool SaveAll()
+        {
+            foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+            {
+                Window window = (Window)form;
+                // Stops at the first document whose save fails or is cancelled. Documents already
+                // saved stay saved, and later ones are not attempted.
+                if (!window.Save())
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public bool SaveSelectedText(Editor ActiveEditor)
+        {
+            return ((ActiveEditor != null) && ActiveEditor.SaveSeletedText());
+        }
+
+        public bool SaveSelectedText(RTFEditor ActiveEditor)
+        {
+            return ((ActiveEditor != null) && ActiveEditor.SaveSeletedText());
+        }
+
+        public bool Rename(Window ActiveWindow, string NewFilename)
+        {
+            return ((ActiveWindow != null) && ActiveWindow.Rename(NewFilename));
+        }
+
+        public void Print(Window ActiveWindow)
+        {
+            if (ActiveWindow != null)
+            {
+                ActiveWindow.Print();
+            }
+        }
+
+        public void PrintPreview(Window ActiveWindow)
+        {
+            if (ActiveWindow != null)
+            {
+                ActiveWindow.PrintPreview();
+            }
+        }
+
+        public void PrintSetting(Window ActiveWindow)
+        {
+            if (ActiveWindow != null)
+            {
+                ActiveWindow.PrintSetting();
+            }
+        }
+
+        public bool Close(Window ActiveWindow)
+        {
+            if (ActiveWindow == null)
+            {
+                return false;
+            }
+            // UnLoad runs first and decides whether closing may go ahead, for example after a
+            // prompt to save changes. The form closes only when it returns true.
+            bool flag = ActiveWindow.UnLoad();
+            if (flag)
+            {
+                ActiveWindow.Close();
+            }
+            return flag;
+        }
+
+        public bool Close(string Filename)
+        {
+            string path = Filename;
+            if (string.IsNullOrEmpty(path))
+            {
+                return false;
+            }
+            Window windowFromFilename = this.GetWindowFromFilename(path);
+            if (windowFromFilename == null)
+            {
+                return false;
+            }
+            // Unlike Close(Window), this only unloads the document and never calls Close on the
+            // form, so the tab stays open.
+            return windowFromFilename.UnLoad();
+        }
+
+        public bool CloseAll()
+        {
+            // MdiChildren returns an array, so closing forms while iterating does not disturb the
+            // loop. The first refusal stops the run, and documents already closed stay closed.
+            foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+            {
+                if (form is Window)
+                {
+                    if ((form as Window).UnLoad())
+                    {
+                        form.Close();
+                    }
+                    else
+                    {
+                        return false;
+                    }
+                }
+            }
+            return true;
+        }
+
+        public bool CloseAllButThis(Window ActiveWindow)
+        {
+            if (ActiveWindow == null)
+            {
+                return false;
+            }
+            foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+            {
+                Window window = (Window)form;
+                // Only UnLoad is called here and no form is closed, so other documents stay on
+                // screen. Unlike CloseAll, every child is cast straight to Window without a type
+                // check.
+                if (!window.Equals(ActiveWindow) && !window.UnLoad())
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        public Window GetWindowFromFilename(string Filename)
+        {
+            string path = Filename;
+            if (string.IsNullOrEmpty(path))
+            {
+                return null;
+            }
+            foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
+            {
+                Window window = (Window)form;
+                // Returns the first match by case-insensitive path, whatever the viewer type.
+                if ((window != null) && (window.Filename.ToLower() == path.ToLower()))
+                {
+                    return window;
+                }
+            }
+            return null;
+        }
+    }
+}
