@@ -1,0 +1,165 @@
+// Stand-in for a DockPanelSuite theme package: DockPanelSuite 3.1.1 shows no content until
+// DockPanel.Theme is set, and no theme package is served. PlainTheme is a plain ThemeBase that
+// supplies every factory the dock panel asks for and draws tabs, captions, auto-hide strips,
+// dock indicators and the drop outline simply in system colours.
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace WeifenLuo.WinFormsUI.Docking
+{
+    public class PlainTheme : ThemeBase
+    {
+        public PlainTheme()
+        {
+            Factory factory = new Factory();
+            Extender.DockPaneStripFactory = factory;
+            Extender.DockPaneCaptionFactory = factory;
+            Extender.AutoHideStripFactory = factory;
+            Extender.AutoHideWindowFactory = factory;
+            Extender.DockWindowFactory = factory;
+            Extender.DockPaneSplitterControlFactory = factory;
+            Extender.WindowSplitterControlFactory = factory;
+            Extender.DockIndicatorFactory = factory;
+            Extender.DockOutlineFactory = factory;
+            Extender.PaneIndicatorFactory = factory;
+            Extender.PanelIndicatorFactory = factory;
+        }
+
+        /// <summary>
+        /// Tab, caption and strip text is drawn with this helper so every part looks alike.
+        /// </summary>
+        internal static void DrawTab(Graphics g, Rectangle bounds, string text, Font font, bool active, bool vertical)
+        {
+            Color back = active ? SystemColors.Window : SystemColors.Control;
+            using (SolidBrush brush = new SolidBrush(back))
+                g.FillRectangle(brush, bounds);
+            g.DrawRectangle(SystemPens.ControlDark, bounds.X, bounds.Y, bounds.Width - 1, bounds.Height - 1);
+            if (bounds.Width <= 0 || bounds.Height <= 0)
+                return;
+            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap))
+            {
+                format.Alignment = StringAlignment.Center;
+                format.LineAlignment = StringAlignment.Center;
+                format.Trimming = StringTrimming.EllipsisCharacter;
+                if (!vertical)
+                {
+                    g.DrawString(text, font, SystemBrushes.ControlText, bounds, format);
+                    return;
+                }
+                // Vertical text is drawn level on a bitmap that is then turned a quarter clockwise.
+                using (Bitmap bitmap = new Bitmap(bounds.Height - 2, bounds.Width - 2))
+                {
+                    using (Graphics bg = Graphics.FromImage(bitmap))
+                    {
+                        bg.Clear(back);
+                        bg.DrawString(text, font, SystemBrushes.ControlText, new Rectangle(0, 0, bitmap.Width, bitmap.Height), format);
+                    }
+                    bitmap.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    g.DrawImageUnscaled(bitmap, bounds.X + 1, bounds.Y + 1);
+                }
+            }
+        }
+
+        internal static int TextLength(string text, Font font)
+        {
+            return TextRenderer.MeasureText(text ?? string.Empty, font).Width + 12;
+        }
+
+        private class Factory : DockPanelExtender.IDockPaneStripFactory, DockPanelExtender.IDockPaneCaptionFactory,
+            DockPanelExtender.IAutoHideStripFactory, DockPanelExtender.IAutoHideWindowFactory,
+            DockPanelExtender.IDockWindowFactory, DockPanelExtender.IDockPaneSplitterControlFactory,
+            DockPanelExtender.IWindowSplitterControlFactory, DockPanelExtender.IDockIndicatorFactory,
+            DockPanelExtender.IDockOutlineFactory, DockPanelExtender.IPaneIndicatorFactory,
+            DockPanelExtender.IPanelIndicatorFactory
+        {
+            public DockPaneStripBase CreateDockPaneStrip(DockPane pane) { return new PlainDockPaneStrip(pane); }
+            public DockPaneCaptionBase CreateDockPaneCaption(DockPane pane) { return new PlainDockPaneCaption(pane); }
+            public AutoHideStripBase CreateAutoHideStrip(DockPanel panel) { return new PlainAutoHideStrip(panel); }
+            public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new PlainAutoHideWindow(panel); }
+            public DockWindow CreateDockWindow(DockPanel dockPanel, DockState dockState) { return new PlainDockWindow(dockPanel, dockState); }
+            public DockPane.SplitterControlBase CreateSplitterControl(DockPane pane) { return new DockPane.SplitterControlBase(pane); }
+            public SplitterBase CreateSplitterControl(ISplitterHost host) { return new SplitterBase(); }
+            public DockPanel.DockDragHandler.DockIndicator CreateDockIndicator(DockPanel.DockDragHandler dockDragHandler) { return new DockPanel.DockDragHandler.DockIndicator(dockDragHandler); }
+            public DockOutlineBase CreateDockOutline() { return new PlainDockOutline(); }
+            public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return new PlainPaneIndicator(); }
+            public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return new PlainPanelIndicator(style); }
+        }
+
+        /// <summary>
+        /// The window that slides out from an auto-hide strip: the splitter on the side away
+        /// from the strip, the active pane in the rest.
+        /// </summary>
+        private class PlainAutoHideWindow : DockPanel.AutoHideWindowControl
+        {
+            public PlainAutoHideWindow(DockPanel dockPanel) : base(dockPanel) { }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                switch (DockState)
+                {
+                    case DockState.DockLeftAutoHide: m_splitter.Dock = DockStyle.Right; break;
+                    case DockState.DockRightAutoHide: m_splitter.Dock = DockStyle.Left; break;
+                    case DockState.DockTopAutoHide: m_splitter.Dock = DockStyle.Bottom; break;
+                    case DockState.DockBottomAutoHide: m_splitter.Dock = DockStyle.Top; break;
+                }
+                if (ActivePane != null)
+                    ActivePane.Bounds = DisplayingRectangle;
+                base.OnLayout(levent);
+            }
+        }
+
+        private class PlainDockWindow : DockWindow
+        {
+            public PlainDockWindow(DockPanel dockPanel, DockState dockState) : base(dockPanel, dockState) { }
+
+            protected override void OnLayout(LayoutEventArgs levent)
+            {
+                base.OnLayout(levent);
+                PlaceMdiClient();
+            }
+
+            protected override void OnLocationChanged(System.EventArgs e)
+            {
+                base.OnLocationChanged(e);
+                PlaceMdiClient();
+            }
+
+            /// <summary>
+            /// With DockingMdi the form's MdiClient fills the form behind the dock panel, and the
+            /// panel's Region leaves a hole over the document area. Mono does not cut child
+            /// windows to their Region, so there the MdiClient is put over the document area,
+            /// below the document tabs, just above the dock panel.
+            /// </summary>
+            private void PlaceMdiClient()
+            {
+                if (DockState != DockState.Document || DockPanel.DocumentStyle != DocumentStyle.DockingMdi
+                    || System.Type.GetType("Mono.Runtime") == null || DockPanel.Parent == null)
+                    return;
+                Control parent = DockPanel.Parent;
+                foreach (Control control in parent.Controls)
+                {
+                    MdiClient client = control as MdiClient;
+                    if (client == null)
+                        continue;
+                    Rectangle bounds = Bounds;
+                    bounds.Offset(DockPanel.Location);
+                    foreach (Control strip in VisibleNestedPanes.Count > 0 ? VisibleNestedPanes[0].Controls : Controls)
+                    {
+                        if (strip is DockPaneStripBase)
+                        {
+                            bounds.Y += strip.Bottom + strip.Parent.Top;
+                            bounds.Height -= strip.Bottom + strip.Parent.Top;
+                        }
+                    }
+                    client.Dock = DockStyle.None;
+                    client.Bounds = Visible ? bounds : Rectangle.Empty;
+                    // The panel places the documents through the MdiClient's layout.
+                    client.PerformLayout();
+                    int index = parent.Controls.GetChildIndex(DockPanel);
+                    if (parent.Controls.GetChildIndex(client) > index)
+                        parent.Controls.SetChildIndex(client, index);
+                }
+            }
+        }
+    }
+}
