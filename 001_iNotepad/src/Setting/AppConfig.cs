@@ -9,19 +9,20 @@ namespace iNotepad.Setting
     /// </summary>
     public class AppConfig
     {
-        private Configuration config;
-
-        public AppConfig()
+        /// <summary>
+        /// 每次都重新打开配置文件，使多个实例写入的值彼此可见
+        /// </summary>
+        private Configuration Open()
         {
-            config = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+            return ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
         }
 
         /// <summary>
-        /// 读取配置，不存在时返回缺省值
+        /// 读取配置，不存在时返回 null
         /// </summary>
         private string GetSetting(string key)
         {
-            KeyValueConfigurationElement element = config.AppSettings.Settings[key];
+            KeyValueConfigurationElement element = Open().AppSettings.Settings[key];
             return (element == null) ? null : element.Value;
         }
 
@@ -56,6 +57,7 @@ namespace iNotepad.Setting
         {
             try
             {
+                Configuration config = Open();
                 if (config.AppSettings.Settings[key] == null)
                 {
                     config.AppSettings.Settings.Add(key, value);
@@ -65,7 +67,6 @@ namespace iNotepad.Setting
                     config.AppSettings.Settings[key].Value = value;
                 }
                 config.Save(ConfigurationSaveMode.Modified);
-                ConfigurationManager.RefreshSection("appSettings");
                 return true;
             }
             catch (Exception ex)
