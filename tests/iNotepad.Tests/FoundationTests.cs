@@ -38,7 +38,7 @@ namespace iNotepad.Tests
         {
             var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
             config.AppSettings.Settings.Remove(key);
-            config.Save();
+            config.Save(System.Configuration.ConfigurationSaveMode.Full);
         }
 
         [Fact]
