@@ -35,6 +35,9 @@ namespace iNotepad.FindReplace
         //  The index of the first character in the string that the find process begin to search.
         int CharIndex;
 
+        //  The length of the last match. Column minus MatchLength is where the match starts.
+        int matchLength;
+
         public TextFinder()
         {
             matchCase = false;
@@ -211,6 +214,15 @@ namespace iNotepad.FindReplace
             }
         }
 
+        //  The length of the text matched by the last Find()
+        public int MatchLength
+        {
+            get
+            {
+                return matchLength;
+            }
+        }
+
         //  Cancel find or replace operation
         public bool Cancel
         {
@@ -306,12 +318,14 @@ namespace iNotepad.FindReplace
                     CharIndex = m.Index;
                     bool result = GetRowAndColumn();
 
-                    //  Point CharIndex past the matched characters.
+                    //  Point CharIndex and Column past the matched characters.
                     if (result)
                     {
                         // CharIndex moves only when the offset mapped to a row. Otherwise it stays
-                        // at the match start.
-                        CharIndex += m.Length;
+                        // at the match start. An empty match still moves it one character on.
+                        CharIndex += Math.Max(m.Length, 1);
+                        matchLength = m.Length;
+                        Column += m.Length;
                     }
                     return result;
                 }
@@ -380,18 +394,21 @@ namespace iNotepad.FindReplace
                     if (ridx >= top || (r > belownow && ridx >= 0))
                     {
                         // Column is stored as the index just past the match, not its start.
-                        // Replace subtracts the FindWhat length to get the start back.
-                        Column = ridx + find.Length;
+                        // Replace subtracts MatchLength to get the start back. A whole-word ridx
+                        // counts the padding space, so it is the word's start in the line.
+                        matchLength = MatchWholeWord ? find.Length - 2 : find.Length;
+                        Column = ridx + matchLength;
                         Row = r;
                         FoundNumber++;
                         return true;
                     }
 
-                    // When a hit lies before Column, the search continues in the remainder of the
-                    // line. ridx keeps the offset from the line start.
-                    source = source.Substring(i + find.Length);
+                    // When a hit lies before Column, the search continues one character on, so
+                    // whole words that share a separator are all found. ridx keeps the offset
+                    // from the line start.
+                    source = source.Substring(i + 1);
                     i = source.IndexOf(find);
-                    ridx += i + find.Length;
+                    ridx += i + 1;
                 }
             }
 
@@ -415,10 +432,12 @@ namespace iNotepad.FindReplace
             if (Find())
             {
                 string str = Lines[Row];
-                // The match starts at Column minus FindWhat.Length, because Find leaves Column at
+                // The match starts at Column minus MatchLength, because Find leaves Column at
                 // the match's end. For example, Column 7 with FindWhat "abc" replaces characters 4
-                // through 6.
-                Lines[Row] = str.Substring(0, Column - (FindWhat.Length)) + ReplaceText + str.Substring(Column);
+                // through 6. The next search resumes after the replacement.
+                Lines[Row] = str.Substring(0, Column - MatchLength) + ReplaceText + str.Substring(Column);
+                Column += ReplaceText.Length - MatchLength;
+                CharIndex += ReplaceText.Length - MatchLength;
                 // Every successful single replace rewrites the whole file immediately.
                 File.WriteAllLines(Filename, Lines, Encoding.Default);
                 return true;
@@ -446,7 +465,9 @@ namespace iNotepad.FindReplace
             while (Find())
             {
                 string str = Lines[Row];
-                Lines[Row] = str.Substring(0, Column - (FindWhat.Length)) + ReplaceText + str.Substring(Column);
+                Lines[Row] = str.Substring(0, Column - MatchLength) + ReplaceText + str.Substring(Column);
+                Column += ReplaceText.Length - MatchLength;
+                CharIndex += ReplaceText.Length - MatchLength;
                 ok = true;
             }
 
