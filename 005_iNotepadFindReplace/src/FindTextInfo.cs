@@ -12,8 +12,8 @@ namespace iNotepad.FindReplace
         //  The row and column match position
         private int row;
         /// <summary>
-        /// Row and Column use the same meaning as in TextFinder, where Column is the index just
-        /// past the hit.
+        /// Row counts from zero and Column is where the hit starts in that row, so an editor can
+        /// select Keyword there.
         /// </summary>
         private int column;
 

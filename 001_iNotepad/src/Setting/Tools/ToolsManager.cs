@@ -207,7 +207,7 @@ namespace iNotepad.Setting.Tools
 
                     ParentTool.Tools.Add(Item);
                     if (node.SelectSingleNode("Item") != null)
-                        return LoadTool(node, Item);
+                        LoadTool(node, Item);
                 }
 
                 bResult = true;
@@ -221,8 +221,8 @@ namespace iNotepad.Setting.Tools
         }
 
         /// <summary>
-        /// Writes ParentTool's direct children as Item elements under ParentNode, using the same
-        /// field names and order as Save.
+        /// Writes ParentTool's children, and theirs in turn, as Item elements under ParentNode,
+        /// using the same field names and order as Save.
         /// </summary>
         private bool SaveTool(XmlNode ParentNode, Tool ParentTool)
         {
@@ -275,6 +275,7 @@ namespace iNotepad.Setting.Tools
                     item.AppendChild(subitem);
 
                     ParentNode.AppendChild(item);
+                    SaveTool(item, Item);
                 }
 
                 bResult = true;
