@@ -19,8 +19,11 @@ namespace FileBrowser
 
         public Browser()
         {
-            ImageList = new ImageList();
-            ImageList.ColorDepth = ColorDepth.Depth32Bit;
+            if (iconsAvailable)
+            {
+                ImageList = new ImageList();
+                ImageList.ColorDepth = ColorDepth.Depth32Bit;
+            }
             foreach (string drive in Directory.GetLogicalDrives())
                 Nodes.Add(CreateNode(drive, drive, true));
         }
@@ -41,7 +44,7 @@ namespace FileBrowser
         /// </summary>
         private string IconKey(string path, bool folder)
         {
-            if (!iconsAvailable)
+            if (ImageList == null)
                 return string.Empty;
             string key = folder ? "<folder>" : Path.GetExtension(path).ToLowerInvariant();
             if (ImageList.Images.ContainsKey(key))
@@ -56,6 +59,7 @@ namespace FileBrowser
             {
                 // No shell (Mono) or no icon: the tree goes on without icons.
                 iconsAvailable = false;
+                ImageList = null;
                 return string.Empty;
             }
         }

@@ -144,11 +144,14 @@ namespace iNotepad.Forms.AddOn
         /// </summary>
         private void txtOutput_DoubleClick(object sender, EventArgs e)
         {
-            string[] lines = txtOutput.Lines;
-            int line = txtOutput.GetLineFromCharIndex(txtOutput.SelectionStart);
-            if (line < 0 || line >= lines.Length)
-                return;
-            string[] parts = lines[line].Split(new char[] { '\t' }, 4);
+            // The line is cut from Text around the caret (Mono's GetLineFromCharIndex counts
+            // lines from one).
+            string text = txtOutput.Text;
+            int caret = Math.Min(txtOutput.SelectionStart, text.Length);
+            int start = caret > 0 ? text.LastIndexOf('\n', caret - 1) + 1 : 0;
+            int end = text.IndexOf('\n', start);
+            string line = (end < 0 ? text.Substring(start) : text.Substring(start, end - start)).TrimEnd('\r');
+            string[] parts = line.Split(new char[] { '\t' }, 4);
             int row, column;
             if (parts.Length < 4 || !int.TryParse(parts[1], out row) || !int.TryParse(parts[2], out column) || !File.Exists(parts[0]))
                 return;
