@@ -467,9 +467,9 @@ namespace iNotepad.Project
             if ((node == null) || (node.Tag == null)) { return null; }
 
             TreeNode _node = node;
-            // Code file paths are taken as relative to the project file's folder, so the parent
-            // must be tagged with the project file path, not a folder.
-            string _path = Path.GetDirectoryName(node.Tag.ToString());
+            // Code file paths are taken as relative to the project file's folder, or to the
+            // folder itself for a folder project.
+            string _path = Directory.Exists(node.Tag.ToString()) ? node.Tag.ToString() : Path.GetDirectoryName(node.Tag.ToString());
             foreach (string _cur in secs)
             {
                 _path += "\\" + _cur;
