@@ -30,15 +30,14 @@ namespace iNotepad.Addin
             // change afterwards.
             MyThread.TrySetApartmentState(ApartmentState.STA);
             MyThread.Start();
+            // Waits for the splash window, so that Status and Close right after Show reach it.
+            while (MySplash == null || !MySplash.IsHandleCreated)
+                Thread.Sleep(10);
         }
 
         public static void Close()
         {            
             if( MyThread == null )
-                return;
-
-            // MySplash is set on the splash thread, so it can still be null just after Show.
-            if(MySplash == null)
                 return;
 
             try
