@@ -26,7 +26,7 @@ namespace iNotepad.Common
             string boundary = "=_" + Guid.NewGuid().ToString("N");
             StringBuilder eml = new StringBuilder();
             eml.Append("Subject: =?utf-8?B?").Append(Base64(Encoding.UTF8.GetBytes(Subject ?? string.Empty), false)).Append("?=\r\n");
-            eml.Append("Date: ").Append(DateTime.Now.ToString("r")).Append("\r\n");
+            eml.Append("Date: ").Append(DateTime.UtcNow.ToString("r")).Append("\r\n");
             eml.Append("MIME-Version: 1.0\r\n");
             eml.Append("Content-Type: multipart/mixed; boundary=\"").Append(boundary).Append("\"\r\n\r\n");
             eml.Append("--").Append(boundary).Append("\r\n");

@@ -63,7 +63,8 @@ namespace iNotepad.Forms
             //
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(360, 84);
+            this.ClientSize = new System.Drawing.Size(360, 100);
+            this.Padding = new System.Windows.Forms.Padding(8);
             this.Controls.Add(this.txtNewFilename);
             this.Controls.Add(this.lblOldFilename);
             this.Controls.Add(this.pnlButtons);

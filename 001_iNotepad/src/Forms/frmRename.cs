@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace iNotepad.Forms
@@ -12,7 +13,8 @@ namespace iNotepad.Forms
         public frmRename()
         {
             InitializeComponent();
-            this.Text = ResourceHelper.GetString("tsmFileActionRename").Replace("&", "");
+            // The menu text without its access key, e.g. "关于(&A)" gives "关于".
+            this.Text = Regex.Replace(ResourceHelper.GetString("tsmFileActionRename"), @"\(&.\)|&", "");
             this.btnCancel.Text = ResourceHelper.GetString("FCancel");
         }
 

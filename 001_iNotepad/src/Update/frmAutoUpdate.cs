@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using iNotepad.Setting;
 
@@ -21,7 +22,8 @@ namespace iNotepad.Update
         {
             InitializeComponent();
             this.Icon = ResourceHelper.LoadIcon("App");
-            this.Text = ResourceHelper.GetString("tsmHelpCheckUpdate").Replace("&", "");
+            // The menu text without its access key, e.g. "关于(&A)" gives "关于".
+            this.Text = Regex.Replace(ResourceHelper.GetString("tsmHelpCheckUpdate"), @"\(&.\)|&", "");
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace iNotepad.Forms.Other
@@ -14,7 +15,8 @@ namespace iNotepad.Forms.Other
             InitializeComponent();
             this.Owner = owner;
             this.Icon = ResourceHelper.LoadIcon("App");
-            this.Text = ResourceHelper.GetString("tsmHelpAbout").Replace("&", "");
+            // The menu text without its access key, e.g. "关于(&A)" gives "关于".
+            this.Text = Regex.Replace(ResourceHelper.GetString("tsmHelpAbout"), @"\(&.\)|&", "");
             this.picIcon.Image = this.Icon.ToBitmap();
             this.lblProduct.Text = ResourceHelper.GetString("AProductName");
             this.lblVersion.Text = Application.ProductVersion;
