@@ -106,7 +106,7 @@ public class StartPartsTests
         {
             Configuration config = ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
             config.AppSettings.Settings.Remove("UpdateURL");
-            config.Save(ConfigurationSaveMode.Modified);
+            config.Save();
             File.Delete(file);
         }
     }
