@@ -88,8 +88,8 @@ namespace iNotepad.SQLServer
             return String.Format("[{0:s}] [{1:s}] {2:s} {3:s} {4:s} {5:s}",
                 Name,
                 Type,
-                (Flag == 1 ? "(" + Length.ToString() + ")" : ""),
-                (Collation.Length > 0 ? "COLLATION " + Collation : ""),
+                (Flag == 1 ? "(" + (Length < 0 ? "max" : Length.ToString()) + ")" : ""),
+                (Collation.Length > 0 ? "COLLATE " + Collation : ""),
                 (AllowNull ? "NULL" : "NOT NULL"),
                 (DefaultValueName.Length > 0 ? "DEFAULT " + DefaultValue : ""));
         }

@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using iNotepad.SQLServer;
+using Microsoft.Data.ConnectionUI;
+using Xunit;
+
+namespace iNotepad.Tests
+{
+    public class SQLServerTests
+    {
+        [Fact]
+        public void CreateTableScriptIsBuiltFromColumns()
+        {
+            Column id = new Column { Name = "Id", Type = "int", AllowNull = false };
+            Column name = new Column
+            {
+                Name = "Name", Type = "nvarchar", Flag = 1, Length = 50, Collation = "Latin1_General_CI_AS",
+                DefaultValueName = "DF_Customer_Name", DefaultValue = "(N'')"
+            };
+            Column notes = new Column { Name = "Notes", Type = "varchar", Flag = 1, Length = -1 };
+
+            string script = Server.GetCreateTableScript("[dbo].[Customer]", new List<Column> { id, name, notes });
+
+            Assert.Equal("CREATE TABLE [dbo].[Customer] (\r\n" +
+                "\t[Id] [int]   NOT NULL ,\r\n" +
+                "\t[Name] [nvarchar] (50) COLLATE Latin1_General_CI_AS NULL DEFAULT (N''),\r\n" +
+                "\t[Notes] [varchar] (max)  NULL \r\n" +
+                ")\r\n", script);
+        }
+
+        [Fact]
+        public void ConnectionFormReadsBackItsString()
+        {
+            using (DataConnectionDialog dlg = new DataConnectionDialog())
+            {
+                dlg.ConnectionString = "Data Source=db1;Initial Catalog=Shop;User ID=sa;Password=p;Connect Timeout=5";
+                SqlConnectionStringBuilder sql = new SqlConnectionStringBuilder(dlg.ConnectionString);
+                Assert.Equal("db1", sql.DataSource);
+                Assert.Equal("Shop", sql.InitialCatalog);
+                Assert.False(sql.IntegratedSecurity);
+                Assert.Equal("sa", sql.UserID);
+                Assert.Equal("p", sql.Password);
+                Assert.Equal(5, sql.ConnectTimeout);
+
+                // Windows authentication drops the user and password; a blank database drops the catalog.
+                dlg.ConnectionString = "Data Source=.;Integrated Security=True;User ID=sa";
+                SqlConnectionStringBuilder integrated = new SqlConnectionStringBuilder(dlg.ConnectionString);
+                Assert.True(integrated.IntegratedSecurity);
+                Assert.Equal(string.Empty, integrated.UserID);
+                Assert.Equal(string.Empty, integrated.InitialCatalog);
+            }
+        }
+    }
+}
