@@ -396,7 +396,7 @@ namespace iNotepad.SQLServer
         /// <summary>
         /// 数据值的SQL常量
         /// </summary>
-        internal static string GetSQLValue(object Value)
+        private static string GetSQLValue(object Value)
         {
             if (Value == null || Value == DBNull.Value)
                 return "NULL";

@@ -35,11 +35,12 @@ namespace Microsoft.Data.ConnectionUI
             this.MinimizeBox = false;
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.ClientSize = new Size(380, 230);
+            this.ClientSize = new Size(380, 200);
             this.Padding = new Padding(8);
 
             TableLayoutPanel table = new TableLayoutPanel();
-            table.Dock = DockStyle.Fill;
+            table.Dock = DockStyle.Top;
+            table.AutoSize = true;
             table.ColumnCount = 2;
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 110));
             table.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
