@@ -202,5 +202,51 @@ namespace iNotepad.Tests
                 view.Close();
             });
         }
+
+        [Fact]
+        public void PanesAroundTheControlsShowOnceAndHandOnTheirEvents()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "DockPaneTests-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "Main.cs"), "class M {}");
+            File.WriteAllText(Path.Combine(dir, "App.csproj"), "<Project xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">" +
+                "<ItemGroup><Compile Include=\"Main.cs\" /></ItemGroup></Project>");
+            try
+            {
+                RunInDockPanel(panel =>
+                {
+                    Assert.False(iNotepad.Forms.Project.IsCreated);
+                    iNotepad.Forms.Project project = iNotepad.Forms.Project.ShowSingleInstance(panel);
+                    Assert.Same(project, iNotepad.Forms.Project.ShowSingleInstance(panel));
+                    iNotepad.Forms.Project.OpenProject(Path.Combine(dir, "App.csproj"));
+                    TreeView tree = Find<TreeView>(project);
+                    TreeNode main = tree.Nodes[0].Nodes[0];
+                    Assert.Equal("Main.cs", main.Text);
+                    TreeNode opened = null;
+                    project.NodeMouseDoubleClick += (sender, e) => opened = e.Node;
+                    Raise(tree, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(main, MouseButtons.Left, 2, 0, 0));
+                    Assert.Same(main, opened);
+                    project.Close();
+                    Assert.False(iNotepad.Forms.Project.IsCreated);
+
+                    iNotepad.Forms.AddOn.SQLServer server = iNotepad.Forms.AddOn.SQLServer.ShowSingleInstance(panel);
+                    Assert.Same(server, iNotepad.Forms.AddOn.SQLServer.ShowSingleInstance(panel));
+                    int clicks = 0;
+                    server.ExecuteSQLClick += (sender, e) => clicks++;
+                    Find<ToolStrip>(server).Items["tsbExecute"].PerformClick();
+                    Assert.Equal(1, clicks);
+                    // No server is connected: the view answers with its message.
+                    DataSet result;
+                    string message;
+                    Assert.False(server.ExecuteSQL("SELECT 1", out result, out message));
+                    Assert.NotEmpty(message);
+                    server.Close();
+                });
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }
