@@ -324,64 +324,64 @@ namespace iNotepad.Favorite
 
             switch (Project.Project.GetProjectType(SourceFilename))
             {
-                case ProjectType.VC60Workspace:
+                case ProjectType.VC60Solution:
                     SolutionInfo = new VC60Solution();
                     SolutionInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VB60Workspace:
+                case ProjectType.VB60Solution:
                     SolutionInfo = new VB60Solution();
                     SolutionInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VCNetSolution:
-                case ProjectType.VBNetSolution:
-                case ProjectType.CSharpSolution:
+                case ProjectType.NetSolution70:
+                case ProjectType.NetSolution71:
+                case ProjectType.NetSolution80:
                     SolutionInfo = new NetSolution();
                     SolutionInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VC60Project:
+                case ProjectType.VC:
                     ProjectInfo = new VCProject();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VCNetProject:
+                case ProjectType.VCNet:
                     ProjectInfo = new VCNetProject();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.CSharp70Project:
+                case ProjectType.CSharp70:
                     ProjectInfo = new CSharp70Project();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.CSharp71Project:
+                case ProjectType.CSharp71:
                     ProjectInfo = new CSharp71Project();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.CSharp80Project:
+                case ProjectType.CSharp80:
                     ProjectInfo = new CSharp80Project();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VB60Project:
+                case ProjectType.VB60:
                     ProjectInfo = new VB60Project();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VB70Project:
+                case ProjectType.VB70:
                     ProjectInfo = new VB70Project();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VB71Project:
+                case ProjectType.VB71:
                     ProjectInfo = new VB71Project();
                     ProjectInfo.Filename = SourceFilename;
                     break;
 
-                case ProjectType.VB80Project:
+                case ProjectType.VB80:
                     ProjectInfo = new VB80Project();
                     ProjectInfo.Filename = SourceFilename;
                     break;

@@ -55,6 +55,14 @@ namespace iNotepad.Favorite
             get { return (tvFavorite.SelectedNode as FavoriteNode); }
         }
 
+        /// <summary>
+        /// SDR服务器地址（数据库和网页共用）
+        /// </summary>
+        private string SDRServer
+        {
+            get { return Config.GetValue("SDRServer", "203.0.113.10"); }
+        }
+
         #endregion
 
         #region 私有方法
@@ -558,7 +566,7 @@ namespace iNotepad.Favorite
 
             URLNode WipStarNode = new URLNode();
             WipStarNode.Title = "WipStar Home";
-            WipStarNode.URL = "http://203.0.113.10/wipstar/Home.aspx";
+            WipStarNode.URL = string.Format("http://{0}/wipstar/Home.aspx", SDRServer);
             BugRootNode.Nodes.Add(WipStarNode);
 
             //添加开启节点
@@ -661,7 +669,7 @@ namespace iNotepad.Favorite
                     //添加一个链接，根据SDR去取详细信息
                     BugLinkNode SDRLink = new BugLinkNode();
                     SDRLink.Title = string.Format("{0}", SDRNumber);
-                    SDRLink.URL = string.Format("http://203.0.113.10/wipstar/sdrwip.aspx?sdr={0}", SDRNumber);
+                    SDRLink.URL = string.Format("http://{0}/wipstar/sdrwip.aspx?sdr={1}", SDRServer, SDRNumber);
                     SDRInfo.Nodes.Add(SDRLink);
 
                     //添加SDR子节点
@@ -884,7 +892,7 @@ namespace iNotepad.Favorite
             }
 
             SqlConnection SqlConnectInfo = new SqlConnection();
-            SqlConnectInfo.ConnectionString = "server=203.0.113.10;user id=sa;password=YOUR_PASSWORD;database=FSWebStar";
+            SqlConnectInfo.ConnectionString = string.Format("server={0};user id=sa;password=YOUR_PASSWORD;database=FSWebStar", SDRServer);
 
             try
             {
