@@ -229,6 +229,15 @@ namespace iNotepad.Tests
                     project.Close();
                     Assert.False(iNotepad.Forms.Project.IsCreated);
 
+                    iNotepad.Forms.Favorite favorite = iNotepad.Forms.Favorite.ShowSingleInstance(panel);
+                    Assert.Same(favorite, iNotepad.Forms.Favorite.ShowSingleInstance(panel));
+                    TreeView favorites = Find<TreeView>(favorite);
+                    TreeNode chosen = null;
+                    favorite.NodeMouseDoubleClick += (sender, e) => chosen = e.Node;
+                    Raise(favorites, "OnNodeMouseDoubleClick", new TreeNodeMouseClickEventArgs(favorites.Nodes[0], MouseButtons.Left, 2, 0, 0));
+                    Assert.Same(favorites.Nodes[0], chosen);
+                    favorite.Close();
+
                     iNotepad.Forms.AddOn.SQLServer server = iNotepad.Forms.AddOn.SQLServer.ShowSingleInstance(panel);
                     Assert.Same(server, iNotepad.Forms.AddOn.SQLServer.ShowSingleInstance(panel));
                     int clicks = 0;
