@@ -1,7 +1,10 @@
 // Stand-in for a DockPanelSuite theme package: DockPanelSuite 3.1.1 shows no content until
 // DockPanel.Theme is set, and no theme package is served. PlainTheme is a plain ThemeBase that
 // supplies every factory the dock panel asks for and draws tabs, captions, auto-hide strips,
-// dock indicators and the drop outline simply in system colours.
+// dock indicators and the drop outline simply in system colours. Under Mono, which does not cut
+// child windows to their Region, it also keeps the MdiClient and the auto-hide strip where the
+// dock panel's Region would have shown them. (DockPanelSuite turns dragging panes off under Mono,
+// so the indicators and outline only show on Windows.)
 using System.Drawing;
 using System.Windows.Forms;
 
