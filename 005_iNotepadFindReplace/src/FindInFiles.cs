@@ -162,7 +162,7 @@ namespace iNotepad.FindReplace
         #region 事件处理
         private void FindInFiles_Load(object sender, EventArgs e)
         {
-            this.Text = ResourceHelper.GetString("FFindInFiles");
+            this.Text = ResourceHelper.GetString("FFindInFilesTooltip");
             this.lblFindWhat.Text = ResourceHelper.GetString("FFindWhat");
             this.lblFolder.Text = ResourceHelper.GetString("FLookIn");
             this.lblPattern.Text = ResourceHelper.GetString("FFileTypes");

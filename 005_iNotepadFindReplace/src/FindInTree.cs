@@ -115,7 +115,7 @@ namespace iNotepad.FindReplace
         #region 事件处理
         private void FindInTree_Load(object sender, EventArgs e)
         {
-            this.Text = ResourceHelper.GetString("FFindInTree");
+            this.Text = ResourceHelper.GetString("FFindInProjectsTooltip");
             this.lblFindWhat.Text = ResourceHelper.GetString("FFindWhat");
             this.lblNode.Text = ResourceHelper.GetString("FLookIn");
             this.ckbMatchCase.Text = ResourceHelper.GetString("FMatchCase");

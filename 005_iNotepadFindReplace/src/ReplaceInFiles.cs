@@ -142,7 +142,7 @@ namespace iNotepad.FindReplace
         #region 事件处理
         private void ReplaceInFiles_Load(object sender, EventArgs e)
         {
-            this.Text = ResourceHelper.GetString("FReplaceInFiles");
+            this.Text = ResourceHelper.GetString("FReplaceInFilesTooltip");
             this.lblFindWhat.Text = ResourceHelper.GetString("FFindWhat");
             this.lblReplaceWith.Text = ResourceHelper.GetString("FReplaceWith");
             this.lblFolder.Text = ResourceHelper.GetString("FLookIn");
