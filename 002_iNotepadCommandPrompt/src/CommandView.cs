@@ -36,23 +36,23 @@ namespace iNotepad.CommandPrompt
 
         void LoadResource()
         {
-            this.tsbCopy.Image = (Image)Resource.ResourceHelper.LoadBitmap("Copy");
-            this.tsbPaste.Image = (Image)Resource.ResourceHelper.LoadBitmap("Paste");
-            this.tsbClear.Image = (Image)Resource.ResourceHelper.LoadBitmap("ClearText");
-            this.tsbChangePath.Image = (Image)Resource.ResourceHelper.LoadBitmap("Open");
-            this.tsbFileList.Image = (Image)Resource.ResourceHelper.LoadBitmap("FileList");
-            this.tsbHistory.Image = (Image)Resource.ResourceHelper.LoadBitmap("History");
-            this.tsbTerminate.Image = (Image)Resource.ResourceHelper.LoadBitmap("Stop");
-            this.tsbExport.Image = (Image)Resource.ResourceHelper.LoadBitmap("Export");
+            this.tsbCopy.Image = (Image)ResourceHelper.LoadBitmap("Copy");
+            this.tsbPaste.Image = (Image)ResourceHelper.LoadBitmap("Paste");
+            this.tsbClear.Image = (Image)ResourceHelper.LoadBitmap("ClearText");
+            this.tsbChangePath.Image = (Image)ResourceHelper.LoadBitmap("Open");
+            this.tsbFileList.Image = (Image)ResourceHelper.LoadBitmap("FileList");
+            this.tsbHistory.Image = (Image)ResourceHelper.LoadBitmap("History");
+            this.tsbTerminate.Image = (Image)ResourceHelper.LoadBitmap("Stop");
+            this.tsbExport.Image = (Image)ResourceHelper.LoadBitmap("Export");
             
-            this.tsbCopy.ToolTipText = Resource.ResourceHelper.GetString("FCopyTooltip");
-            this.tsbPaste.ToolTipText = Resource.ResourceHelper.GetString("FPasteTooltip");
-            this.tsbClear.ToolTipText = Resource.ResourceHelper.GetString("FClearTooltip");
-            this.tsbChangePath.ToolTipText = Resource.ResourceHelper.GetString("FChangePathTooltip");
-            this.tsbFileList.ToolTipText = Resource.ResourceHelper.GetString("FFileListTooltip");
-            this.tsbHistory.ToolTipText = Resource.ResourceHelper.GetString("FHistoryTooltip");
-            this.tsbTerminate.ToolTipText = Resource.ResourceHelper.GetString("FTerminateTooltip");
-            this.tsbExport.ToolTipText = Resource.ResourceHelper.GetString("FExportTooltip");
+            this.tsbCopy.ToolTipText = ResourceHelper.GetString("FCopyTooltip");
+            this.tsbPaste.ToolTipText = ResourceHelper.GetString("FPasteTooltip");
+            this.tsbClear.ToolTipText = ResourceHelper.GetString("FClearTooltip");
+            this.tsbChangePath.ToolTipText = ResourceHelper.GetString("FChangePathTooltip");
+            this.tsbFileList.ToolTipText = ResourceHelper.GetString("FFileListTooltip");
+            this.tsbHistory.ToolTipText = ResourceHelper.GetString("FHistoryTooltip");
+            this.tsbTerminate.ToolTipText = ResourceHelper.GetString("FTerminateTooltip");
+            this.tsbExport.ToolTipText = ResourceHelper.GetString("FExportTooltip");
         }
 
         #endregion

@@ -40,6 +40,27 @@ namespace iNotepad.Tests
             }
         }
 
+        /// <summary>A window thread's context: what is posted runs on that thread, in order, when it pumps.</summary>
+        internal class QueueContext : SynchronizationContext
+        {
+            public readonly System.Collections.Concurrent.BlockingCollection<Action> Posted = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+            public override void Post(SendOrPostCallback d, object state)
+            {
+                Posted.Add(() => d(state));
+            }
+
+            /// <summary>Runs what is posted, on the calling thread, until Done holds or nothing comes for Timeout milliseconds.</summary>
+            public void Pump(Func<bool> Done, int Timeout)
+            {
+                Action posted;
+                while (!Done() && Posted.TryTake(out posted, Timeout))
+                {
+                    posted();
+                }
+            }
+        }
+
         /// <summary>A private field of a form, e.g. one of its controls.</summary>
         internal static T Field<T>(object Owner, string Name)
         {

@@ -65,24 +65,13 @@ namespace iNotepad.Tests
             Assert.Equal("Group:(A:a(A1:a1),B:b),Top:t", Tree(reread.Tools));
         }
 
-        /// <summary>A window thread's context: what is posted runs on that thread, in order, when it pumps.</summary>
-        private class QueueContext : SynchronizationContext
-        {
-            public readonly System.Collections.Concurrent.BlockingCollection<Action> Posted = new System.Collections.Concurrent.BlockingCollection<Action>();
-
-            public override void Post(SendOrPostCallback d, object state)
-            {
-                Posted.Add(() => d(state));
-            }
-        }
-
         /// <summary>Runs Tool from a thread with a synchronization context, as the main window does, until it exits.</summary>
         private static List<string> Execute(Tool tool, string filename, bool cancel)
         {
             List<string> events = new List<string>();
             FindReplaceTests.RunSta(() =>
             {
-                QueueContext context = new QueueContext();
+                FindReplaceTests.QueueContext context = new FindReplaceTests.QueueContext();
                 SynchronizationContext.SetSynchronizationContext(context);
                 int thread = Thread.CurrentThread.ManagedThreadId;
                 tool.OutputLineReceived += (s, e) => Assert.Equal(thread, Thread.CurrentThread.ManagedThreadId);
@@ -91,11 +80,7 @@ namespace iNotepad.Tests
                 tool.ErrorLineReceived += (s, e) => events.Add("err " + e.Line);
                 tool.ProcessExited += (s, e) => events.Add("exited");
                 Assert.True(tool.Execute(filename));
-                Action posted;
-                while (!events.Contains("exited") && context.Posted.TryTake(out posted, cancel ? 1000 : 20000))
-                {
-                    posted();
-                }
+                context.Pump(() => events.Contains("exited"), cancel ? 1000 : 20000);
             });
             return events;
         }
@@ -136,7 +121,7 @@ namespace iNotepad.Tests
                 runner.Kill();
 
                 exited.Reset();
-                runner.Start("sleep", "30");
+                runner.Start("/bin/sh", "-c \"sleep 30; echo never\"");
                 Assert.True(runner.IsRunning);
                 runner.Kill();
                 Assert.True(exited.WaitOne(5000));

@@ -10,13 +10,14 @@ namespace iNotepad.Command
     /// Both streams are read line by line whether or not anyone listens, so the child never
     /// blocks on a full pipe. Events are raised on the synchronization context of the thread
     /// that called Start when it has one (a window's thread), else on a reader thread.
-    /// ProcessExited comes after both streams are drained.
+    /// ProcessExited comes after both streams are drained, or at once after Kill.
     /// </summary>
     public class ProcessRunner
     {
         private Process process;
         private SynchronizationContext context;
         private volatile bool isRunning;
+        private volatile bool killed;
 
         private bool createNoWindow;
         /// <summary>
@@ -77,15 +78,22 @@ namespace iNotepad.Command
             process = p;
             isRunning = true;
 
+            killed = false;
             Thread errorReader = new Thread(delegate() { ReadLines(p.StandardError, false); });
             errorReader.IsBackground = true;
             errorReader.Start();
+            Thread outputReader = new Thread(delegate() { ReadLines(p.StandardOutput, true); });
+            outputReader.IsBackground = true;
+            outputReader.Start();
 
-            Thread outputReader = new Thread(delegate()
+            Thread watcher = new Thread(delegate()
             {
-                ReadLines(p.StandardOutput, true);
-                errorReader.Join();
                 p.WaitForExit();
+                // A killed shell may leave a child that keeps the streams open, so after Kill the
+                // exit is reported without waiting for them.
+                while (!killed && !(outputReader.Join(50) & errorReader.Join(50)))
+                {
+                }
                 isRunning = false;
                 Raise(delegate()
                 {
@@ -95,8 +103,8 @@ namespace iNotepad.Command
                     }
                 });
             });
-            outputReader.IsBackground = true;
-            outputReader.Start();
+            watcher.IsBackground = true;
+            watcher.Start();
         }
 
         /// <summary>
@@ -112,6 +120,7 @@ namespace iNotepad.Command
             {
                 if (!process.HasExited)
                 {
+                    killed = true;
                     process.Kill();
                 }
             }
@@ -124,7 +133,8 @@ namespace iNotepad.Command
         private void ReadLines(StreamReader reader, bool isOutput)
         {
             string line;
-            while ((line = reader.ReadLine()) != null)
+            // Lines that come after Kill are dropped.
+            while ((line = reader.ReadLine()) != null && !killed)
             {
                 LineReceivedEventArgs e = new LineReceivedEventArgs(line);
                 Raise(delegate()
