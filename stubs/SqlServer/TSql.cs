@@ -268,7 +268,8 @@ namespace SqlServerStandIn
         private static bool Splits(Tok c, Tok prev, string first, ref bool seenSet, ref bool seenQuery)
         {
             string w = c.Text.ToUpperInvariant();
-            string p = prev != null && prev.Kind == K.Word ? prev.Text.ToUpperInvariant() : prev != null ? prev.Text : "";
+            string p = prev != null && prev.Kind == K.Word ? prev.Text.ToUpperInvariant() : prev != null && prev.Kind == K.Punct ? prev.Text : "";
+            bool ddl = first == "CREATE" || first == "ALTER" || first == "GRANT" || first == "REVOKE";
             switch (w)
             {
                 case "SELECT":
@@ -279,19 +280,17 @@ namespace SqlServerStandIn
                     if (first == "INSERT" && !seenQuery) { seenQuery = true; return false; }
                     return true;
                 case "INSERT": case "UPDATE": case "DELETE":
-                    return !(p == "ON" || p == "FOR" || p == "OF" || p == "," || p == "AFTER" || p == "GRANT" || first == "GRANT");
+                    // ON DELETE CASCADE, FOR INSERT, GRANT SELECT, INSERT
+                    return !(ddl && (p == "ON" || p == "FOR" || p == "OF" || p == "," || p == "AFTER" || p == "GRANT" || p == "REVOKE"));
                 case "SET":
-                    if (p == "DELETE" || p == "UPDATE" || first == "ALTER") return false;
+                    if (ddl) return false;
                     if (first == "UPDATE" && !seenSet) { seenSet = true; return false; }
                     return true;
                 case "DROP": case "ALTER":
                     return first != "ALTER";
-                case "GRANT":
-                    return true;
                 default:
                     return true;
             }
         }
-
     }
 }
