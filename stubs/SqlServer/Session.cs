@@ -565,7 +565,7 @@ namespace SqlServerStandIn
                     var schema = r.GetColumnSchema();
                     var cols = new TdsColumn[r.FieldCount];
                     for (int i = 0; i < cols.Length; i++)
-                        cols[i] = TdsColumn.For(r.GetName(i), schema[i].TypeOID, schema[i].ColumnSize, schema[i].NumericPrecision, schema[i].NumericScale, rows, i);
+                        cols[i] = TdsColumn.For(r.GetName(i) == "?column?" ? "" : r.GetName(i), schema[i].TypeOID, schema[i].ColumnSize, schema[i].NumericPrecision, schema[i].NumericScale, rows, i);
                     w.Byte(Tds.TokColMetadata);
                     w.UShort(cols.Length);
                     foreach (var col in cols) col.WriteMetadata(w);

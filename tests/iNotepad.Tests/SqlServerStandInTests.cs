@@ -214,6 +214,8 @@ namespace iNotepad.Tests
             finally
             {
                 SqlServerStandIn.Settings(Slots);
+                SqlConnection.ClearAllPools();
+                SqlServerStandIn.Exec("master", "DROP DATABASE [" + db + "]");
             }
         }
 
@@ -371,6 +373,8 @@ namespace iNotepad.Tests
             finally
             {
                 SqlServerStandIn.Settings("UserGroup", null, "SDRServer", null);
+                SqlConnection.ClearAllPools();
+                SqlServerStandIn.Exec("master", "DROP DATABASE [FSWebStar]");
             }
         }
     }
