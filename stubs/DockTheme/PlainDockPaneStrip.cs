@@ -20,12 +20,27 @@ namespace WeifenLuo.WinFormsUI.Docking
             return Font.Height + 8;
         }
 
+        /// <summary>
+        /// Tabs take the width of their text; when they do not fit, all are narrowed alike.
+        /// </summary>
         private Rectangle TabBounds(int index)
         {
-            int x = 0;
-            for (int i = 0; i < index; i++)
-                x += PlainTheme.TextLength(Tabs[i].Content.DockHandler.TabText, Font);
-            return new Rectangle(x, 0, PlainTheme.TextLength(Tabs[index].Content.DockHandler.TabText, Font), Height);
+            int total = 0, x = 0, width = 0;
+            for (int i = 0; i < Tabs.Count; i++)
+            {
+                int length = PlainTheme.TextLength(Tabs[i].Content.DockHandler.TabText, Font);
+                if (i < index)
+                    x += length;
+                else if (i == index)
+                    width = length;
+                total += length;
+            }
+            if (total > Width && Width > 0)
+            {
+                x = (int)((long)x * Width / total);
+                width = (int)((long)width * Width / total);
+            }
+            return new Rectangle(x, 0, width, Height);
         }
 
         protected override Rectangle GetTabBounds(Tab tab)

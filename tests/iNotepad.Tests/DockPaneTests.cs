@@ -250,6 +250,12 @@ namespace iNotepad.Tests
                     Assert.False(server.ExecuteSQL("SELECT 1", out result, out message));
                     Assert.NotEmpty(message);
                     server.Close();
+
+                    iNotepad.Forms.AddOn.Command command = iNotepad.Forms.AddOn.Command.ShowSingleInstance(panel);
+                    Assert.Same(command, iNotepad.Forms.AddOn.Command.ShowSingleInstance(panel));
+                    Assert.Equal(DockState.DockBottom, command.DockState);
+                    Assert.NotNull(Find<iNotepad.CommandPrompt.CommandView>(command));
+                    command.Close();
                 });
             }
             finally
