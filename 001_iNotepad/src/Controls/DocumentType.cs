@@ -1,11 +1,7 @@
 using System.Windows.Forms;
 using iNotepad.Controls;
-using iNotepad.Command;
 using iNotepad.Common;
 using iNotepad.Resource;
-using iNotepad.Forms.NonModal;
-using iNotepad.Setting.Tools;
-using iNotepad.Properties;
 
 namespace iNotepad.Controls
 {

@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 using WeifenLuo.WinFormsUI.Docking;
-using iNotepad.Forms.Edit;
 using iNotepad.Common;
 using iNotepad.Setting;
 using DifferenceEngine;

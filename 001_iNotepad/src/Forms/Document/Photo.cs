@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Drawing.Printing;
 
 using iNotepad.Common;
-using iNotepad.Configuration;
 using iNotepad.Controls;
 using iNotepad.Forms.Other;
 

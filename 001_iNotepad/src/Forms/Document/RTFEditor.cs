@@ -9,7 +9,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using iNotepad.Common;
-using iNotepad.Command;
 using iNotepad.Controls;
 using iNotepad.Forms.Other;
 
