@@ -142,10 +142,18 @@ namespace Fireball.Windows.Forms
         public int SplitviewV { get; set; }
         public int SplitviewH { get; set; }
 
+        /// <summary>
+        /// The selection's length, kept inside the text (Mono's text box can report more).
+        /// </summary>
+        internal int SelectionLength
+        {
+            get { return Math.Max(0, Math.Min(Box.SelectionLength, Box.TextLength - Box.SelectionStart)); }
+        }
+
         public bool CanUndo { get { return undo.Count > 0 && !ReadOnly; } }
         public bool CanRedo { get { return redo.Count > 0 && !ReadOnly; } }
-        public bool CanCut { get { return Box.SelectionLength > 0 && !ReadOnly; } }
-        public bool CanCopy { get { return Box.SelectionLength > 0; } }
+        public bool CanCut { get { return SelectionLength > 0 && !ReadOnly; } }
+        public bool CanCopy { get { return SelectionLength > 0; } }
 
         public bool CanPaste
         {
@@ -297,7 +305,7 @@ namespace Fireball.Windows.Forms
         {
             if (!CanCut) return;
             Copy();
-            ReplaceRange(Box.SelectionStart, Box.SelectionLength, string.Empty);
+            ReplaceRange(Box.SelectionStart, SelectionLength, string.Empty);
         }
 
         public void Copy()
@@ -308,7 +316,7 @@ namespace Fireball.Windows.Forms
         public void Paste()
         {
             if (ReadOnly || !CanPaste) return;
-            ReplaceRange(Box.SelectionStart, Box.SelectionLength, ToView(Clipboard.GetText()));
+            ReplaceRange(Box.SelectionStart, SelectionLength, ToView(Clipboard.GetText()));
         }
 
         /// <summary>
@@ -317,8 +325,8 @@ namespace Fireball.Windows.Forms
         public void Delete()
         {
             if (ReadOnly) return;
-            if (Box.SelectionLength > 0)
-                ReplaceRange(Box.SelectionStart, Box.SelectionLength, string.Empty);
+            if (SelectionLength > 0)
+                ReplaceRange(Box.SelectionStart, SelectionLength, string.Empty);
             else if (Box.SelectionStart < Box.TextLength)
                 ReplaceRange(Box.SelectionStart, Box.Text.Substring(Box.SelectionStart, 1) == "\r" ? 2 : 1, string.Empty);
         }
@@ -391,12 +399,12 @@ namespace Fireball.Windows.Forms
 
         private bool Marked
         {
-            get { return Box.SelectionStart == markStart && Box.SelectionLength == markLength; }
+            get { return Box.SelectionStart == markStart && SelectionLength == markLength; }
         }
 
         internal int ActiveIndex
         {
-            get { return Marked ? active : Box.SelectionStart + Box.SelectionLength; }
+            get { return Marked ? active : Box.SelectionStart + SelectionLength; }
         }
 
         /// <summary>
@@ -410,16 +418,16 @@ namespace Fireball.Windows.Forms
             active = index;
             Box.Select(Math.Min(anchor, active), Math.Abs(active - anchor));
             markStart = Box.SelectionStart;
-            markLength = Box.SelectionLength;
+            markLength = SelectionLength;
             Box.ScrollToCaret();
             CheckSelection();
         }
 
         private void CheckSelection()
         {
-            if (Box.SelectionStart == lastSelStart && Box.SelectionLength == lastSelLength) return;
+            if (Box.SelectionStart == lastSelStart && SelectionLength == lastSelLength) return;
             lastSelStart = Box.SelectionStart;
-            lastSelLength = Box.SelectionLength;
+            lastSelLength = SelectionLength;
             if (!applying) lastCaret = Box.SelectionStart;
             if (SelectionChange != null) SelectionChange(this, EventArgs.Empty);
             if (CaretChange != null) CaretChange(this, EventArgs.Empty);
@@ -474,7 +482,7 @@ namespace Fireball.Windows.Forms
             Match found = null;
             if (forward)
             {
-                found = expression.Match(text, Math.Min(Box.SelectionStart + Box.SelectionLength, text.Length));
+                found = expression.Match(text, Math.Min(Box.SelectionStart + SelectionLength, text.Length));
                 if (!found.Success) found = expression.Match(text);
             }
             else
@@ -494,8 +502,8 @@ namespace Fireball.Windows.Forms
 
         internal void ReplaceSelection(string replacement)
         {
-            if (Box.SelectionLength > 0 && FindExpression.Match(Box.SelectedText).Value == Box.SelectedText)
-                ReplaceRange(Box.SelectionStart, Box.SelectionLength, replacement);
+            if (SelectionLength > 0 && FindExpression.Match(Box.SelectedText).Value == Box.SelectedText)
+                ReplaceRange(Box.SelectionStart, SelectionLength, replacement);
             Find(true);
         }
 
@@ -521,7 +529,7 @@ namespace Fireball.Windows.Forms
         {
             if (findForm == null || findForm.IsDisposed)
                 findForm = new FindReplaceForm(this);
-            if (Box.SelectionLength > 0 && Box.SelectedText.IndexOf('\n') < 0)
+            if (SelectionLength > 0 && Box.SelectedText.IndexOf('\n') < 0)
                 FindPattern = Box.SelectedText;
             findForm.ShowFor(replace);
         }

@@ -16,7 +16,7 @@ namespace Fireball.Windows.Forms
             owner = Owner;
         }
 
-        public bool IsValid { get { return owner.Box.SelectionLength > 0; } }
+        public bool IsValid { get { return owner.SelectionLength > 0; } }
         public string Text { get { return owner.Box.SelectedText; } }
 
         public int SelStart
@@ -27,7 +27,7 @@ namespace Fireball.Windows.Forms
 
         public int SelLength
         {
-            get { return owner.Box.SelectionLength; }
+            get { return owner.SelectionLength; }
             set { owner.Box.Select(owner.Box.SelectionStart, value); }
         }
 
@@ -39,7 +39,7 @@ namespace Fireball.Windows.Forms
         public void DeleteSelection()
         {
             if (IsValid && !owner.ReadOnly)
-                owner.ReplaceRange(owner.Box.SelectionStart, owner.Box.SelectionLength, string.Empty);
+                owner.ReplaceRange(owner.Box.SelectionStart, owner.SelectionLength, string.Empty);
         }
 
         public void Indent()
@@ -85,8 +85,8 @@ namespace Fireball.Windows.Forms
         {
             TextBox box = owner.Box;
             TextPoint first = owner.PointOf(box.SelectionStart);
-            TextPoint last = owner.PointOf(box.SelectionStart + box.SelectionLength);
-            int lastRow = (box.SelectionLength > 0 && last.X == 0 && last.Y > first.Y) ? last.Y - 1 : last.Y;
+            TextPoint last = owner.PointOf(box.SelectionStart + owner.SelectionLength);
+            int lastRow = (owner.SelectionLength > 0 && last.X == 0 && last.Y > first.Y) ? last.Y - 1 : last.Y;
             string[] lines = owner.Document.Lines;
             int length = 0;
             for (int row = first.Y; row <= lastRow; row++)

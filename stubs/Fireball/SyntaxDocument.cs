@@ -160,7 +160,7 @@ namespace Fireball.Syntax
         /// </summary>
         private void ChangeCase(Func<string, string> change)
         {
-            int start = owner.Box.SelectionStart, length = owner.Box.SelectionLength;
+            int start = owner.Box.SelectionStart, length = owner.SelectionLength;
             if (length > 0)
                 owner.ApplyText(owner.Box.Text.Substring(0, start) + change(owner.Box.SelectedText) + owner.Box.Text.Substring(start + length), start, length);
             else

@@ -418,13 +418,12 @@ namespace iNotepad.Controls
         /// </summary>
         public void SelectWord()
         {
-            Selection.SelStart = Caret.CurrentWord.Column;
-            Selection.SelLength = Caret.CurrentWord.Text.Length;
+            Selection.Bounds.SetBounds(Caret.CurrentWord.Column, Caret.Position.Y, Caret.CurrentWord.Column + Caret.CurrentWord.Text.Length, Caret.Position.Y);
         }
 
         public void SelectLine()
         {
-            Caret.MoveHome(true);
+            Caret.MoveHome(false);
             Caret.MoveEnd(true);
         }
 

@@ -8,13 +8,14 @@ namespace iNotepad.Controls
     class SyntaxLoader
     {
         /// <summary>
-        /// Static and created lazily, so every SyntaxLoader instance adds to the same list.
+        /// Static and created lazily, and filled once: by the first SyntaxLoader that finds it empty.
         /// </summary>
         private static LanguageList languages;
 
         public SyntaxLoader()
         {
-            LoadSyntaxes();
+            if (Languages.Count == 0)
+                LoadSyntaxes();
         }
 
         #region Properties

@@ -1151,7 +1151,7 @@ namespace iNotepad.Forms.Document
 
         private void tsmEditSelectWord_Click(object sender, EventArgs e)
         {
-
+            this.teEditor.SelectWord();
         }
 
         private void tsmEditSelectLine_Click(object sender, EventArgs e)
