@@ -259,8 +259,8 @@ namespace iNotepad.Controls
             }
 
             // Only rich text is accepted here, and LoadFile throws if the file is not valid RTF.
-            // Filename is not changed, so change detection starts only when the caller assigns it.
             this.LoadFile(Filename.Trim(), RichTextBoxStreamType.RichText);
+            this.Filename = Filename.Trim();
             return true;
         }
         /// <summary>
@@ -304,6 +304,8 @@ namespace iNotepad.Controls
             }
 
             this.SaveFile(NewFilename.Trim(), RichTextBoxStreamType.RichText);
+            this.Filename = NewFilename.Trim();
+            this.Modified = false;
             return true;
         }
         /// <summary>
@@ -549,7 +551,10 @@ namespace iNotepad.Controls
         /// </summary>
         public void Delete()
         {
-
+            // With nothing selected the character after the caret goes, as with the Delete key.
+            if (this.SelectionLength == 0 && this.SelectionStart < this.TextLength)
+                this.SelectionLength = 1;
+            this.SelectedText = string.Empty;
         }
         /// <summary>
         /// 插入指定文本
@@ -635,7 +640,7 @@ namespace iNotepad.Controls
         /// </summary>
         public void ShowFind()
         {
-
+            this.FindNext(Functions.GetSomeString(this.LastFindWhat));
         }
         /// <summary>
         /// 查找下一个
@@ -664,7 +669,9 @@ namespace iNotepad.Controls
                 this.SelectionLength = 0;
             }
 
-            this.Find(Keyword);
+            // The search goes on from the current hit, and round to the start after the last one.
+            if (this.Find(Keyword, this.SelectionStart + this.SelectionLength, RichTextBoxFinds.None) < 0)
+                this.Find(Keyword);
         }
         /// <summary>
         /// 查找上一个
@@ -678,7 +685,18 @@ namespace iNotepad.Controls
         /// </summary>
         public void ShowReplace()
         {
-
+            // Asks for the word to find, then for its replacement, and replaces every hit.
+            string Keyword = Functions.GetSomeString(this.LastFindWhat);
+            if (string.IsNullOrEmpty(Keyword))
+            {
+                return;
+            }
+            string Replacement = Functions.GetSomeString();
+            this.LastFindWhat = Keyword;
+            for (int index = this.Find(Keyword); index >= 0; index = this.Find(Keyword, index + Replacement.Length, RichTextBoxFinds.None))
+            {
+                this.SelectedText = Replacement;
+            }
         }
         #endregion
 
@@ -689,7 +707,12 @@ namespace iNotepad.Controls
         /// </summary>
         public void Goto()
         {
-
+            // The line asked for counts from 1.
+            int LineNumber;
+            if (int.TryParse(Functions.GetSomeString((this.GetLineFromCharIndex(this.SelectionStart) + 1).ToString()), out LineNumber))
+            {
+                this.GotoLine(LineNumber - 1);
+            }
         }
         /// <summary>
         /// 根据行号定位
@@ -697,7 +720,9 @@ namespace iNotepad.Controls
         /// <param name="LineNumber">行号</param>
         public void GotoLine(int LineNumber)
         {
-
+            int index = this.GetFirstCharIndexFromLine(Math.Max(0, Math.Min(LineNumber, this.Lines.Length - 1)));
+            this.Select(Math.Max(0, index), 0);
+            this.ScrollToCaret();
         }
         public void SetSelected(int LineNumber, int Column, string SelectedText)
         {

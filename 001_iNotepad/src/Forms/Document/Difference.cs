@@ -424,6 +424,9 @@ namespace iNotepad.Forms.Document
                 tscbLeft.Items.Add(s);
                 tscbRight.Items.Add(s);
             }
+            // The files given to Open are put back in the lists and shown.
+            LeftFile = leftFile;
+            RightFile = rightFile;
 
             tddbEncoding.Text = TextEncoding.EncodingName;
         }

@@ -629,6 +629,10 @@ namespace iNotepad.Forms.Document
         /// </summary>
         private void ivShow_Paint(object sender, PaintEventArgs e)
         {
+            if (ivShow.Image == null)
+            {
+                return;
+            }
             String format = ResourceHelper.GetString("SPhotoFormat");
             double FileSize = 0;
             if (File.Exists(this.Filename))
