@@ -1,7 +1,9 @@
 using System.Windows.Forms;
 using iNotepad.Controls;
+using iNotepad.Command;
 using iNotepad.Common;
 using iNotepad.Resource;
+using iNotepad.Setting.Tools;
 
 namespace iNotepad.Controls
 {
