@@ -92,6 +92,18 @@ namespace iNotepad.Tests
             throw new ArgumentException(name);
         }
 
+        /// <summary>A toolbar item of the form, found by name.</summary>
+        public static ToolStripItem ToolItem(Form form, string name)
+        {
+            return All(form).OfType<ToolStrip>().SelectMany(s => s.Items.Cast<ToolStripItem>()).First(i => i.Name == name);
+        }
+
+        /// <summary>Calls a protected member (a control's On... method) as the control would.</summary>
+        public static void Raise(object target, string method, object argument)
+        {
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new[] { argument.GetType() }, null).Invoke(target, new[] { argument });
+        }
+
         public static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items)
         {
             foreach (ToolStripMenuItem item in items.OfType<ToolStripMenuItem>())

@@ -259,6 +259,8 @@ namespace iNotepad.Controls
             }
 
             // Only rich text is accepted here, and LoadFile throws if the file is not valid RTF.
+            // The control gets its window first: Mono drops the formatting of text loaded before.
+            IntPtr handle = this.Handle;
             this.LoadFile(Filename.Trim(), RichTextBoxStreamType.RichText);
             this.Filename = Filename.Trim();
             return true;
@@ -670,8 +672,12 @@ namespace iNotepad.Controls
             }
 
             // The search goes on from the current hit, and round to the start after the last one.
-            if (this.Find(Keyword, this.SelectionStart + this.SelectionLength, RichTextBoxFinds.None) < 0)
-                this.Find(Keyword);
+            int index = this.Find(Keyword, this.SelectionStart + this.SelectionLength, RichTextBoxFinds.None);
+            if (index < 0)
+                index = this.Find(Keyword);
+            // The hit is selected here too, since Mono's Find does not select it.
+            if (index >= 0)
+                this.Select(index, Keyword.Length);
         }
         /// <summary>
         /// 查找上一个
@@ -695,6 +701,7 @@ namespace iNotepad.Controls
             this.LastFindWhat = Keyword;
             for (int index = this.Find(Keyword); index >= 0; index = this.Find(Keyword, index + Replacement.Length, RichTextBoxFinds.None))
             {
+                this.Select(index, Keyword.Length);
                 this.SelectedText = Replacement;
             }
         }

@@ -201,7 +201,8 @@ namespace iNotepad.Forms.Document
                     this.Filename = Filename;
                     this.Title = Path.GetFileName(this.Filename);
                     this.ToolTipText = this.Filename;
-                    this.Icon = ShellIcon.GetSmallIcon(this.Filename);
+                    // Without the Windows shell (Mono) the picture opens without the file's icon.
+                    try { this.Icon = ShellIcon.GetSmallIcon(this.Filename); } catch (Exception) { }
                 }
                 return true;
             }
@@ -666,6 +667,8 @@ namespace iNotepad.Forms.Document
                 IsLoading = true;
 
                 LoadPhotos(Path.GetDirectoryName(this.Filename));
+                // Next and previous go on from the picture shown.
+                currentIndex = Math.Max(0, Photos.IndexOf(this.Filename));
                 // An empty folder also triggers a rebuild, which clears any old thumbnails.
                 if (Photos.Count <= 0 || Photos.Count != pnlView.Controls.Count)
                 {
