@@ -3,9 +3,7 @@ using iNotepad.Controls;
 using iNotepad.Command;
 using iNotepad.Common;
 using iNotepad.Resource;
-using iNotepad.Forms.NonModal;
 using iNotepad.Setting.Tools;
-using iNotepad.Properties;
 
 namespace iNotepad.Controls
 {

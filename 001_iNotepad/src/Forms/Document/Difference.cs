@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Text;
 using WeifenLuo.WinFormsUI.Docking;
-using iNotepad.Forms.Edit;
 using iNotepad.Common;
 using iNotepad.Setting;
 using DifferenceEngine;
@@ -425,6 +424,9 @@ namespace iNotepad.Forms.Document
                 tscbLeft.Items.Add(s);
                 tscbRight.Items.Add(s);
             }
+            // The files given to Open are put back in the lists and shown.
+            LeftFile = leftFile;
+            RightFile = rightFile;
 
             tddbEncoding.Text = TextEncoding.EncodingName;
         }
