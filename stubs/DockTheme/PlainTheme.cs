@@ -127,11 +127,16 @@ namespace WeifenLuo.WinFormsUI.Docking
                 PlaceMdiClient();
             }
 
+            private void MdiClientMoved(object sender, System.EventArgs e)
+            {
+                PlaceMdiClient();
+            }
+
             /// <summary>
             /// With DockingMdi the form's MdiClient fills the form behind the dock panel, and the
             /// panel's Region leaves a hole over the document area. Mono does not cut child
             /// windows to their Region, so there the MdiClient is put over the document area,
-            /// below the document tabs, just above the dock panel.
+            /// below the document tabs, just above the dock panel while documents show.
             /// </summary>
             private void PlaceMdiClient()
             {
@@ -144,22 +149,42 @@ namespace WeifenLuo.WinFormsUI.Docking
                     MdiClient client = control as MdiClient;
                     if (client == null)
                         continue;
-                    Rectangle bounds = Bounds;
+                    // The dock panel puts the documents where the pane shows below its tabs,
+                    // reckoned on the screen (which, while the form loads, Mono reckons apart for
+                    // the panel and the MdiClient). The MdiClient's client area is put there the
+                    // same way and its border around it, so that it shows no scroll bars: they
+                    // can hang Mono while the splash runs on its own thread. Until a pane shows,
+                    // the MdiClient lies behind the dock panel. The panes, not Visible, tell:
+                    // Visible stays false until the form is shown.
+                    Rectangle bounds = DockPanel.DocumentWindowBounds;
                     bounds.Offset(DockPanel.Location);
-                    foreach (Control strip in VisibleNestedPanes.Count > 0 ? VisibleNestedPanes[0].Controls : Controls)
+                    if (VisibleNestedPanes.Count > 0)
                     {
-                        if (strip is DockPaneStripBase)
+                        DockPane pane = VisibleNestedPanes[0];
+                        bounds = pane.ClientRectangle;
+                        foreach (Control strip in pane.Controls)
                         {
-                            bounds.Y += strip.Bottom + strip.Parent.Top;
-                            bounds.Height -= strip.Bottom + strip.Parent.Top;
+                            if (strip is DockPaneStripBase)
+                            {
+                                bounds.Y += strip.Bottom;
+                                bounds.Height -= strip.Bottom;
+                            }
                         }
+                        bounds = parent.RectangleToClient(pane.RectangleToScreen(bounds));
                     }
+                    bounds.Inflate((client.Width - client.ClientSize.Width) / 2, (client.Height - client.ClientSize.Height) / 2);
                     client.Dock = DockStyle.None;
-                    client.Bounds = Visible ? bounds : Rectangle.Empty;
+                    client.Bounds = bounds;
+                    // The dock panel docks the MdiClient to Fill again when it becomes visible, and
+                    // Mono may report an earlier place later: either puts it back here.
+                    client.LocationChanged -= MdiClientMoved;
+                    client.LocationChanged += MdiClientMoved;
+                    client.SizeChanged -= MdiClientMoved;
+                    client.SizeChanged += MdiClientMoved;
                     // The panel places the documents through the MdiClient's layout.
                     client.PerformLayout();
                     int index = parent.Controls.GetChildIndex(DockPanel);
-                    if (parent.Controls.GetChildIndex(client) > index)
+                    if ((parent.Controls.GetChildIndex(client) > index) == (VisibleNestedPanes.Count > 0))
                         parent.Controls.SetChildIndex(client, index);
                 }
             }
