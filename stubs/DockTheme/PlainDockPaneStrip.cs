@@ -68,9 +68,19 @@ namespace WeifenLuo.WinFormsUI.Docking
             Invalidate();
         }
 
+        private IDockContent activated;
+
         protected override void OnRefreshChanges()
         {
             Invalidate();
+            // The dock panel activates the MDI form of the document it shows only under Windows;
+            // under Mono it is done here, so that the main window hears of it (MdiChildActivate).
+            IDockContent content = DockPane.ActiveContent;
+            if (content == activated)
+                return;
+            activated = content;
+            if (content != null && content.DockHandler.Form.IsMdiChild && System.Type.GetType("Mono.Runtime") != null)
+                content.DockHandler.Form.Activate();
         }
 
         protected override void OnPaint(PaintEventArgs e)

@@ -133,6 +133,21 @@ namespace WeifenLuo.WinFormsUI.Docking
             }
 
             /// <summary>
+            /// Mono brings an MDI form to the front (Form.Activate, the window list) without the
+            /// dock panel showing it; the document pane then takes that form as its active one.
+            /// </summary>
+            private void MdiClientLayout(object sender, LayoutEventArgs e)
+            {
+                IDockContent content = ((Form)((Control)sender).Parent).ActiveMdiChild as IDockContent;
+                if (content != null && content.DockHandler.DockPanel == DockPanel && content.DockHandler.Pane != null
+                    && content.DockHandler.Pane.ActiveContent != content)
+                {
+                    content.DockHandler.Pane.ActiveContent = content;
+                    content.DockHandler.Pane.PerformLayout();
+                }
+            }
+
+            /// <summary>
             /// With DockingMdi the form's MdiClient fills the form behind the dock panel, and the
             /// panel's Region leaves a hole over the document area. Mono does not cut child
             /// windows to their Region, so there the MdiClient is put over the document area,
@@ -181,6 +196,8 @@ namespace WeifenLuo.WinFormsUI.Docking
                     client.LocationChanged += MdiClientMoved;
                     client.SizeChanged -= MdiClientMoved;
                     client.SizeChanged += MdiClientMoved;
+                    client.Layout -= MdiClientLayout;
+                    client.Layout += MdiClientLayout;
                     // The panel places the documents through the MdiClient's layout.
                     client.PerformLayout();
                     int index = parent.Controls.GetChildIndex(DockPanel);

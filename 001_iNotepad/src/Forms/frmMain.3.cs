@@ -503,8 +503,8 @@ namespace iNotepad.Forms
             Editor window = ActiveEditor;
             if (window != null)
             {
-                // Undo and Redo fall back to the RTF editor when no plain editor is active. Cut,
-                // Copy and Paste below act on plain editors only.
+                // The Edit and Search commands fall back to the RTF editor when no plain editor
+                // is active.
                 window.Undo();
             }
             else
@@ -541,6 +541,14 @@ namespace iNotepad.Forms
             {
                 window.Cut();
             }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.Cut();
+                }
+            }
         }
 
         private void tsmEditCopy_Click(object sender, EventArgs e)
@@ -550,6 +558,14 @@ namespace iNotepad.Forms
             {
                 window.Copy();
             }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.Copy();
+                }
+            }
         }
 
         private void tsmEditPaste_Click(object sender, EventArgs e)
@@ -558,6 +574,14 @@ namespace iNotepad.Forms
             if (window != null)
             {
                 window.Paste();
+            }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.Paste();
+                }
             }
         }
 
@@ -618,6 +642,14 @@ namespace iNotepad.Forms
             {
                 window.Delete();
             }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.Delete();
+                }
+            }
         }
 
         private void tsmEditClearAll_Click(object sender, EventArgs e)
@@ -627,6 +659,14 @@ namespace iNotepad.Forms
             {
                 window.Clear();
             }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.Clear();
+                }
+            }
         }
 
         private void tsmEditSelectAll_Click(object sender, EventArgs e)
@@ -635,6 +675,14 @@ namespace iNotepad.Forms
             if (window != null)
             {
                 window.SelectAll();
+            }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.SelectAll();
+                }
             }
         }
 
@@ -649,6 +697,14 @@ namespace iNotepad.Forms
             {
                 window.ShowFind();
             }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.ShowFind();
+                }
+            }
         }
 
         private void tsmSearchFindNext_Click(object sender, EventArgs e)
@@ -658,6 +714,14 @@ namespace iNotepad.Forms
             {
                 window.FindNext();
             }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.FindNext();
+                }
+            }
         }
 
         private void tsmSearchFindPrevious_Click(object sender, EventArgs e)
@@ -666,6 +730,14 @@ namespace iNotepad.Forms
             if (window != null)
             {
                 window.FindPrevious();
+            }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.FindPrevious();
+                }
             }
         }
 
@@ -677,6 +749,16 @@ namespace iNotepad.Forms
                 window.ShowReplace();
                 // The modified state is refreshed right after the replace dialog opens.
                 SetModifyState();
+            }
+            else
+            {
+                RTFEditor rtfwindow = ActiveRTFEditor;
+                if (rtfwindow != null)
+                {
+                    rtfwindow.ShowReplace();
+                    // The modified state is refreshed right after the replace dialog opens.
+                    SetModifyState();
+                }
             }
         }
 
