@@ -31,7 +31,15 @@ namespace iNotepad.Controls
         private static int GetCorrection(RichTextBox rtb, int index)
         {
             Point p = Point.Empty;
-            GetCaretPos(ref p);   // This is where the cursor REALLY is
+            try
+            {
+                GetCaretPos(ref p);   // This is where the cursor REALLY is
+            }
+            catch (System.EntryPointNotFoundException)
+            {
+                // Mono has no user32 caret: the position the control reports stands.
+                return 0;
+            }
             Point v = rtb.GetPositionFromCharIndex(index); // This is where RichTextBox THINKS it is
 
             // If they are different then we have to start counting from one line later than

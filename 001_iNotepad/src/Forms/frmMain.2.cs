@@ -737,6 +737,17 @@ namespace iNotepad.Forms
                     editorInstance.EditorCaretChanged += new EventHandler(EditorCaretChanged);
                 }
 
+                RTFEditor rtfEditorInstance = ActiveRTFEditor;
+                if (rtfEditorInstance != null)
+                {
+                    rtfEditorInstance.EditorModifiedChanged -= new EventHandler(RTFEditorModifiedChanged);
+                    rtfEditorInstance.EditorModifiedChanged += new EventHandler(RTFEditorModifiedChanged);
+                    rtfEditorInstance.EditorSelectionChanged -= new EventHandler(RTFEditorSelectionChanged);
+                    rtfEditorInstance.EditorSelectionChanged += new EventHandler(RTFEditorSelectionChanged);
+                    rtfEditorInstance.EditorFileSaved -= new EventHandler(RTFEditorFileSaved);
+                    rtfEditorInstance.EditorFileSaved += new EventHandler(RTFEditorFileSaved);
+                }
+
                 Window windowInstance = ActiveWindow;
                 if (windowInstance != null)
                 {
