@@ -132,6 +132,21 @@ namespace iNotepad.Forms.Document
 
         #region < Event handler >
 
+        /// <summary>
+        /// Mono disposes a closed MDI child inside its own Closed handler, the dock panel then
+        /// clears MdiParent, and the handler reads it: without the catch FormClosed never comes.
+        /// </summary>
+        protected override void OnClosed(EventArgs e)
+        {
+            try
+            {
+                base.OnClosed(e);
+            }
+            catch (NullReferenceException) when (this.MdiParent == null)
+            {
+            }
+        }
+
         private void Window_Load(object sender, EventArgs e)
         {
             this.LoadResource();
