@@ -1064,8 +1064,6 @@ namespace iNotepad.Forms
             }
             if (e.Message.Length > 0)
             {
-                // This path never hooks OpenInEditor. If Output is first created here, later find
-                // results will not open in an editor.
                 if (!Forms.AddOn.Output.IsCreated)
                 {
                     iNotepad.Forms.AddOn.Output.ShowSingleInstance(dkpClient);
@@ -1077,6 +1075,20 @@ namespace iNotepad.Forms
         #endregion
 
         #region Output
+        /// <summary>
+        /// frmMain Dock Panel Content Added Event
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void dkpClient_ContentAdded(object sender, DockContentEventArgs e)
+        {
+            // Output is hooked here, whichever command creates it, once per Output instance, so
+            // a result opens once per double-click.
+            if (e.Content is Output)
+            {
+                (e.Content as Output).OpenInEditor += new InfoEventHandler(Output_OpenInEditor);
+            }
+        }
         /// <summary>
         /// frmMain Output OpenInEditor Click Event
         /// </summary>
@@ -1134,16 +1146,11 @@ namespace iNotepad.Forms
         {
             if (e != null && e.Info != null)
             {
-                // The Output pane is created on first need, and only then is OpenInEditor hooked.
-                // This keeps one subscription per Output instance, so a result opens once per
-                // click.
+                // The Output pane is created on first need; its OpenInEditor is hooked when it is
+                // added to the dock panel (dkpClient_ContentAdded).
                 if (!Forms.AddOn.Output.IsCreated)
                 {
-                    Output ctrl = Forms.AddOn.Output.ShowSingleInstance(dkpClient);
-                    if (ctrl != null)
-                    {
-                        ctrl.OpenInEditor +=new InfoEventHandler(Output_OpenInEditor);
-                    }
+                    Forms.AddOn.Output.ShowSingleInstance(dkpClient);
                 }
                 string filterName = ResourceHelper.GetString("SFindResults");
                 // A new search clears the previous find results first. Later found, replaced and
@@ -1163,11 +1170,7 @@ namespace iNotepad.Forms
             {
                 if (!Forms.AddOn.Output.IsCreated)
                 {
-                    Output ctrl = Forms.AddOn.Output.ShowSingleInstance(dkpClient);
-                    if (ctrl != null)
-                    {
-                        ctrl.OpenInEditor +=new InfoEventHandler(Output_OpenInEditor);
-                    }
+                    Forms.AddOn.Output.ShowSingleInstance(dkpClient);
                 }
                 FindTextInfo info = e.Info as FindTextInfo;
                 string filterName = ResourceHelper.GetString("SFindResults");
@@ -1191,16 +1194,12 @@ namespace iNotepad.Forms
             {
                 if (!Forms.AddOn.Output.IsCreated)
                 {
-                    Output ctrl = Forms.AddOn.Output.ShowSingleInstance(dkpClient);
-                    if (ctrl != null)
-                    {
-                        ctrl.OpenInEditor +=new InfoEventHandler(Output_OpenInEditor);
-                    }
+                    Forms.AddOn.Output.ShowSingleInstance(dkpClient);
                 }
                 FindTextInfo info = e.Info as FindTextInfo;
                 string filterName = ResourceHelper.GetString("SFindResults");
-                // Row is printed as stored here, without the +1 used for found results.
-                string details = String.Format("{0}\t{1:d}\t{2:d}\t{3}", info.Filename, info.Row, info.Column, info.Text);
+                // Row is printed one-based, as for found results.
+                string details = String.Format("{0}\t{1:d}\t{2:d}\t{3}", info.Filename, info.Row + 1, info.Column, info.Text);
                 Forms.AddOn.Output.AddText(details, filterName);
                 Forms.AddOn.Output.FindWhat = info.Keyword;
             }
@@ -1216,11 +1215,7 @@ namespace iNotepad.Forms
             {
                 if (!Forms.AddOn.Output.IsCreated)
                 {
-                    Output ctrl = Forms.AddOn.Output.ShowSingleInstance(dkpClient);
-                    if (ctrl != null)
-                    {
-                        ctrl.OpenInEditor += new InfoEventHandler(Output_OpenInEditor);
-                    }
+                    Forms.AddOn.Output.ShowSingleInstance(dkpClient);
                 }
                 string filterName = ResourceHelper.GetString("SFindResults");
                 Forms.AddOn.Output.AddText(e.Info.ToString(), filterName);

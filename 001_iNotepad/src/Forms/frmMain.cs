@@ -210,6 +210,7 @@ namespace iNotepad.Forms
             InitializeComponent();
             this.dkpClient.Theme = new PlainTheme();
             this.dkpClient.DocumentStyle = DocumentStyle.DockingMdi;
+            this.dkpClient.ContentAdded += new EventHandler<DockContentEventArgs>(dkpClient_ContentAdded);
             this.Parameters = new List<string>();
             this.Config = new Setting.AppConfig();
             // The factory holds a reference to this form, so it should be created only after the
