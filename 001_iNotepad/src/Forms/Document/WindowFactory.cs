@@ -343,7 +343,7 @@ namespace iNotepad.Forms.Document
                         // both strings. Both give the same result for ordinary paths.
                         if ((window is Editor) && (string.Compare(window.Filename, fileName, StringComparison.OrdinalIgnoreCase) == 0))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             (window as Editor).SetSelected(LineNumber, Column, SelectedText);
                             return true;
                         }
