@@ -93,7 +93,7 @@ namespace iNotepad.Tests
             for (DateTime end = DateTime.Now.AddSeconds(20); !done() && DateTime.Now < end; )
             {
                 Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
+                Thread.Sleep(20);
             }
         }
 
@@ -192,8 +192,9 @@ namespace iNotepad.Tests
                 ToolStripMenuItem group = DocumentTestHelper.MenuItem(main, "tsmAdvanced").DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == "Group");
                 ToolStripMenuItem echo = Assert.Single(group.DropDownItems.OfType<ToolStripMenuItem>());
                 Assert.Equal("Echo", echo.Text);
-                // The tool's lines come back through the context it starts under (Mono's WinForms
-                // context would post to the first test's thread).
+                // The tool's lines come back through the context it starts under; Mono's WinForms
+                // context posts to the first thread that used it, so the test pumps its own (set
+                // once Output exists, as creating controls puts Mono's back).
                 Call(main, "tsmViewWindowsOutput_Click", null, EventArgs.Empty);
                 FindReplaceTests.QueueContext context = new FindReplaceTests.QueueContext();
                 SynchronizationContext.SetSynchronizationContext(context);

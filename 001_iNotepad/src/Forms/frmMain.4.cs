@@ -1082,10 +1082,11 @@ namespace iNotepad.Forms
         /// <param name="e"></param>
         private void dkpClient_ContentAdded(object sender, DockContentEventArgs e)
         {
-            // Output is hooked here, whichever command creates it, once per Output instance, so
-            // a result opens once per double-click.
+            // Output is hooked here, whichever command creates it, and only once, so a result
+            // opens once per double-click.
             if (e.Content is Output)
             {
+                (e.Content as Output).OpenInEditor -= new InfoEventHandler(Output_OpenInEditor);
                 (e.Content as Output).OpenInEditor += new InfoEventHandler(Output_OpenInEditor);
             }
         }
