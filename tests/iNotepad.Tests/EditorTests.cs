@@ -4,6 +4,7 @@ using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using iNotepad.Forms.Document;
 using Xunit;
@@ -203,23 +204,38 @@ namespace iNotepad.Tests
                 // No printer is installed here, so the preview's pages are drawn on a bitmap.
                 editor.AddText(string.Concat(Enumerable.Repeat("a longer line of text\n", 150)));
                 int pages = 0;
-                WithDialogs(() => editor.PrintPreview(), d =>
+                ThreadExceptionEventHandler noPrinter = (s, e) => Assert.IsType<InvalidPrinterException>(e.Exception);
+                Application.ThreadException += noPrinter;
+                PrintDocument document = null;
+                int ticks = 0;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
+                timer.Tick += delegate
                 {
-                    PrintDocument document = ((PrintPreviewDialog)d).Document;
-                    Invoke(document, "OnBeginPrint", new PrintEventArgs());
-                    using (Bitmap page = new Bitmap(850, 1100))
-                    using (Graphics g = Graphics.FromImage(page))
+                    Form[] dialogs = Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToArray();
+                    // Mono's preview tells in a message box that there is no printer.
+                    Form box = dialogs.FirstOrDefault(f => !(f is PrintPreviewDialog));
+                    if (box != null) { All(box).OfType<Button>().First().PerformClick(); return; }
+                    PrintPreviewDialog preview = dialogs.OfType<PrintPreviewDialog>().FirstOrDefault();
+                    if (preview == null) return;
+                    if (document == null) { document = preview.Document; preview.Document = null; }
+                    else if (++ticks > 2) preview.Close();
+                };
+                timer.Start();
+                editor.PrintPreview();
+                timer.Dispose();
+                Invoke(document, "OnBeginPrint", new PrintEventArgs());
+                using (Bitmap page = new Bitmap(850, 1100))
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    PrintPageEventArgs args;
+                    do
                     {
-                        PrintPageEventArgs args;
-                        do
-                        {
-                            args = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
-                            Invoke(document, "OnPrintPage", args);
-                            pages++;
-                        } while (args.HasMorePages && pages < 50);
-                    }
-                    d.Close();
-                });
+                        args = new PrintPageEventArgs(g, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+                        Invoke(document, "OnPrintPage", args);
+                        pages++;
+                    } while (args.HasMorePages && pages < 50);
+                }
+                Application.ThreadException -= noPrinter;
                 Assert.InRange(pages, 2, 10);
             });
         }
