@@ -5,7 +5,6 @@ using iNotepad.Setting;
 using iNotepad.Forms;
 using iNotepad.Forms.Document;
 using iNotepad.Common;
-using iNotepad.Forms.Tool;
 using iNotepad.Addin;
 
 namespace iNotepad

@@ -3,12 +3,12 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace iNotepad.Forms
 {
     public partial class frmMain : Form
     {
-        private System.ComponentModel.IContainer components;
 
         #region 定义变量
         // 保存执行程序参数
@@ -208,6 +208,8 @@ namespace iNotepad.Forms
         public frmMain()
         {
             InitializeComponent();
+            this.dkpClient.Theme = new PlainTheme();
+            this.dkpClient.DocumentStyle = DocumentStyle.DockingMdi;
             this.Parameters = new List<string>();
             this.Config = new Setting.AppConfig();
             // The factory holds a reference to this form, so it should be created only after the
