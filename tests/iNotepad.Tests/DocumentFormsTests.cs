@@ -13,6 +13,43 @@ namespace iNotepad.Tests
     public class DocumentFormsTests
     {
         [Fact]
+        public void WindowFactoryRoutesByExtensionAndActivatesAnOpenFile()
+        {
+            Sta(() =>
+            {
+                string folder = TempFolder();
+                string text = Path.Combine(folder, "t.txt"), rich = Path.Combine(folder, "r.rtf"), picture = Path.Combine(folder, "p.png"), flash = Path.Combine(folder, "f.swf");
+                File.WriteAllText(text, "text\n");
+                File.WriteAllText(rich, @"{\rtf1\ansi rich\par}");
+                using (Bitmap bitmap = new Bitmap(8, 8)) bitmap.Save(picture, ImageFormat.Png);
+                File.WriteAllText(flash, "swf");
+                iNotepad.Forms.frmMain main = new iNotepad.Forms.frmMain();
+                main.Size = new Size(900, 600);
+                // Shown (tabs are activated only in a shown window), without the splash.
+                new iNotepad.Setting.AppConfig().SetValue("StartWithSplash", "False");
+                try { main.Show(); }
+                finally { RemoveSetting("StartWithSplash"); }
+                WindowFactory factory = new WindowFactory(main);
+                int before = main.MdiChildren.Length;
+
+                Assert.True(factory.NewWindow(text));
+                Assert.True(factory.NewWindow(rich));
+                Assert.True(factory.NewWindow(picture));
+                Assert.True(factory.NewWindow(flash));
+                Window[] windows = main.MdiChildren.Skip(before).Cast<Window>().ToArray();
+                Assert.Equal(new[] { typeof(Editor), typeof(RTFEditor), typeof(Photo), typeof(Browser) }, windows.Select(w => w.GetType()));
+                Assert.Equal(new[] { text, rich, picture }, windows.Take(3).Select(w => w.Filename));
+                Assert.Equal(flash, ((Browser)windows[3]).URL);
+
+                Assert.Same(windows[3], windows[0].Pane.ActiveContent);
+                Assert.True(factory.NewWindow(" " + text + " "));
+                Assert.Equal(before + 4, main.MdiChildren.Length);
+                Assert.Same(windows[0], windows[0].Pane.ActiveContent);
+                Assert.Same(windows[1], factory.GetWindowFromFilename(rich));
+            });
+        }
+
+        [Fact]
         public void RichTextKeepsFormattingAndItsNameAndFindNextWalksHits()
         {
             Sta(() =>
@@ -58,6 +95,30 @@ namespace iNotepad.Tests
                 Assert.Single(WithDialogs(() => Assert.True(reopened.UnLoad()), d => Press(d, "Yes")));
                 Assert.True(reopened.IsDisposed || !reopened.Visible);
                 Assert.Contains("more", File.ReadAllText(path));
+            });
+        }
+
+        [Fact]
+        public void RichTextReplaceGoToAndDeleteAskThroughTheInputBox()
+        {
+            Sta(() =>
+            {
+                RTFEditor editor = new RTFEditor(null);
+                editor.Show();
+                iNotepad.Controls.RTFEditor text = Find<iNotepad.Controls.RTFEditor>(editor, "rtfDocument");
+                editor.InsertText("a cat\nthe cat sat\nend\n");
+                string[] answers = { "cat", "dog" };
+                int asked = 0;
+                Action<Form> answer = d => { All(d).OfType<TextBox>().First().Text = answers[asked++]; Press(d, "OK"); };
+                WithDialogs(() => editor.ShowReplace(), answer);
+                Assert.Equal("a dog\nthe dog sat\nend\n", editor.TextContent);
+
+                answers = new[] { "2" };
+                asked = 0;
+                WithDialogs(() => editor.Goto(), answer);
+                Assert.Equal(text.GetFirstCharIndexFromLine(1), text.SelectionStart);
+                editor.Delete();
+                Assert.Equal("a dog\nhe dog sat\nend\n", editor.TextContent);
             });
         }
 

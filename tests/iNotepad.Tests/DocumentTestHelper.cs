@@ -25,6 +25,13 @@ namespace iNotepad.Tests
             if (error != null) throw new Exception(error.Message, error);
         }
 
+        public static void RemoveSetting(string key)
+        {
+            var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(Application.ExecutablePath);
+            config.AppSettings.Settings.Remove(key);
+            config.Save(System.Configuration.ConfigurationSaveMode.Full);
+        }
+
         public static string TempFolder()
         {
             string folder = Path.Combine(Path.GetTempPath(), "iNotepadTests" + Guid.NewGuid().ToString("N"));

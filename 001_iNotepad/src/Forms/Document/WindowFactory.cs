@@ -103,7 +103,7 @@ namespace iNotepad.Forms.Document
                         // typed overloads, which match only their own viewer.
                         if ((window != null) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -268,7 +268,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is Editor) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -305,7 +305,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is Editor) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             (window as Editor).GotoLine(LineNumber);
                             return true;
                         }
@@ -343,7 +343,7 @@ namespace iNotepad.Forms.Document
                         // both strings. Both give the same result for ordinary paths.
                         if ((window is Editor) && (string.Compare(window.Filename, fileName, StringComparison.OrdinalIgnoreCase) == 0))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             (window as Editor).SetSelected(LineNumber, Column, SelectedText);
                             return true;
                         }
@@ -427,7 +427,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is RTFEditor) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -457,7 +457,7 @@ namespace iNotepad.Forms.Document
                         {
                             (window as Browser).Navigate(URLInfo.Trim());
                             window.Title = URLInfo.Trim();
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -527,7 +527,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is Photo) && (window.Filename.ToLower() == fileName.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
