@@ -103,7 +103,7 @@ namespace iNotepad.Forms.Document
                         // typed overloads, which match only their own viewer.
                         if ((window != null) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -268,7 +268,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is Editor) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -305,7 +305,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is Editor) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             (window as Editor).GotoLine(LineNumber);
                             return true;
                         }
@@ -427,7 +427,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is RTFEditor) && (window.Filename.ToLower() == path.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -457,7 +457,7 @@ namespace iNotepad.Forms.Document
                         {
                             (window as Browser).Navigate(URLInfo.Trim());
                             window.Title = URLInfo.Trim();
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
@@ -527,7 +527,7 @@ namespace iNotepad.Forms.Document
                         Window window = (Window)form;
                         if ((window is Photo) && (window.Filename.ToLower() == fileName.ToLower()))
                         {
-                            window.BringToFront();
+                            window.Activate();
                             return true;
                         }
                     }
