@@ -503,8 +503,8 @@ namespace iNotepad.Forms
             Editor window = ActiveEditor;
             if (window != null)
             {
-                // Undo and Redo fall back to the RTF editor when no plain editor is active. Cut,
-                // Copy and Paste below act on plain editors only.
+                // Undo and Redo fall back to the RTF editor when no plain editor is active, as do
+                // the other edit and search commands below.
                 window.Undo();
             }
             else
@@ -541,6 +541,10 @@ namespace iNotepad.Forms
             {
                 window.Cut();
             }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.Cut();
+            }
         }
 
         private void tsmEditCopy_Click(object sender, EventArgs e)
@@ -550,6 +554,10 @@ namespace iNotepad.Forms
             {
                 window.Copy();
             }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.Copy();
+            }
         }
 
         private void tsmEditPaste_Click(object sender, EventArgs e)
@@ -558,6 +566,10 @@ namespace iNotepad.Forms
             if (window != null)
             {
                 window.Paste();
+            }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.Paste();
             }
         }
 
@@ -618,6 +630,10 @@ namespace iNotepad.Forms
             {
                 window.Delete();
             }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.Delete();
+            }
         }
 
         private void tsmEditClearAll_Click(object sender, EventArgs e)
@@ -627,6 +643,10 @@ namespace iNotepad.Forms
             {
                 window.Clear();
             }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.Clear();
+            }
         }
 
         private void tsmEditSelectAll_Click(object sender, EventArgs e)
@@ -635,6 +655,10 @@ namespace iNotepad.Forms
             if (window != null)
             {
                 window.SelectAll();
+            }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.SelectAll();
             }
         }
 
@@ -649,6 +673,10 @@ namespace iNotepad.Forms
             {
                 window.ShowFind();
             }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.ShowFind();
+            }
         }
 
         private void tsmSearchFindNext_Click(object sender, EventArgs e)
@@ -657,6 +685,10 @@ namespace iNotepad.Forms
             if (window != null )
             {
                 window.FindNext();
+            }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.FindNext();
             }
         }
 
@@ -667,6 +699,10 @@ namespace iNotepad.Forms
             {
                 window.FindPrevious();
             }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.FindPrevious();
+            }
         }
 
         private void tsmSearchReplace_Click(object sender, EventArgs e)
@@ -676,6 +712,11 @@ namespace iNotepad.Forms
             {
                 window.ShowReplace();
                 // The modified state is refreshed right after the replace dialog opens.
+                SetModifyState();
+            }
+            else if (ActiveRTFEditor != null)
+            {
+                ActiveRTFEditor.ShowReplace();
                 SetModifyState();
             }
         }
