@@ -131,6 +131,8 @@ namespace iNotepad.Tests
             string file = Path.GetTempFileName();
             try
             {
+                // A pane left by another test (its panel disposed) is dropped, so this one starts empty.
+                typeof(Output).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
                 RunInDockPanel(panel =>
                 {
                     Output output = Output.ShowSingleInstance(panel);
