@@ -503,8 +503,8 @@ namespace iNotepad.Forms
             Editor window = ActiveEditor;
             if (window != null)
             {
-                // The Edit and Search commands fall back to the RTF editor when no plain editor
-                // is active.
+                // Undo and Redo fall back to the RTF editor when no plain editor is active, as do
+                // the other edit and search commands below.
                 window.Undo();
             }
             else
@@ -541,13 +541,9 @@ namespace iNotepad.Forms
             {
                 window.Cut();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.Cut();
-                }
+                ActiveRTFEditor.Cut();
             }
         }
 
@@ -558,13 +554,9 @@ namespace iNotepad.Forms
             {
                 window.Copy();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.Copy();
-                }
+                ActiveRTFEditor.Copy();
             }
         }
 
@@ -575,13 +567,9 @@ namespace iNotepad.Forms
             {
                 window.Paste();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.Paste();
-                }
+                ActiveRTFEditor.Paste();
             }
         }
 
@@ -642,13 +630,9 @@ namespace iNotepad.Forms
             {
                 window.Delete();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.Delete();
-                }
+                ActiveRTFEditor.Delete();
             }
         }
 
@@ -659,13 +643,9 @@ namespace iNotepad.Forms
             {
                 window.Clear();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.Clear();
-                }
+                ActiveRTFEditor.Clear();
             }
         }
 
@@ -676,13 +656,9 @@ namespace iNotepad.Forms
             {
                 window.SelectAll();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.SelectAll();
-                }
+                ActiveRTFEditor.SelectAll();
             }
         }
 
@@ -697,13 +673,9 @@ namespace iNotepad.Forms
             {
                 window.ShowFind();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.ShowFind();
-                }
+                ActiveRTFEditor.ShowFind();
             }
         }
 
@@ -714,13 +686,9 @@ namespace iNotepad.Forms
             {
                 window.FindNext();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.FindNext();
-                }
+                ActiveRTFEditor.FindNext();
             }
         }
 
@@ -731,13 +699,9 @@ namespace iNotepad.Forms
             {
                 window.FindPrevious();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.FindPrevious();
-                }
+                ActiveRTFEditor.FindPrevious();
             }
         }
 
@@ -750,15 +714,10 @@ namespace iNotepad.Forms
                 // The modified state is refreshed right after the replace dialog opens.
                 SetModifyState();
             }
-            else
+            else if (ActiveRTFEditor != null)
             {
-                RTFEditor rtfwindow = ActiveRTFEditor;
-                if (rtfwindow != null)
-                {
-                    rtfwindow.ShowReplace();
-                    // The modified state is refreshed right after the replace dialog opens.
-                    SetModifyState();
-                }
+                ActiveRTFEditor.ShowReplace();
+                SetModifyState();
             }
         }
 
