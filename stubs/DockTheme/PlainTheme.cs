@@ -3,8 +3,9 @@
 // supplies every factory the dock panel asks for and draws tabs, captions, auto-hide strips,
 // dock indicators and the drop outline simply in system colours. Under Mono, which does not cut
 // child windows to their Region, it also keeps the MdiClient and the auto-hide strip where the
-// dock panel's Region would have shown them. (DockPanelSuite turns dragging panes off under Mono,
-// so the indicators and outline only show on Windows.)
+// dock panel's Region would have shown them, and keeps the active MDI form and the document the
+// pane shows in step, which Windows does for the panel. (DockPanelSuite turns dragging panes off
+// under Mono, so the indicators and outline only show on Windows.)
 using System.Drawing;
 using System.Windows.Forms;
 
