@@ -69,6 +69,8 @@ namespace iNotepad.SQLServer
             this.tsbAddServer.ToolTipText = ResourceHelper.GetString("FAddServerTooltip");
             this.tscbDatabase.ToolTipText = ResourceHelper.GetString("FDefaultDatabaseTooltip");
             this.tsbExecute.ToolTipText = ResourceHelper.GetString("FExecuteTooltip");
+            // The text widens the button: Mono lays the tool strip out again only when told.
+            this.tsAction.PerformLayout();
 
             this.tsmModifyConnection.Image = ResourceHelper.LoadBitmap("SQLServer");
             this.tsmRemoveConnection.Image = ResourceHelper.LoadBitmap("Delete");

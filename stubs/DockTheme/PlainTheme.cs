@@ -184,10 +184,19 @@ namespace WeifenLuo.WinFormsUI.Docking
                             {
                                 bounds.Y += strip.Bottom;
                                 bounds.Height -= strip.Bottom;
+                                // A pane shown again sizes its tab row after this.
+                                strip.SizeChanged -= MdiClientMoved;
+                                strip.SizeChanged += MdiClientMoved;
                             }
                         }
                         bounds = parent.RectangleToClient(pane.RectangleToScreen(bounds));
                     }
+                    // Mono moves the X windows of a layout after it, so the screen may still show
+                    // the dock window at its old place: then it is placed again once they moved.
+                    Point location = DockPanel.Location;
+                    location.Offset(Location);
+                    if (parent.PointToClient(PointToScreen(Point.Empty)) != location && IsHandleCreated)
+                        BeginInvoke(new MethodInvoker(PlaceMdiClient));
                     bounds.Inflate((client.Width - client.ClientSize.Width) / 2, (client.Height - client.ClientSize.Height) / 2);
                     client.Dock = DockStyle.None;
                     client.Bounds = bounds;

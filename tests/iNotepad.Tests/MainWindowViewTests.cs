@@ -213,6 +213,10 @@ namespace iNotepad.Tests
                 list.ShowDropDown();
                 list.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "&1 " + first.Text).PerformClick();
                 Shown(main, first);
+                // It holds exactly the open documents, also after they are closed.
+                Click(main, "tsmFileCloseAll_Click");
+                list.ShowDropDown();
+                Assert.DoesNotContain(list.DropDownItems.OfType<ToolStripMenuItem>(), i => i.Text.StartsWith("&") && char.IsDigit(i.Text[1]));
 
                 Click(main, "tsmViewWindowsOutput_Click");
                 Click(main, "tsmWindowAutoHideAll_Click");

@@ -871,8 +871,8 @@ namespace iNotepad.Forms
         private void frmMain_Load(object sender, EventArgs e)
         {
             // Both branches run the same steps in the same order. With the splash screen on, its
-            // status text is updated before each step, and the splash is closed only after the
-            // files are opened.
+            // status text is updated before each step, and the splash is closed before the files
+            // are opened: under Mono opening them while the splash thread runs can hang the start.
             bool IsStartWithSplash = Config.GetValue("StartWithSplash", true);
             if (IsStartWithSplash)
             {
@@ -899,11 +899,11 @@ namespace iNotepad.Forms
                     ToolStripManager.Renderer = new Office2007Renderer.Office2007Renderer();
                 }
 
+                Splasher.Close();
+
                 // Files are opened last, so every menu they enable or disable already exists when
                 // SetOpenOrCloseState runs.
                 DoWithParameters();
-
-                Splasher.Close();
 
                 // Brings the main window to the front once the splash screen is gone.
                 Activate();

@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using WeifenLuo.WinFormsUI.Docking;
 
 namespace iNotepad.Forms.Document
@@ -135,15 +136,25 @@ namespace iNotepad.Forms.Document
         /// <summary>
         /// Mono disposes a closed MDI child inside its own Closed handler, the dock panel then
         /// clears MdiParent, and the handler reads it: without the catch FormClosed never comes.
+        /// The handler would then have refreshed the window list of the main menu; that is done
+        /// here.
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
+            Form parent = this.MdiParent;
             try
             {
                 base.OnClosed(e);
             }
             catch (NullReferenceException) when (this.MdiParent == null)
             {
+                MenuStrip menu = parent.MainMenuStrip;
+                if (menu != null)
+                {
+                    ToolStripMenuItem list = menu.MdiWindowListItem;
+                    menu.MdiWindowListItem = null;
+                    menu.MdiWindowListItem = list;
+                }
             }
         }
 
