@@ -185,7 +185,7 @@ namespace iNotepad.Project {
             using (StreamReader sr = new StreamReader(this.Filename, Encoding.Default, true)) {
                 while (!sr.EndOfStream) {
                     string lineStr = sr.ReadLine();
-                    if (lineStr.StartsWith("Project")) {
+                    if (lineStr.StartsWith("Project") || lineStr.StartsWith("StartupProject")) {
                         // resolve the current project's full path
                         fullPath = Path.GetFullPath(Path.GetDirectoryName(this.Filename) + Path.DirectorySeparatorChar + lineStr.Split('=')[1]);
                         proj = new VB60Project();

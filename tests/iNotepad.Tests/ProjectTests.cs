@@ -114,8 +114,9 @@ namespace iNotepad.Tests
                     "Project: \"Hello\"=.\\Hello\\Hello.dsp - Package Owner=<4>\r\n\r\nPackage=<5>\r\n{{{\r\n}}}\r\n" },
                 { "Hello/Hello.dsp", "# Begin Target\r\nSOURCE=.\\skip.rc\r\n# Begin Source File\r\n\r\nSOURCE=.\\hello.cpp\r\n# End Source File\r\n" },
                 { "Hello/hello.cpp", "int main() {}" },
-                { "Grp.vbg", "VBGROUP 5.0\r\nStartupProject=Vb6\\Vb6.vbp\r\nProject=Vb6\\Vb6.vbp\r\n" },
+                { "Grp.vbg", "VBGROUP 5.0\r\nStartupProject=Vb6\\Vb6.vbp\r\nProject=Vb6\\Two.vbp\r\n" },
                 { "Vb6/Vb6.vbp", "Type=Exe\r\nForm=Form1.frm\r\nModule=Module1; Module1.bas\r\nStartup=\"Form1\"\r\n" },
+                { "Vb6/Two.vbp", "Type=Exe\r\nModule=Module1; Module1.bas\r\n" },
                 { "Vb6/Form1.frm", "" }, { "Vb6/Module1.bas", "" },
                 { "Old.sln", "Microsoft Visual Studio Solution File, Format Version 7.00\r\n" +
                     "Project(\"{8BC9CEB8}\") = \"Vc\", \"Vc\\Vc.vcproj\", \"{1}\"\r\nEndProject\r\n" +
@@ -140,6 +141,8 @@ namespace iNotepad.Tests
                     view.OpenProject(Path.Combine(dir, f));
                 Assert.Equal("Ws,Grp,Old", Texts(tree.Nodes));
                 Assert.Equal("hello.cpp", Texts(tree.Nodes[0].Nodes[0].Nodes));
+                // The start-up project is listed as well as the others.
+                Assert.Equal("Vb6,Two", Texts(tree.Nodes[1].Nodes));
                 Assert.Equal("Form1.frm,Module1.bas", Texts(tree.Nodes[1].Nodes[0].Nodes));
                 Assert.Equal("Vc,Cs7,Vb8", Texts(tree.Nodes[2].Nodes));
                 Assert.Equal("main.cpp,ReadMe.txt|Class1.cs|Module1.vb,App.config",
