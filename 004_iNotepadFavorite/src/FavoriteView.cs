@@ -352,8 +352,8 @@ namespace iNotepad.Favorite
                     if (TextNode.Attributes.GetNamedItem("Link") != null)
                     {
                         FolderNode FolderInfo = new FolderNode();
-                        FolderInfo.Title = TextNode.Attributes.GetNamedItem("Title").Value.Trim();
                         FolderInfo.FilePath = TextNode.Attributes.GetNamedItem("Link").Value.Trim();
+                        FolderInfo.Title = TextNode.Attributes.GetNamedItem("Title").Value.Trim();
                         FolderInfo.Memo = TextNode.Attributes.GetNamedItem("Memo").Value.Trim();
 
                         // A folder whose Load fails yields null, which stops loading in
@@ -371,8 +371,8 @@ namespace iNotepad.Favorite
                     if (TextNode.Attributes.GetNamedItem("Link") != null)
                     {
                         FileNode FileInfo = new FileNode();
-                        FileInfo.Title = TextNode.Attributes.GetNamedItem("Title").Value.Trim();
                         FileInfo.Filename = TextNode.Attributes.GetNamedItem("Link").Value.Trim();
+                        FileInfo.Title = TextNode.Attributes.GetNamedItem("Title").Value.Trim();
                         FileInfo.Memo = TextNode.Attributes.GetNamedItem("Memo").Value.Trim();
 
                         return FileInfo;

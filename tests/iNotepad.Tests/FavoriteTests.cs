@@ -165,6 +165,14 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void FileAndFolderKeepTheirOwnTitlesWhenLoaded()
+        {
+            File.WriteAllText(ConfigFile, "<Favorites><Folder Title=\"Documents\" Memo=\"\" Link=\"" + Path.Combine(dir, "Docs") + "\" />" +
+                "<File Title=\"Alpha file\" Memo=\"\" Link=\"" + Path.Combine(dir, "a.txt") + "\" /></Favorites>");
+            WithViews(open => Assert.Equal("Documents(readme.txt),Alpha file", Dump(Tree(open()).Nodes[0].Nodes)));
+        }
+
+        [Fact]
         public void ProjectFavoriteListsItsProjectsAndFiles()
         {
             File.WriteAllText(Path.Combine(dir, "App.sln"), "Microsoft Visual Studio Solution File, Format Version 9.00\r\n" +
