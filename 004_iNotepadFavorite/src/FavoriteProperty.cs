@@ -54,6 +54,15 @@ namespace iNotepad.Favorite
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // 文件夹或文件不存在时路径设置不会生效：提示并留在窗口
+            string Missing = (CurrentNode is FolderNode && !System.IO.Directory.Exists(this.txtLink.Text.Trim())) ? "SFilePathNotExists"
+                : (CurrentNode is FileNode && !System.IO.File.Exists(this.txtLink.Text.Trim())) ? "SFilenameNotExists" : null;
+            if (Missing != null)
+            {
+                Functions.ShowMessageInfo(ResourceHelper.GetString(Missing));
+                return;
+            }
+
             // 链接先写：文件夹和文件的路径会改写标题
             if (CurrentNode is FolderNode)
                 (CurrentNode as FolderNode).FilePath = this.txtLink.Text;
