@@ -11,7 +11,7 @@ namespace iNotepad.CommandPrompt
     /// A console in a text box: the user types a command line after the prompt and presses
     /// Enter. The line runs through the platform's command interpreter (cmd.exe /c on Windows,
     /// /bin/sh -c elsewhere) in StartPath; its output and error lines are appended as they come,
-    /// then a new prompt. cls, history and cd /D are handled by the box itself.
+    /// then a new prompt. cls, history and cd (with or without /D) are handled by the box itself.
     /// </summary>
     public class ShellTextBox : TextBox
     {
@@ -77,7 +77,7 @@ namespace iNotepad.CommandPrompt
             }
             history.Add(command);
 
-            Match cd = Regex.Match(command, @"^cd\s+/d\s+(.+)$", RegexOptions.IgnoreCase);
+            Match cd = Regex.Match(command, @"^cd\s+(?:/d\s+)?(.+)$", RegexOptions.IgnoreCase);
             if (string.Compare(command, "cls", true) == 0)
             {
                 this.Clear();

@@ -83,6 +83,8 @@ namespace iNotepad.Tests
 
                 shell.Execute("cd /D missing");
                 Assert.Equal(dir, shell.StartPath);
+                shell.Execute("cd folder");
+                Assert.Equal(Path.Combine(dir, "folder"), shell.StartPath);
             });
         }
 
