@@ -12,10 +12,6 @@ namespace iNotepad.SQLServer
         /// <summary>
         /// 新窗口
         /// </summary>
-        NewWindow,
-        /// <summary>
-        /// 输出窗口
-        /// </summary>
-        Output
+        NewWindow
     }
 }

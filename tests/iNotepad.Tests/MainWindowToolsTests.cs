@@ -266,12 +266,15 @@ namespace iNotepad.Tests
                 Call(Get(content("Favorite"), "fvFavorite"), "tvFavorite_NodeMouseDoubleClick", null, new TreeNodeMouseClickEventArgs(new TreeNode { Tag = files[2] }, MouseButtons.Left, 2, 0, 0));
                 Assert.Equal(files[2], ((Window)main.ActiveMdiChild).Filename);
 
-                // Exported script goes to a new editor and its message to Output; Execute SQL runs the
-                // active editor's text, and with no server its error lands in Output too.
+                // Exported script goes to a new editor, also over an unnamed one, and its message to
+                // Output; Execute SQL runs the active editor's text, and with no server its error
+                // lands in Output too.
                 object view = Get(content("SQLServer"), "stvServer");
                 ((Delegate)Get(view, "ScriptExported")).DynamicInvoke(view, new ScriptExportedEventArgs("select 1", "exported", ExportDataTarget.NewWindow));
                 Editor script = Assert.IsType<Editor>(main.ActiveMdiChild);
                 Assert.Equal("select 1", script.TextContent.Trim());
+                ((Delegate)Get(view, "ScriptExported")).DynamicInvoke(view, new ScriptExportedEventArgs("select 2", "", ExportDataTarget.NewWindow));
+                Assert.NotSame(script, main.ActiveMdiChild);
                 string sql = ResourceHelper.GetString("FSQLServer");
                 Assert.Equal("exported" + Environment.NewLine, OutputText(sql));
                 ((Delegate)Get(view, "ExecuteSQLClick")).DynamicInvoke(view, EventArgs.Empty);

@@ -1027,9 +1027,9 @@ namespace iNotepad.Forms
         {
             Editor editor = ActiveEditor;
             // A new editor is created when no editor is active, when the active one has a file
-            // name, or when the target is Output. Exported script is therefore only appended to an
+            // name, or when the target is NewWindow. Exported script is therefore only appended to an
             // unnamed editor and never to a file on disk.
-            if (editor == null || !String.IsNullOrEmpty(editor.Filename) || e.Target == ExportDataTarget.Output)
+            if (editor == null || !String.IsNullOrEmpty(editor.Filename) || e.Target == ExportDataTarget.NewWindow)
             {
                 if (!Factory.NewEditor())
                 {
