@@ -390,8 +390,9 @@ namespace iNotepad.SQLServer
             {
                 // Encrypted objects keep no readable text.
                 Message = String.Format(ResourceHelper.GetString("SObjectTextNotFound"), Node.Text);
+                return string.Empty;
             }
-            return text.ToString();
+            return text.Append("\r\n").ToString();
         }
         /// <summary>
         /// 数据值的SQL常量
