@@ -658,7 +658,9 @@ namespace iNotepad.SQLServer
 
             if (MSSQLServer.AttachDatabase(strDatabaseName))
             {
-                // Expansion happens only when the attach reports success.
+                // Only when the attach reports success, the database list is reloaded: Expand on a
+                // node that is already expanded raises no BeforeExpand, so it is collapsed first.
+                tvExplorer.SelectedNode.Collapse();
                 tvExplorer.SelectedNode.Expand();
             }
         }
