@@ -123,6 +123,39 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void RichTextSavesAsHtmlPdfAndRtf()
+        {
+            Sta(() =>
+            {
+                string folder = TempFolder();
+                string html = Path.Combine(folder, "r.html"), pdf = Path.Combine(folder, "r.pdf"), rtf = Path.Combine(folder, "r.rtf");
+                RTFEditor editor = new RTFEditor(null);
+                editor.Show();
+                editor.InsertText("plain line\nbold line");
+                Find<iNotepad.Controls.RTFEditor>(editor, "rtfDocument").Select(11, 9);
+                ToolItem(editor, "tsbBold").PerformClick();
+
+                WithDialogs(() => MenuItem(editor, "tsmFileSaveAsFormatHTML").PerformClick(), d => AnswerFileDialog(d, html));
+                Assert.Contains("plain line\r\nbold line", File.ReadAllText(html));
+                WithDialogs(() => MenuItem(editor, "tsmFileSaveAsFormatPDF").PerformClick(), d => AnswerFileDialog(d, pdf));
+                // Each line is a UTF-16 hex string: "bold line".
+                Assert.Contains("<0062006F006C00640020006C0069006E0065>", File.ReadAllText(pdf));
+                Assert.Contains("<0070006C00610069006E0020006C0069006E0065>", File.ReadAllText(pdf));
+                WithDialogs(() => MenuItem(editor, "tsmFileSaveAsFormatRTF").PerformClick(), d => AnswerFileDialog(d, rtf));
+
+                RTFEditor reopened = new RTFEditor(null);
+                Assert.True(reopened.Open(rtf));
+                reopened.Show();
+                iNotepad.Controls.RTFEditor again = Find<iNotepad.Controls.RTFEditor>(reopened, "rtfDocument");
+                Assert.Equal("plain line\nbold line", reopened.TextContent);
+                again.Select(12, 1);
+                Assert.True(again.SelectionFont.Bold);
+                again.Select(1, 1);
+                Assert.False(again.SelectionFont.Bold);
+            });
+        }
+
+        [Fact]
         public void PictureShowsItsInfoZoomsSavesAsJpegAndStepsThroughItsFolder()
         {
             Sta(() =>

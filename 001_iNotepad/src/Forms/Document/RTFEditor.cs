@@ -937,17 +937,27 @@ namespace iNotepad.Forms.Document
 
         private void tsmFileSaveAsFormatHTML_Click(object sender, EventArgs e)
         {
-
+            // The text editor's export writes the HTML: it gets the plain text of the document.
+            using (iNotepad.Controls.Editor editor = new iNotepad.Controls.Editor())
+            {
+                editor.Document.Text = this.TextContent;
+                editor.SaveAs(DocumentType.HTML);
+            }
         }
 
         private void tsmFileSaveAsFormatPDF_Click(object sender, EventArgs e)
         {
-
+            using (iNotepad.Controls.Editor editor = new iNotepad.Controls.Editor())
+            {
+                editor.Document.Text = this.TextContent;
+                editor.SaveAs(DocumentType.PDF);
+            }
         }
 
         private void tsmFileSaveAsFormatRTF_Click(object sender, EventArgs e)
         {
-
+            // The document is rich text already, so this is its own Save As (.rtf).
+            Factory.SaveAs(this);
         }
 
         private void tsmEditInsertColor_Click(object sender, EventArgs e)
@@ -1398,6 +1408,9 @@ namespace iNotepad.Forms.Document
             this.tsmFile = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmFileSaveSelected = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmFileSaveAsFormat = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmFileSaveAsFormatHTML = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmFileSaveAsFormatPDF = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmFileSaveAsFormatRTF = new System.Windows.Forms.ToolStripMenuItem();
             this.msMainMenu = new System.Windows.Forms.MenuStrip();
             this.tsmSearch = new System.Windows.Forms.ToolStripMenuItem();
             this.tsRTFActions = new System.Windows.Forms.ToolStrip();
@@ -1639,8 +1652,36 @@ namespace iNotepad.Forms.Document
             // 
             // tsmFileSaveAsFormat
             // 
+            this.tsmFileSaveAsFormat.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsmFileSaveAsFormatHTML,
+            this.tsmFileSaveAsFormatPDF,
+            this.tsmFileSaveAsFormatRTF});
+            this.tsmFileSaveAsFormat.MergeAction = System.Windows.Forms.MergeAction.Insert;
+            this.tsmFileSaveAsFormat.MergeIndex = 7;
             this.tsmFileSaveAsFormat.Name = "tsmFileSaveAsFormat";
             this.tsmFileSaveAsFormat.Size = new System.Drawing.Size(156, 22);
+            this.tsmFileSaveAsFormat.Text = "Save as Format";
+            // 
+            // tsmFileSaveAsFormatHTML
+            // 
+            this.tsmFileSaveAsFormatHTML.Name = "tsmFileSaveAsFormatHTML";
+            this.tsmFileSaveAsFormatHTML.Size = new System.Drawing.Size(110, 22);
+            this.tsmFileSaveAsFormatHTML.Text = "&HTML";
+            this.tsmFileSaveAsFormatHTML.Click += new System.EventHandler(this.tsmFileSaveAsFormatHTML_Click);
+            // 
+            // tsmFileSaveAsFormatPDF
+            // 
+            this.tsmFileSaveAsFormatPDF.Name = "tsmFileSaveAsFormatPDF";
+            this.tsmFileSaveAsFormatPDF.Size = new System.Drawing.Size(110, 22);
+            this.tsmFileSaveAsFormatPDF.Text = "&PDF";
+            this.tsmFileSaveAsFormatPDF.Click += new System.EventHandler(this.tsmFileSaveAsFormatPDF_Click);
+            // 
+            // tsmFileSaveAsFormatRTF
+            // 
+            this.tsmFileSaveAsFormatRTF.Name = "tsmFileSaveAsFormatRTF";
+            this.tsmFileSaveAsFormatRTF.Size = new System.Drawing.Size(110, 22);
+            this.tsmFileSaveAsFormatRTF.Text = "&RTF";
+            this.tsmFileSaveAsFormatRTF.Click += new System.EventHandler(this.tsmFileSaveAsFormatRTF_Click);
             // 
             // msMainMenu
             // 
@@ -1855,6 +1896,9 @@ namespace iNotepad.Forms.Document
         private System.Windows.Forms.ToolStripMenuItem tsmFile;
         private System.Windows.Forms.ToolStripMenuItem tsmFileSaveSelected;
         private System.Windows.Forms.ToolStripMenuItem tsmFileSaveAsFormat;
+        private System.Windows.Forms.ToolStripMenuItem tsmFileSaveAsFormatHTML;
+        private System.Windows.Forms.ToolStripMenuItem tsmFileSaveAsFormatPDF;
+        private System.Windows.Forms.ToolStripMenuItem tsmFileSaveAsFormatRTF;
         private System.Windows.Forms.MenuStrip msMainMenu;
         private System.Windows.Forms.ToolStripMenuItem tsmSearch;
         private System.Windows.Forms.ToolStrip tsRTFActions;
