@@ -116,6 +116,7 @@ namespace iNotepad.Tests
                     FindInFiles find = FindInFiles.CreateSingleInstance(null);
                     Assert.Equal(dir, find.Controls.Find("txtFolder", true)[0].Text);
                     find.Close();
+                    find.Dispose();
                     explorer.Close();
                 });
             }

@@ -17,7 +17,14 @@ namespace iNotepad.Tests
             {
                 try { body(); }
                 catch (Exception e) { error = e; }
-                finally { foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose(); }
+                finally
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray()) f.Dispose();
+                    // A disposed Output gets no FormClosed, so its single instance is dropped here:
+                    // the next test's threads would post their lines to this dead one.
+                    typeof(iNotepad.Forms.AddOn.Output).GetField("Instance", System.Reflection.BindingFlags.NonPublic
+                        | System.Reflection.BindingFlags.Static).SetValue(null, null);
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();

@@ -71,8 +71,6 @@ namespace iNotepad.Tests
         /// <summary>Shows the main window, runs body, then closes the panes so their single instances go.</summary>
         private static void WithMain(Action<frmMain> body)
         {
-            // An Output left by another test's main window, which may be disposed since, is dropped.
-            typeof(Output).GetField("Instance", Any).SetValue(null, null);
             DocumentTestHelper.Sta(() =>
             {
                 frmMain main = new frmMain(new string[0]);
