@@ -1,11 +1,12 @@
 // Stand-in for a DockPanelSuite theme package: DockPanelSuite 3.1.1 shows no content until
 // DockPanel.Theme is set, and no theme package is served. PlainTheme is a plain ThemeBase that
 // supplies every factory the dock panel asks for and draws tabs, captions, auto-hide strips,
-// dock indicators and the drop outline simply in system colours. Under Mono, which does not cut
-// child windows to their Region, it also keeps the MdiClient and the auto-hide strip where the
-// dock panel's Region would have shown them, and keeps the active MDI form and the document the
-// pane shows in step, which Windows does for the panel. (DockPanelSuite turns dragging panes off
-// under Mono, so the indicators and outline only show on Windows.)
+// dock indicators and the drop outline simply in system colours; its splitters size the panes.
+// Under Mono, which does not cut child windows to their Region, it also keeps the MdiClient and
+// the auto-hide strip where the dock panel's Region would have shown them, and keeps the active
+// MDI form and the document the pane shows in step, which Windows does for the panel.
+// (DockPanelSuite turns dragging panes off under Mono, so the indicators and outline only show on
+// Windows.)
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -82,11 +83,31 @@ namespace WeifenLuo.WinFormsUI.Docking
             public DockPanel.AutoHideWindowControl CreateAutoHideWindow(DockPanel panel) { return new PlainAutoHideWindow(panel); }
             public DockWindow CreateDockWindow(DockPanel dockPanel, DockState dockState) { return new PlainDockWindow(dockPanel, dockState); }
             public DockPane.SplitterControlBase CreateSplitterControl(DockPane pane) { return new DockPane.SplitterControlBase(pane); }
-            public SplitterBase CreateSplitterControl(ISplitterHost host) { return new SplitterBase(); }
+            public SplitterBase CreateSplitterControl(ISplitterHost host) { return new PlainSplitter(host); }
             public DockPanel.DockDragHandler.DockIndicator CreateDockIndicator(DockPanel.DockDragHandler dockDragHandler) { return new DockPanel.DockDragHandler.DockIndicator(dockDragHandler); }
             public DockOutlineBase CreateDockOutline() { return new PlainDockOutline(); }
             public DockPanel.IPaneIndicator CreatePaneIndicator(ThemeBase theme) { return new PlainPaneIndicator(); }
             public DockPanel.IPanelIndicator CreatePanelIndicator(DockStyle style, ThemeBase theme) { return new PlainPanelIndicator(style); }
+        }
+
+        /// <summary>
+        /// The edge of a dock window or of the auto-hide window that drags to size it.
+        /// </summary>
+        private class PlainSplitter : SplitterBase
+        {
+            private readonly ISplitterHost m_host;
+
+            public PlainSplitter(ISplitterHost host) { m_host = host; }
+
+            protected override int SplitterSize
+            {
+                get { return m_host.IsDockWindow ? m_host.DockPanel.Theme.Measures.SplitterSize : m_host.DockPanel.Theme.Measures.AutoHideSplitterSize; }
+            }
+
+            protected override void StartDrag()
+            {
+                m_host.DockPanel.BeginDrag(m_host, m_host.DragControl.RectangleToScreen(Bounds));
+            }
         }
 
         /// <summary>
@@ -114,7 +135,18 @@ namespace WeifenLuo.WinFormsUI.Docking
 
         private class PlainDockWindow : DockWindow
         {
+            private Size m_border;
+
             public PlainDockWindow(DockPanel dockPanel, DockState dockState) : base(dockPanel, dockState) { }
+
+            /// <summary>
+            /// Under Mono the MdiClient's border lies around the documents (PlaceMdiClient): the
+            /// document pane keeps that far inside, so the border leaves the splitters beside it free.
+            /// </summary>
+            public override Rectangle DisplayingRectangle
+            {
+                get { return m_border.IsEmpty ? base.DisplayingRectangle : Rectangle.Inflate(ClientRectangle, -m_border.Width, -m_border.Height); }
+            }
 
             protected override void OnLayout(LayoutEventArgs levent)
             {
@@ -197,7 +229,15 @@ namespace WeifenLuo.WinFormsUI.Docking
                     location.Offset(Location);
                     if (parent.PointToClient(PointToScreen(Point.Empty)) != location && IsHandleCreated)
                         BeginInvoke(new MethodInvoker(PlaceMdiClient));
-                    bounds.Inflate((client.Width - client.ClientSize.Width) / 2, (client.Height - client.ClientSize.Height) / 2);
+                    Size border = new Size((client.Width - client.ClientSize.Width) / 2, (client.Height - client.ClientSize.Height) / 2);
+                    // A new border first moves the document pane (DisplayingRectangle).
+                    if (border != m_border)
+                    {
+                        m_border = border;
+                        PerformLayout();
+                        return;
+                    }
+                    bounds.Inflate(border);
                     client.Dock = DockStyle.None;
                     client.Bounds = bounds;
                     // The dock panel docks the MdiClient to Fill again when it becomes visible, and
