@@ -66,7 +66,6 @@ namespace iNotepad.Common.Forms
             this.Controls.Add(this.lblPreview);
             this.Controls.Add(this.txtInfo);
             this.Controls.Add(this.pnlButtons);
-            this.AutoSize = true;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;

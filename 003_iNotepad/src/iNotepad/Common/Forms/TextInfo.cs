@@ -51,6 +51,7 @@ namespace iNotepad.Common.Forms
                 this.txtInfo.Multiline = value;
                 this.txtInfo.AcceptsReturn = value;
                 this.txtInfo.ScrollBars = value ? ScrollBars.Both : ScrollBars.None;
+                this.Height += (value ? 160 : 21) - this.txtInfo.Height;
                 this.txtInfo.Height = value ? 160 : 21;
                 this.AcceptButton = value ? null : this.btnOK;
             }
