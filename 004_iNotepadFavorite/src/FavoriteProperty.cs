@@ -54,9 +54,10 @@ namespace iNotepad.Favorite
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // 文件夹或文件不存在时路径设置不会生效：提示并留在窗口
-            string Missing = (CurrentNode is FolderNode && !System.IO.Directory.Exists(this.txtLink.Text.Trim())) ? "SFilePathNotExists"
-                : (CurrentNode is FileNode && !System.IO.File.Exists(this.txtLink.Text.Trim())) ? "SFilenameNotExists" : null;
+            // 写入节点前检查（取消时节点保持原样）：没有标题，或文件夹、文件、工程不存在（路径设置不会生效），提示并留在窗口
+            string Missing = (this.txtTitle.Text.Trim().Length <= 0) ? "SNeedInputTitle"
+                : (CurrentNode is FolderNode && !System.IO.Directory.Exists(this.txtLink.Text.Trim())) ? "SFilePathNotExists"
+                : ((CurrentNode is FileNode || CurrentNode is ProjectNode) && !System.IO.File.Exists(this.txtLink.Text.Trim())) ? "SFilenameNotExists" : null;
             if (Missing != null)
             {
                 Functions.ShowMessageInfo(ResourceHelper.GetString(Missing));

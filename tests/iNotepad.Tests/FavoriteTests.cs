@@ -173,6 +173,50 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void RefusedPropertiesLeaveTheFavoriteAsItWasOnCancel()
+        {
+            File.WriteAllText(Path.Combine(dir, "App.vbp"), "Type=Exe\r\nName=\"App\"\r\n");
+            File.WriteAllText(ConfigFile, "<Favorites><Folder Title=\"Documents\" Memo=\"kept\" Link=\"" + Path.Combine(dir, "Docs") + "\" />" +
+                "<Project Title=\"App\" Memo=\"\" Link=\"" + Path.Combine(dir, "App.vbp") + "\" /></Favorites>");
+            WithViews(open =>
+            {
+                FavoriteView view = open();
+                TreeView tree = Tree(view);
+                var folder = (FavoriteNode)tree.Nodes[0].Nodes[0];
+                tree.SelectedNode = folder;
+                Assert.Equal(new[] { ResourceHelper.GetString("SNeedInputTitle") },
+                    Refuse(() => Click(view, "tsbProperty"), Fields("txtTitle", "", "txtMemo", "changed")));
+                Assert.Equal("Documents", folder.Text);
+                Assert.Equal("kept", folder.Memo);
+
+                var project = (FavoriteNode)tree.Nodes[0].Nodes[1];
+                tree.SelectedNode = project;
+                Assert.Equal(new[] { ResourceHelper.GetString("SFilenameNotExists") },
+                    Refuse(() => Click(view, "tsbProperty"), Fields("txtLink", Path.Combine(dir, "missing.vbp"))));
+                Assert.Equal(Path.Combine(dir, "App.vbp"), project.Tag);
+            });
+        }
+
+        // Answers the modal dialog with fill and OK; gives the messages shown while it stayed open, then cancels it.
+        static string[] Refuse(Action open, Action<Form> fill)
+        {
+            var shown = new List<string>();
+            Answer(open, f =>
+            {
+                var before = Application.OpenForms.OfType<iNotepad.Common.Forms.frmTooltip>().ToList();
+                fill(f);
+                ((IButtonControl)f.AcceptButton).PerformClick();
+                foreach (var tip in Application.OpenForms.OfType<iNotepad.Common.Forms.frmTooltip>().Except(before).ToList())
+                {
+                    shown.Add(tip.msInfo);
+                    tip.Close();
+                }
+                f.AcceptButton = f.CancelButton;
+            });
+            return shown.ToArray();
+        }
+
+        [Fact]
         public void ProjectFavoriteListsItsProjectsAndFiles()
         {
             File.WriteAllText(Path.Combine(dir, "App.sln"), "Microsoft Visual Studio Solution File, Format Version 9.00\r\n" +
