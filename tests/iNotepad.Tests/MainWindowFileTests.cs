@@ -89,9 +89,11 @@ namespace iNotepad.Tests
         {
             WithMain((main, dir) =>
             {
-                Click(main, "tsmFileNewEditor_Click");
-                Click(main, "tsmFileNewRTFEditor_Click");
-                Click(main, "tsmFileNewBrowser_Click");
+                // The keys the File › New items show, pressed in the main menu (Mono hands a key to
+                // the first menu of any window that takes it, and other tests' windows may linger).
+                foreach (Keys keys in new[] { Keys.Control | Keys.N, Keys.Control | Keys.Shift | Keys.N, Keys.Control | Keys.Shift | Keys.U })
+                    typeof(ToolStrip).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(main.MainMenuStrip, new object[] { Message.Create(main.Handle, 0x100, (IntPtr)(keys & Keys.KeyCode), IntPtr.Zero), keys });
                 Assert.Equal(new[] { typeof(Editor), typeof(RTFEditor), typeof(Browser) }, main.MdiChildren.Select(c => c.GetType()));
                 Assert.Equal("about:blank", ((Browser)main.ActiveMdiChild).URL);
             });

@@ -613,6 +613,7 @@ namespace iNotepad.Forms
             // 
             this.tsmFileNewEditor.Name = "tsmFileNewEditor";
             this.tsmFileNewEditor.ShortcutKeyDisplayString = "Ctrl+N";
+            this.tsmFileNewEditor.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N)));
             this.tsmFileNewEditor.Size = new System.Drawing.Size(217, 22);
             this.tsmFileNewEditor.Text = "Text Editor";
             this.tsmFileNewEditor.Click += new System.EventHandler(this.tsmFileNewEditor_Click);
@@ -621,6 +622,8 @@ namespace iNotepad.Forms
             // 
             this.tsmFileNewRTFEditor.Name = "tsmFileNewRTFEditor";
             this.tsmFileNewRTFEditor.ShortcutKeyDisplayString = "Ctrl+Shift+N";
+            this.tsmFileNewRTFEditor.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control)
+            | System.Windows.Forms.Keys.N)));
             this.tsmFileNewRTFEditor.Size = new System.Drawing.Size(217, 22);
             this.tsmFileNewRTFEditor.Text = "RTF Editor";
             this.tsmFileNewRTFEditor.Click += new System.EventHandler(this.tsmFileNewRTFEditor_Click);
@@ -629,6 +632,8 @@ namespace iNotepad.Forms
             // 
             this.tsmFileNewBrowser.Name = "tsmFileNewBrowser";
             this.tsmFileNewBrowser.ShortcutKeyDisplayString = "Ctrl+Shift+U";
+            this.tsmFileNewBrowser.ShortcutKeys = ((System.Windows.Forms.Keys)(((System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control)
+            | System.Windows.Forms.Keys.U)));
             this.tsmFileNewBrowser.Size = new System.Drawing.Size(217, 22);
             this.tsmFileNewBrowser.Text = "Browser";
             this.tsmFileNewBrowser.Click += new System.EventHandler(this.tsmFileNewBrowser_Click);
