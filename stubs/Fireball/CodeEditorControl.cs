@@ -25,6 +25,8 @@ namespace Fireball.Windows.Forms
                 // Undo and redo go to the editor's own history, not the text box's single step.
                 if (keyData == (Keys.Control | Keys.Z)) { Owner.Undo(); return true; }
                 if (keyData == (Keys.Control | Keys.Y)) { Owner.Redo(); return true; }
+                // The editor selects all itself: Mono's text box does nothing with Ctrl+A.
+                if (keyData == (Keys.Control | Keys.A)) { Owner.SelectAll(); return true; }
                 return base.ProcessCmdKey(ref msg, keyData);
             }
         }
