@@ -45,6 +45,15 @@ namespace iNotepad.Favorite
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // 写入节点前检查（取消时节点保持原样）：没有标题或命令，提示并留在窗口
+            string Missing = (this.txtTitle.Text.Trim().Length <= 0) ? "SNeedInputTitle"
+                : (this.txtFilename.Text.Trim().Length <= 0) ? "SNeedInputFilename" : null;
+            if (Missing != null)
+            {
+                Functions.ShowMessageInfo(ResourceHelper.GetString(Missing));
+                return;
+            }
+
             CurrentNode.Title = this.txtTitle.Text.Trim();
             CurrentNode.Command.Filename = this.txtFilename.Text.Trim();
             CurrentNode.Command.Arguments = this.txtArguments.Text.Trim();

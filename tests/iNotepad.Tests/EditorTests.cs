@@ -162,6 +162,36 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void InsertDateTimeAddsTheDateATypedFormatGivesAndNothingForAnEmptyOne()
+        {
+            Sta(() =>
+            {
+                string path = Path.Combine(TempFolder(), "d.txt");
+                File.WriteAllText(path, "");
+                Editor editor = OpenEditor(path);
+                string[] formats = { "", "yyyy-MM-dd" };
+                int asked = 0, listed = 0, added = 0;
+                // Add is pressed once the list is shown, so the prompt it opens is answered by the next tick.
+                WithDialogs(() => MenuItem(editor, "tsmEditInsertDateTime").PerformClick(), d =>
+                {
+                    if (d is iNotepad.Common.Forms.TextInfo) { All(d).OfType<TextBox>().First().Text = formats[asked++]; Press(d, "OK"); return; }
+                    ListBox list = All(d).OfType<ListBox>().First();
+                    d.BeginInvoke((Action)(() =>
+                    {
+                        listed = list.Items.Count;
+                        Find<Button>(d, "btnNew").PerformClick();
+                        Find<Button>(d, "btnNew").PerformClick();
+                        added = list.Items.Count - listed;
+                        list.SelectedIndex = list.Items.Count - 1;
+                        Press(d, "OK");
+                    }));
+                });
+                Assert.Equal(1, added);
+                Assert.StartsWith(DateTime.Now.ToString("yyyy-MM-dd"), editor.TextContent);
+            });
+        }
+
+        [Fact]
         public void HighlightingFollowsTheExtensionAndTheMenuListsEachLanguageOnce()
         {
             Sta(() =>

@@ -177,7 +177,8 @@ namespace iNotepad.Tests
         {
             File.WriteAllText(Path.Combine(dir, "App.vbp"), "Type=Exe\r\nName=\"App\"\r\n");
             File.WriteAllText(ConfigFile, "<Favorites><Folder Title=\"Documents\" Memo=\"kept\" Link=\"" + Path.Combine(dir, "Docs") + "\" />" +
-                "<Project Title=\"App\" Memo=\"\" Link=\"" + Path.Combine(dir, "App.vbp") + "\" /></Favorites>");
+                "<Project Title=\"App\" Memo=\"\" Link=\"" + Path.Combine(dir, "App.vbp") + "\" />" +
+                "<Command Title=\"List tmp\" Memo=\"\"><Command><Filename>ls</Filename><Arguments>-l</Arguments><InitialDirectory>/tmp</InitialDirectory></Command></Command></Favorites>");
             WithViews(open =>
             {
                 FavoriteView view = open();
@@ -194,6 +195,13 @@ namespace iNotepad.Tests
                 Assert.Equal(new[] { ResourceHelper.GetString("SFilenameNotExists") },
                     Refuse(() => Click(view, "tsbProperty"), Fields("txtLink", Path.Combine(dir, "missing.vbp"))));
                 Assert.Equal(Path.Combine(dir, "App.vbp"), project.Tag);
+
+                var command = (CommandNode)tree.Nodes[0].Nodes[2];
+                tree.SelectedNode = command;
+                Assert.Equal(new[] { ResourceHelper.GetString("SNeedInputTitle"), ResourceHelper.GetString("SNeedInputFilename") },
+                    Refuse(() => Click(view, "tsbProperty"), Fields("txtTitle", "", "txtArguments", "-a")).Concat(
+                    Refuse(() => Click(view, "tsbProperty"), Fields("txtFilename", ""))));
+                Assert.Equal(new[] { "List tmp", "ls", "-l" }, new[] { command.Text, command.Command.Filename, command.Command.Arguments });
             });
         }
 

@@ -32,11 +32,11 @@ namespace iNotepad.Common.Forms
         }
 
         /// <summary>
-        /// 输入的文本
+        /// 输入的文本（日期格式时为预览的日期）
         /// </summary>
         public string InfoText
         {
-            get { return this.txtInfo.Text; }
+            get { return dateFormat ? this.lblPreview.Text : this.txtInfo.Text; }
             set { this.txtInfo.Text = value; }
         }
 
@@ -65,7 +65,7 @@ namespace iNotepad.Common.Forms
             }
             try
             {
-                this.lblPreview.Text = DateTime.Now.ToString(this.txtInfo.Text);
+                this.lblPreview.Text = this.txtInfo.Text.Length == 0 ? string.Empty : DateTime.Now.ToString(this.txtInfo.Text);
             }
             catch (FormatException)
             {
