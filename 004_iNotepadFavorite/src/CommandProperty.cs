@@ -45,26 +45,21 @@ namespace iNotepad.Favorite
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // 写入节点前检查（取消时节点保持原样）：没有标题或命令，提示并留在窗口
-            string Missing = (this.txtTitle.Text.Trim().Length <= 0) ? "SNeedInputTitle"
-                : (this.txtFilename.Text.Trim().Length <= 0) ? "SNeedInputFilename" : null;
-            if (Missing != null)
+            // 在副本上修改并检查，通过后才写回节点（取消时节点保持原样）
+            CommandNode Edited = new CommandNode();
+            Edited.CloneFrom(CurrentNode);
+            Edited.Title = this.txtTitle.Text.Trim();
+            Edited.Command.Filename = this.txtFilename.Text.Trim();
+            Edited.Command.Arguments = this.txtArguments.Text.Trim();
+            Edited.Command.InitialDirectory = this.txtInitialDirectory.Text.Trim();
+
+            if (!Edited.IsOK)
             {
-                Functions.ShowMessageInfo(ResourceHelper.GetString(Missing));
+                Functions.ShowMessageInfo(Edited.StatusMessage);
                 return;
             }
 
-            CurrentNode.Title = this.txtTitle.Text.Trim();
-            CurrentNode.Command.Filename = this.txtFilename.Text.Trim();
-            CurrentNode.Command.Arguments = this.txtArguments.Text.Trim();
-            CurrentNode.Command.InitialDirectory = this.txtInitialDirectory.Text.Trim();
-
-            if (!CurrentNode.IsOK)
-            {
-                Functions.ShowMessageInfo(CurrentNode.StatusMessage);
-                return;
-            }
-
+            CurrentNode.CloneFrom(Edited);
             this.DialogResult = DialogResult.OK;
         }
     }
