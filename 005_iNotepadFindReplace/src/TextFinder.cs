@@ -257,7 +257,7 @@ namespace iNotepad.FindReplace
             }
 
             // ci is reduced by each skipped line plus its line break, until it lands inside a
-            // line. For example, with Lines {"ab","cd"} and a two-character NewLine, CharIndex 5
+            // line or its line break. For example, with Lines {"ab","cd"} and a two-character NewLine, CharIndex 5
             // becomes 1 after the first line, giving Row 1, Column 1.
             int ci = CharIndex;       //  A break point
 
@@ -279,8 +279,11 @@ namespace iNotepad.FindReplace
                     c++;
                 }
 
-                if (find)
+                // An offset at the line end or inside its line break (an empty line, "$") also
+                // belongs to this row, at its end.
+                if (find || ci < item.Length + Environment.NewLine.Length)
                 {
+                    c = Math.Min(ci, item.Length);
                     break;
                 }
 

@@ -26,14 +26,15 @@ namespace iNotepad.Tests
             Directory.Delete(dir, true);
         }
 
-        /// <summary>Runs Body on its own STA thread (a window's thread) and rethrows what it threw.</summary>
-        internal static void RunSta(Action Body)
+        /// <summary>Runs Body on its own STA thread (a window's thread) and rethrows what it threw; fails when Body runs past Limit milliseconds.</summary>
+        internal static void RunSta(Action Body, int Limit = Timeout.Infinite)
         {
             Exception error = null;
             Thread thread = new Thread(() => { try { Body(); } catch (Exception ex) { error = ex; } });
             thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
             thread.Start();
-            thread.Join();
+            Assert.True(thread.Join(Limit), "still running after " + Limit + " ms");
             if (error != null)
             {
                 ExceptionDispatchInfo.Capture(error).Throw();
@@ -169,6 +170,27 @@ namespace iNotepad.Tests
                 Assert.Equal(new[] { "X bX2", "X" }, File.ReadAllLines(a));
                 replace.Dispose();
             });
+        }
+
+        [Fact]
+        public void ReplaceInFilesWithRegexKeepsEachMatchOnItsLine()
+        {
+            string a = Path.Combine(dir, "a.txt");
+            RunSta(() =>
+            {
+                ReplaceInFiles replace = ReplaceInFiles.ShowSingleInstance(null, "*.txt", dir);
+
+                // line ends and an empty line
+                File.WriteAllLines(a, new[] { "ab", "", "cd" });
+                Assert.Equal(new[] { "a.txt:0:2:;:ab;", "a.txt:1:0:;:;", "a.txt:2:2:;:cd;" }, Run(replace, "btnReplace", "$", false, false, true, ";"));
+                Assert.Equal(new[] { "ab;", ";", "cd;" }, File.ReadAllLines(a));
+
+                // a pattern that also matches empty text
+                File.WriteAllLines(a, new[] { "ab", "cd" });
+                Assert.Equal(6, Run(replace, "btnReplace", "x*", false, false, true, "-").Count);
+                Assert.Equal(new[] { "-a-b-", "-c-d-" }, File.ReadAllLines(a));
+                replace.Dispose();
+            }, 30000);
         }
 
         [Fact]
