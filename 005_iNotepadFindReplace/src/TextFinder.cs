@@ -214,7 +214,7 @@ namespace iNotepad.FindReplace
             }
         }
 
-        //  The length of the text matched by the last Find()
+        //  The length of the text matched by the last Find(), up to the end of its line
         public int MatchLength
         {
             get
@@ -257,8 +257,8 @@ namespace iNotepad.FindReplace
             }
 
             // ci is reduced by each skipped line plus its line break, until it lands inside a
-            // line or its line break. For example, with Lines {"ab","cd"} and a two-character NewLine, CharIndex 5
-            // becomes 1 after the first line, giving Row 1, Column 1.
+            // line or its line break. For example, with Lines {"ab","cd"} and a two-character
+            // NewLine, CharIndex 5 becomes 1 after the first line, giving Row 1, Column 1.
             int ci = CharIndex;       //  A break point
 
             int r = 0;
@@ -326,9 +326,11 @@ namespace iNotepad.FindReplace
                     {
                         // CharIndex moves only when the offset mapped to a row. Otherwise it stays
                         // at the match start. An empty match still moves it one character on.
+                        // A match that runs on into the line break counts only up to the line end,
+                        // where the line break stays.
                         CharIndex += Math.Max(m.Length, 1);
-                        matchLength = m.Length;
-                        Column += m.Length;
+                        matchLength = Math.Min(m.Length, Lines[Row].Length - Column);
+                        Column += matchLength;
                     }
                     return result;
                 }

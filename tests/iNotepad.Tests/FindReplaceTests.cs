@@ -189,6 +189,11 @@ namespace iNotepad.Tests
                 File.WriteAllLines(a, new[] { "ab", "cd" });
                 Assert.Equal(6, Run(replace, "btnReplace", "x*", false, false, true, "-").Count);
                 Assert.Equal(new[] { "-a-b-", "-c-d-" }, File.ReadAllLines(a));
+
+                // a match that runs on into the line break is replaced up to the line end
+                File.WriteAllLines(a, new[] { "ab  ", "cd" });
+                Assert.Equal(new[] { "a.txt:0:1:B:aB" }, Run(replace, "btnReplace", @"b\s*", false, false, true, "B"));
+                Assert.Equal(new[] { "aB", "cd" }, File.ReadAllLines(a));
                 replace.Dispose();
             }, 30000);
         }
