@@ -443,8 +443,12 @@ namespace iNotepad.FindReplace
                 Lines[Row] = str.Substring(0, Column - MatchLength) + ReplaceText + str.Substring(Column);
                 Column += ReplaceText.Length - MatchLength;
                 CharIndex += ReplaceText.Length - MatchLength;
-                // Every successful single replace rewrites the whole file immediately.
-                File.WriteAllLines(Filename, Lines, Encoding.Default);
+                // Every successful single replace rewrites the whole file immediately, when a file
+                // was loaded. Text set through Lines alone stays in memory.
+                if (!string.IsNullOrEmpty(Filename))
+                {
+                    File.WriteAllLines(Filename, Lines, Encoding.Default);
+                }
                 return true;
             }
 

@@ -199,6 +199,14 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void ReplaceChangesTextSetThroughLinesWithNoFile()
+        {
+            TextFinder finder = new TextFinder { Lines = new[] { "ab", "cb" }, FindWhat = "b", ReplaceText = "X" };
+            Assert.True(finder.Replace());
+            Assert.Equal(new[] { "aX", "cb" }, finder.Lines);
+        }
+
+        [Fact]
         public void FindInTreeSearchesTheFilesUnderTheNode()
         {
             File.WriteAllLines(Path.Combine(dir, "a.txt"), new[] { "key,key keys" });
