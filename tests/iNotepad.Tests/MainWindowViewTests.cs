@@ -225,6 +225,32 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void CommandBarTellsOfAMissingProgramAndBrowserProgressOutsideTheBarIsTaken()
+        {
+            WithMain(main =>
+            {
+                // Run mode with a program name that does not exist: the user is told, nothing escapes.
+                Click(main, "tsmRunCommand_Click");
+                Field<ToolStripComboBox>(main, "tscbCommand").Text = "nosuchprogram" + Guid.NewGuid().ToString("N");
+                Click(main, "tsbtnGo_Click");
+                Assert.Single(Application.OpenForms.OfType<frmTooltip>());
+
+                // A browser reports -1 when it is done, and may report more than its maximum.
+                string page = Path.Combine(TempFolder(), "p.html");
+                File.WriteAllText(page, "<html></html>");
+                main.OpenURL(page, string.Empty, false);
+                WebBrowser inner = Find<WebBrowser>(main.ActiveMdiChild, "wbBrowser");
+                ToolStripProgressBar bar = Field<ToolStripProgressBar>(main, "tspbProcess");
+                Raise(inner, "OnProgressChanged", new WebBrowserProgressChangedEventArgs(50, 100));
+                Assert.Equal(50, bar.Value);
+                Raise(inner, "OnProgressChanged", new WebBrowserProgressChangedEventArgs(-1, 100));
+                Assert.Equal(0, bar.Value);
+                Raise(inner, "OnProgressChanged", new WebBrowserProgressChangedEventArgs(120, 100));
+                Assert.Equal(100, bar.Value);
+            });
+        }
+
+        [Fact]
         public void HelpShowsAboutChecksForAnUpdateAndTellsOfAMissingHelpFile()
         {
             string version = Path.Combine(TempFolder(), "version.txt");

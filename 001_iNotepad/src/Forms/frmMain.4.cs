@@ -261,13 +261,22 @@ namespace iNotepad.Forms
                         // runs "notepad" with "a.txt b.txt", so a program path that contains a
                         // space is cut at that space.
                         int indexPar = text.IndexOf(" ");
-                        if (indexPar < 0)
+                        try
                         {
-                            Process.Start(text);
+                            if (indexPar < 0)
+                            {
+                                Process.Start(text);
+                            }
+                            else
+                            {
+                                Process.Start(text.Substring(0, indexPar).Trim(), text.Substring(indexPar).Trim());
+                            }
                         }
-                        else
+                        catch (Exception exp)
                         {
-                            Process.Start(text.Substring(0, indexPar).Trim(), text.Substring(indexPar).Trim());
+                            // A program that cannot be started, such as a mistyped name, is
+                            // reported to the user.
+                            Functions.ShowMessageInfo(exp.Message);
                         }
                     }
                     break;
@@ -844,10 +853,11 @@ namespace iNotepad.Forms
         private void BrowserProgressChanged(object sender, WebBrowserProgressChangedEventArgs e)
         {
             // The bar hides once progress reaches its maximum. Maximum is set before Value,
-            // because Value outside the current range throws.
+            // because Value outside the current range throws; so the -1 a finished load reports,
+            // and progress above the maximum, are kept to the range.
             tspbProcess.Visible = e.CurrentProgress < e.MaximumProgress;
             tspbProcess.Maximum = (int)e.MaximumProgress;
-            tspbProcess.Value = (int)e.CurrentProgress;
+            tspbProcess.Value = (int)Math.Min(Math.Max(e.CurrentProgress, 0), e.MaximumProgress);
         }
 
         /// <summary>
