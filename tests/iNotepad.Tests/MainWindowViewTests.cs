@@ -251,6 +251,17 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void OutputFirstShownBySqlMessagesStillOpensFindResults()
+        {
+            WithMain(main =>
+            {
+                typeof(frmMain).GetMethod("SQLServer_ScriptExported", Any).Invoke(main, new object[] { null, new iNotepad.SQLServer.ScriptExportedEventArgs("", "done") });
+                object output = typeof(iNotepad.Forms.AddOn.Output).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+                Assert.NotNull(output.GetType().GetField("openInEditor", Any).GetValue(output));
+            });
+        }
+
+        [Fact]
         public void HelpShowsAboutChecksForAnUpdateAndTellsOfAMissingHelpFile()
         {
             string version = Path.Combine(TempFolder(), "version.txt");
