@@ -63,10 +63,17 @@ namespace iNotepad.Forms
         private void tsmHelpContactAuthor_Click(object sender, EventArgs e)
         {
             // The format receives the author address, product name and version, in that order. The
-            // result is handed to the shell to open.
+            // result is handed to the shell to open; without a mail handler the user is told.
             string emailUrl = string.Format(ResourceHelper.GetString("SEmailInfo"), 
                 ResourceHelper.GetString("AAuthorEmail"), Application.ProductName, Application.ProductVersion);
-            Process.Start(emailUrl);
+            try
+            {
+                Process.Start(emailUrl);
+            }
+            catch (Exception exp)
+            {
+                Functions.ShowMessageInfo(exp.Message);
+            }
         }
         /// <summary>
         /// frmMain Help Check Update Menu Item Click Event
