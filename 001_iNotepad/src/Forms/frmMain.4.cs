@@ -294,11 +294,12 @@ namespace iNotepad.Forms
                         {
                             // Quotes and apostrophes count as separators as well as spaces.
                             // Consecutive separators give empty words, so "a  b" becomes "a++b".
+                            // Each word is escaped, so "#", "&" and "+" stay part of the query.
                             string[] words = text.Split(new char[] { ' ', '\'', '\"' });
                             string baiduSearch = ResourceHelper.GetString("SGoogleSearch");
                             foreach (string word in words)
                             {
-                                baiduSearch += word + "+";
+                                baiduSearch += Uri.EscapeDataString(word) + "+";
                             }
                             // Every word is followed by "+", so the last character is cut off. For
                             // example prefix + "foo+bar+" becomes prefix + "foo+bar".
@@ -325,7 +326,7 @@ namespace iNotepad.Forms
                         text = text.Trim();
                         if (text.Length > 0)
                         {
-                            string dictUrl = string.Format(ResourceHelper.GetString("SShowDictionary"), text);
+                            string dictUrl = string.Format(ResourceHelper.GetString("SShowDictionary"), Uri.EscapeDataString(text));
                             OpenURL(dictUrl, string.Empty, true);
                         }
                         else
