@@ -771,14 +771,17 @@ namespace iNotepad.Forms
             try
             {
                 // CheckReopened is passed through to the factory, and the handlers below are then
-                // attached to the active browser.
+                // attached to the active browser, once even when the factory reuses it.
                 Factory.NewBrowser(URLInfo, TextInfo, CheckReopened);
 
                 Browser browserInstance = ActiveBrowser;
                 if (browserInstance != null)
                 {
+                    browserInstance.DocumentCompleted -= new EventHandler(BrowserDocumentCompleted);
                     browserInstance.DocumentCompleted += new EventHandler(BrowserDocumentCompleted);
+                    browserInstance.ProgressChanged -= new WebBrowserProgressChangedEventHandler(BrowserProgressChanged);
                     browserInstance.ProgressChanged += new WebBrowserProgressChangedEventHandler(BrowserProgressChanged);
+                    browserInstance.StatusTextChanged -= new EventHandler(BrowserStatusTextChanged);
                     browserInstance.StatusTextChanged += new EventHandler(BrowserStatusTextChanged);
 
                     browserInstance.FormClosed -= new FormClosedEventHandler(WindowFormClosed);
