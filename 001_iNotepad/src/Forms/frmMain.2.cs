@@ -805,7 +805,7 @@ namespace iNotepad.Forms
             intIndex = 0;
             for (; intIndex < this.MdiChildren.Length; intIndex++)
             {
-                if (this.ActiveMdiChild.Equals(this.MdiChildren[intIndex]))
+                if (this.MdiChildren[intIndex].Equals(ChildForm))
                 {
                     break;
                 }
