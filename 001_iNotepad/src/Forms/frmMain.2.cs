@@ -76,6 +76,13 @@ namespace iNotepad.Forms
                 if (tsiRemove is ToolStripMenuItem && tsiRemove.Tag != null && tsiRemove.Tag is Tool)
                 {
                     tsmAdvanced.DropDownItems.Remove(tsiRemove);
+                    // The removed entry and the icon read from its file are released, so the icon
+                    // file is not kept locked.
+                    if (tsiRemove.Image != null)
+                    {
+                        tsiRemove.Image.Dispose();
+                    }
+                    tsiRemove.Dispose();
                 }
             }
 
