@@ -69,10 +69,16 @@ namespace iNotepad.Addin
             {
                 // A match needs the same executable file name, ignoring case, and a different
                 // process id, so the current process never returns itself. Only the first match is
-                // returned.
-                if (string.Compare(currentPath, Path.GetFileName(process.MainModule.FileName), StringComparison.OrdinalIgnoreCase) == 0 && process.Id != current.Id)
+                // returned. A copy whose module cannot be read is passed over.
+                try
                 {
-                    return process;
+                    if (string.Compare(currentPath, Path.GetFileName(process.MainModule.FileName), StringComparison.OrdinalIgnoreCase) == 0 && process.Id != current.Id)
+                    {
+                        return process;
+                    }
+                }
+                catch (System.ComponentModel.Win32Exception)
+                {
                 }
             }
             return null;
