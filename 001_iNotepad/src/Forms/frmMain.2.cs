@@ -76,6 +76,13 @@ namespace iNotepad.Forms
                 if (tsiRemove is ToolStripMenuItem && tsiRemove.Tag != null && tsiRemove.Tag is Tool)
                 {
                     tsmAdvanced.DropDownItems.Remove(tsiRemove);
+                    // The removed entry and the icon read from its file are released, so the icon
+                    // file is not kept locked.
+                    if (tsiRemove.Image != null)
+                    {
+                        tsiRemove.Image.Dispose();
+                    }
+                    tsiRemove.Dispose();
                 }
             }
 
@@ -771,14 +778,17 @@ namespace iNotepad.Forms
             try
             {
                 // CheckReopened is passed through to the factory, and the handlers below are then
-                // attached to the active browser.
+                // attached to the active browser, once even when the factory reuses it.
                 Factory.NewBrowser(URLInfo, TextInfo, CheckReopened);
 
                 Browser browserInstance = ActiveBrowser;
                 if (browserInstance != null)
                 {
+                    browserInstance.DocumentCompleted -= new EventHandler(BrowserDocumentCompleted);
                     browserInstance.DocumentCompleted += new EventHandler(BrowserDocumentCompleted);
+                    browserInstance.ProgressChanged -= new WebBrowserProgressChangedEventHandler(BrowserProgressChanged);
                     browserInstance.ProgressChanged += new WebBrowserProgressChangedEventHandler(BrowserProgressChanged);
+                    browserInstance.StatusTextChanged -= new EventHandler(BrowserStatusTextChanged);
                     browserInstance.StatusTextChanged += new EventHandler(BrowserStatusTextChanged);
 
                     browserInstance.FormClosed -= new FormClosedEventHandler(WindowFormClosed);
@@ -802,7 +812,7 @@ namespace iNotepad.Forms
             intIndex = 0;
             for (; intIndex < this.MdiChildren.Length; intIndex++)
             {
-                if (this.ActiveMdiChild.Equals(this.MdiChildren[intIndex]))
+                if (this.MdiChildren[intIndex].Equals(ChildForm))
                 {
                     break;
                 }

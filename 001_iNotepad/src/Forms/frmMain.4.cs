@@ -63,10 +63,17 @@ namespace iNotepad.Forms
         private void tsmHelpContactAuthor_Click(object sender, EventArgs e)
         {
             // The format receives the author address, product name and version, in that order. The
-            // result is handed to the shell to open.
+            // result is handed to the shell to open; without a mail handler the user is told.
             string emailUrl = string.Format(ResourceHelper.GetString("SEmailInfo"), 
                 ResourceHelper.GetString("AAuthorEmail"), Application.ProductName, Application.ProductVersion);
-            Process.Start(emailUrl);
+            try
+            {
+                Process.Start(emailUrl);
+            }
+            catch (Exception exp)
+            {
+                Functions.ShowMessageInfo(exp.Message);
+            }
         }
         /// <summary>
         /// frmMain Help Check Update Menu Item Click Event
@@ -261,13 +268,22 @@ namespace iNotepad.Forms
                         // runs "notepad" with "a.txt b.txt", so a program path that contains a
                         // space is cut at that space.
                         int indexPar = text.IndexOf(" ");
-                        if (indexPar < 0)
+                        try
                         {
-                            Process.Start(text);
+                            if (indexPar < 0)
+                            {
+                                Process.Start(text);
+                            }
+                            else
+                            {
+                                Process.Start(text.Substring(0, indexPar).Trim(), text.Substring(indexPar).Trim());
+                            }
                         }
-                        else
+                        catch (Exception exp)
                         {
-                            Process.Start(text.Substring(0, indexPar).Trim(), text.Substring(indexPar).Trim());
+                            // A program that cannot be started, such as a mistyped name, is
+                            // reported to the user.
+                            Functions.ShowMessageInfo(exp.Message);
                         }
                     }
                     break;
@@ -278,11 +294,12 @@ namespace iNotepad.Forms
                         {
                             // Quotes and apostrophes count as separators as well as spaces.
                             // Consecutive separators give empty words, so "a  b" becomes "a++b".
+                            // Each word is escaped, so "#", "&" and "+" stay part of the query.
                             string[] words = text.Split(new char[] { ' ', '\'', '\"' });
                             string baiduSearch = ResourceHelper.GetString("SGoogleSearch");
                             foreach (string word in words)
                             {
-                                baiduSearch += word + "+";
+                                baiduSearch += Uri.EscapeDataString(word) + "+";
                             }
                             // Every word is followed by "+", so the last character is cut off. For
                             // example prefix + "foo+bar+" becomes prefix + "foo+bar".
@@ -309,7 +326,7 @@ namespace iNotepad.Forms
                         text = text.Trim();
                         if (text.Length > 0)
                         {
-                            string dictUrl = string.Format(ResourceHelper.GetString("SShowDictionary"), text);
+                            string dictUrl = string.Format(ResourceHelper.GetString("SShowDictionary"), Uri.EscapeDataString(text));
                             OpenURL(dictUrl, string.Empty, true);
                         }
                         else
@@ -844,10 +861,11 @@ namespace iNotepad.Forms
         private void BrowserProgressChanged(object sender, WebBrowserProgressChangedEventArgs e)
         {
             // The bar hides once progress reaches its maximum. Maximum is set before Value,
-            // because Value outside the current range throws.
+            // because Value outside the current range throws; so the -1 a finished load reports,
+            // and progress above the maximum, are kept to the range.
             tspbProcess.Visible = e.CurrentProgress < e.MaximumProgress;
             tspbProcess.Maximum = (int)e.MaximumProgress;
-            tspbProcess.Value = (int)e.CurrentProgress;
+            tspbProcess.Value = (int)Math.Min(Math.Max(e.CurrentProgress, 0), e.MaximumProgress);
         }
 
         /// <summary>
