@@ -69,16 +69,10 @@ namespace iNotepad.Addin
             {
                 // A match needs the same executable file name, ignoring case, and a different
                 // process id, so the current process never returns itself. Only the first match is
-                // returned. A copy whose module cannot be read is passed over.
-                try
+                // returned.
+                if (string.Compare(currentPath, Path.GetFileName(process.MainModule.FileName), StringComparison.OrdinalIgnoreCase) == 0 && process.Id != current.Id)
                 {
-                    if (string.Compare(currentPath, Path.GetFileName(process.MainModule.FileName), StringComparison.OrdinalIgnoreCase) == 0 && process.Id != current.Id)
-                    {
-                        return process;
-                    }
-                }
-                catch (System.ComponentModel.Win32Exception)
-                {
+                    return process;
                 }
             }
             return null;
