@@ -66,7 +66,7 @@ namespace iNotepad.Tests
         }
 
         /// <summary>Runs Tool from a thread with a synchronization context, as the main window does, until it exits.</summary>
-        private static List<string> Execute(Tool tool, string filename, bool cancel)
+        private static List<string> Execute(Tool tool, bool cancel, params string[] filenames)
         {
             List<string> events = new List<string>();
             FindReplaceTests.RunSta(() =>
@@ -79,8 +79,11 @@ namespace iNotepad.Tests
                 tool.OutputLineReceived += (s, e) => events.Add("out " + e.Line);
                 tool.ErrorLineReceived += (s, e) => events.Add("err " + e.Line);
                 tool.ProcessExited += (s, e) => events.Add("exited");
-                Assert.True(tool.Execute(filename));
-                context.Pump(() => events.Contains("exited"), cancel ? 1000 : 20000);
+                foreach (string filename in filenames)
+                {
+                    Assert.True(tool.Execute(filename));
+                }
+                context.Pump(() => events.Count(e => e == "exited") == filenames.Length, cancel ? 1000 : 20000);
             });
             return events;
         }
@@ -93,13 +96,13 @@ namespace iNotepad.Tests
             Func<Tool> tool = () => new Tool { Title = "show", Type = CommandType.Dos, ShowWindow = false, CaptureOutput = true, StartPath = "%p",
                 Command = "/bin/sh -c \"echo %n %e; pwd; cat %f; echo oops >&2; touch ran\"" };
 
-            List<string> events = Execute(tool(), file, false);
+            List<string> events = Execute(tool(), false, file);
             Assert.Equal(new[] { "start", "out input .txt", "out " + dir, "out first", "out second", "exited" }, events.Where(e => !e.StartsWith("err")));
             Assert.Equal(new[] { "err oops" }, events.Where(e => e.StartsWith("err")));
             Assert.True(File.Exists(Path.Combine(dir, "ran")));
 
             File.Delete(Path.Combine(dir, "ran"));
-            Assert.Equal(new[] { "start" }, Execute(tool(), file, true));
+            Assert.Equal(new[] { "start" }, Execute(tool(), true, file));
             Assert.False(File.Exists(Path.Combine(dir, "ran")));
         }
 
@@ -130,26 +133,87 @@ namespace iNotepad.Tests
         }
 
         [Fact]
-        public void DialogAddsAToolUnderTheShippedGroup()
+        public void AnEarlierRunsExitLeavesTheLaterRunRunning()
         {
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tools.config"), config, true);
+            File.WriteAllText(Path.Combine(dir, "0.txt"), "");
+            File.WriteAllText(Path.Combine(dir, "1.txt"), "");
+            Tool tool = new Tool { Title = "wait", Type = CommandType.Dos, ShowWindow = false, CaptureOutput = true, Command = "/bin/sh -c \"sleep %n; echo done %n\"" };
+
+            List<string> events = Execute(tool, false, Path.Combine(dir, "0.txt"), Path.Combine(dir, "1.txt"));
+            Assert.Equal(new[] { "out done 0", "out done 1" }, events.Where(e => e.StartsWith("out")).OrderBy(e => e));
+        }
+
+        /// <summary>Shows the dialog on a window thread and runs Body with it and its tree.</summary>
+        private static void WithDialog(Action<ToolsSetting, TreeView> Body)
+        {
             FindReplaceTests.RunSta(() =>
             {
                 using (ToolsSetting dialog = new ToolsSetting())
                 {
                     dialog.Show();
-                    TreeView tree = FindReplaceTests.Field<TreeView>(dialog, "tvTools");
-                    typeof(ToolsSetting).GetMethod("tvTools_NodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                        .Invoke(dialog, new object[] { tree, new TreeNodeMouseClickEventArgs(tree.Nodes[0], MouseButtons.Left, 1, 0, 0) });
-                    FindReplaceTests.Field<ToolStripMenuItem>(dialog, "tsmAddChildTool").PerformClick();
-                    FindReplaceTests.Field<TextBox>(dialog, "txtTitle").Text = "List";
-                    FindReplaceTests.Field<TextBox>(dialog, "txtCommand").Text = "ls -l";
-                    FindReplaceTests.Field<ToolStripButton>(dialog, "tsbSave").PerformClick();
+                    Body(dialog, FindReplaceTests.Field<TreeView>(dialog, "tvTools"));
                 }
             });
+        }
+
+        private static void Click(ToolsSetting dialog, TreeNode node)
+        {
+            typeof(ToolsSetting).GetMethod("tvTools_NodeMouseClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(dialog, new object[] { node.TreeView, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+        }
+
+        private static void Press(ToolsSetting dialog, string item, string title = null, string command = null)
+        {
+            if (title != null) FindReplaceTests.Field<TextBox>(dialog, "txtTitle").Text = title;
+            if (command != null) FindReplaceTests.Field<TextBox>(dialog, "txtCommand").Text = command;
+            FindReplaceTests.Field<ToolStripItem>(dialog, item).PerformClick();
+        }
+
+        private static string Saved()
+        {
             ToolsManager manager = new ToolsManager();
             Assert.True(manager.Load());
-            Assert.Equal("Tools:(List:ls -l)", Tree(manager.Tools));
+            return Tree(manager.Tools);
+        }
+
+        [Fact]
+        public void DialogAddsToolsAndCancelDropsOnlyUnsavedOnes()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tools.config"), config, true);
+            WithDialog((dialog, tree) =>
+            {
+                Click(dialog, tree.Nodes[0]);
+                Press(dialog, "tsmAddChildTool");
+                Press(dialog, "tsbSave", "List", "ls -l");
+                Click(dialog, tree.Nodes[0]);
+                Press(dialog, "tsbCancel", "Renamed");
+                Assert.Equal(new[] { "Tools" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal("Tools", FindReplaceTests.Field<TextBox>(dialog, "txtTitle").Text);
+            });
+            Assert.Equal("Tools:(List:ls -l)", Saved());
+
+            File.Delete(config);
+            WithDialog((dialog, tree) =>
+            {
+                Press(dialog, "tsmAddSiblingTool");
+                Press(dialog, "tsbSave", "First", "ls");
+            });
+            Assert.Equal("First:ls", Saved());
+        }
+
+        [Fact]
+        public void DialogSavesTheFieldsOfTheNodeChosenWithTheKeyboard()
+        {
+            File.WriteAllText(config, "<Items>" + Item("A", "a") + Item("B", "b") + "</Items>");
+            WithDialog((dialog, tree) =>
+            {
+                Click(dialog, tree.Nodes[0]);
+                typeof(TreeView).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(tree, new object[] { new KeyEventArgs(Keys.Down) });
+                Assert.Same(tree.Nodes[1], tree.SelectedNode);
+                Press(dialog, "tsbSave", "B2");
+            });
+            Assert.Equal("A:a,B2:b", Saved());
         }
     }
 }

@@ -629,6 +629,23 @@ namespace iNotepad.Forms.Tools
             this.SetState();
 		}
 		/// <summary>
+        /// 工具列表选中项改变事件
+		/// </summary>
+        /// <param name="sender">事件来源</param>
+        /// <param name="e">事件参数</param>
+		private void tvTools_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+		{
+			// A node chosen with the keyboard loads its fields as a click does, so SaveInfo writes
+			// them back to the node they came from. Pending edits are kept as for clicks.
+			if (e.Node == null || this.IsEditing)
+			{
+				return;
+			}
+
+            this.LoadInfo(e.Node.Tag as Tool);
+            this.SetState();
+		}
+		/// <summary>
         /// 选中文件名按钮点击事件
 		/// </summary>
         /// <param name="sender">事件来源</param>
@@ -925,12 +942,13 @@ namespace iNotepad.Forms.Tools
             if (this.IsAdding)
             {
                 // Only an entry added in this edit is removed. The parent Tool's Tools list is
-                // left as is, and SaveTool drops the entry on save. For an existing entry, leaving
-                // edit mode is enough, because field edits reach the Tag only through SaveInfo.
+                // left as is, and SaveTool drops the entry on save. Field edits reach the Tag only
+                // through SaveInfo, so the fields are refilled from the node now selected.
                 this.tvTools.SelectedNode.Remove();
                 this.IsAdding = false;
             }
             this.IsEditing = false;
+            this.LoadInfo(this.SelectedTool);
 
             this.SetState();
         }
@@ -1033,6 +1051,7 @@ namespace iNotepad.Forms.Tools
             this.tvTools.Size = new System.Drawing.Size(217, 372);
             this.tvTools.TabIndex = 1;
             this.tvTools.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvTools_NodeMouseClick);
+            this.tvTools.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvTools_AfterSelect);
             // 
             // tsAction
             // 
