@@ -321,6 +321,8 @@ namespace iNotepad.Forms.Tools
                     return false;
                 }
             }
+            // A saved entry is no longer new, so a later Cancel must not remove it.
+            this.IsAdding = false;
 
             // Top-level nodes become Manager.Tools in tree order, so the order set with Up and
             // Down is what gets saved.
@@ -851,6 +853,7 @@ namespace iNotepad.Forms.Tools
                 // This must follow ClearInfo, because clearing the fields raises change events
                 // that set IsEditing back to true.
                 this.IsEditing = false;
+                this.IsAdding = false;
             }
 
             this.SetState();
