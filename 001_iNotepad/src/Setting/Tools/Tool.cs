@@ -326,8 +326,8 @@ namespace iNotepad.Setting.Tools
         void ProcessRunner_ProcessExited(object sender, EventArgs e)
         {
             // The runner is killed and cleared once its process reports exit, so the next Execute
-            // builds a fresh one.
-            if (Runner != null)
+            // builds a fresh one. An earlier run's exit leaves a later run's runner alone.
+            if (Runner != null && Runner == sender)
             {
                 Runner.Kill();
                 Runner = null; //使用完毕后，立即消除对象
