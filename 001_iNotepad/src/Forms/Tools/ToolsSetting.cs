@@ -554,13 +554,14 @@ namespace iNotepad.Forms.Tools
 
             // 菜单项
             this.tsmAddChildGroup.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null && this.tvTools.SelectedNode.ImageIndex != 0;
-            // Siblings can be added next to any selected node, but children only under a group
-            // node, whose ImageIndex is not 0. Nothing can be added while editing.
-            this.tsmAddSiblingGroup.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null;
+            // Siblings can be added next to any selected node, or at the top level when nothing is
+            // selected, as in an empty tree; children only under a group node, whose ImageIndex is
+            // not 0. Nothing can be added while editing.
+            this.tsmAddSiblingGroup.Enabled = !this.IsEditing;
             this.tsmAddChildTool.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null && this.tvTools.SelectedNode.ImageIndex != 0;
-            this.tsmAddSiblingTool.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null;
-            // The split button's own click runs tsmAddSiblingGroup_Click, which needs a selected
-            // node, so the button shares that item's enabled state.
+            this.tsmAddSiblingTool.Enabled = !this.IsEditing;
+            // The split button's own click runs tsmAddSiblingGroup_Click, so the button shares
+            // that item's enabled state.
             this.tssbAdd.Enabled = this.tsmAddSiblingGroup.Enabled;
 
             // 工具栏按钮
@@ -741,9 +742,9 @@ namespace iNotepad.Forms.Tools
             nd.Text = ToolInfo.Title;
             nd.Tag = ToolInfo;
             nd.ImageIndex = 1;
-            // At the top level the new entry goes straight into the tree, and Manager.Tools picks
-            // it up from the nodes on save.
-            if (this.tvTools.SelectedNode.Parent == null)
+            // With nothing selected or at the top level the new entry goes straight into the tree,
+            // and Manager.Tools picks it up from the nodes on save.
+            if (this.tvTools.SelectedNode == null || this.tvTools.SelectedNode.Parent == null)
             {
                 this.tvTools.Nodes.Add(nd);
             }
@@ -808,9 +809,9 @@ namespace iNotepad.Forms.Tools
             nd.Text = ToolInfo.Title;
             nd.Tag = ToolInfo;
             nd.ImageIndex = 0;
-            // At the top level the new tool goes straight into the tree, and Manager.Tools picks
-            // it up from the nodes on save.
-            if (this.tvTools.SelectedNode.Parent == null)
+            // With nothing selected or at the top level the new tool goes straight into the tree,
+            // and Manager.Tools picks it up from the nodes on save.
+            if (this.tvTools.SelectedNode == null || this.tvTools.SelectedNode.Parent == null)
             {
                 this.tvTools.Nodes.Add(nd);
             }
