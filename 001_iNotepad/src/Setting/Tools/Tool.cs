@@ -393,8 +393,8 @@ namespace iNotepad.Setting.Tools
                     _dotIndex = filename.Length;
                 }
                 result = result.Replace("%p", filename.Substring(0, _slashIndex));
-                result = result.Replace("%f", filename.Substring(_slashIndex));
-                result = result.Replace("%n", filename.Substring(_slashIndex, _dotIndex - _slashIndex));
+                result = result.Replace("%f", filename);
+                result = result.Replace("%n", filename.Substring(_slashIndex + 1, _dotIndex - _slashIndex - 1));
                 result = result.Replace("%e", filename.Substring(_dotIndex));
             }
             else
