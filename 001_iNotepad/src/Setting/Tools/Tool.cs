@@ -299,6 +299,8 @@ namespace iNotepad.Setting.Tools
                                 _process.Start();
                             }
                         }
+                        // The started program runs on without it; only this handle is released.
+                        _process.Dispose();
                         #endregion
 
                         break;
