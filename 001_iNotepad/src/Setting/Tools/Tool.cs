@@ -434,9 +434,9 @@ namespace iNotepad.Setting.Tools
             foreach (Tool _toolchild in this.Tools)
             {
                 _child = new Tool();
-                // The clone's child list holds the same child instances as the source, so a change
-                // to a child made through the clone also shows in the source.
-                _child = _toolchild;
+                // Each child is cloned in turn, so a change made through the clone leaves the source
+                // as it was.
+                _child = (Tool)_toolchild.Clone();
               
                 _tool.Tools.Add(_child);
             }
