@@ -321,6 +321,8 @@ namespace iNotepad.Forms.Tools
                     return false;
                 }
             }
+            // A saved entry is no longer new, so a later Cancel must not remove it.
+            this.IsAdding = false;
 
             // Top-level nodes become Manager.Tools in tree order, so the order set with Up and
             // Down is what gets saved.
@@ -552,13 +554,14 @@ namespace iNotepad.Forms.Tools
 
             // 菜单项
             this.tsmAddChildGroup.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null && this.tvTools.SelectedNode.ImageIndex != 0;
-            // Siblings can be added next to any selected node, but children only under a group
-            // node, whose ImageIndex is not 0. Nothing can be added while editing.
-            this.tsmAddSiblingGroup.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null;
+            // Siblings can be added next to any selected node, or at the top level when nothing is
+            // selected, as in an empty tree; children only under a group node, whose ImageIndex is
+            // not 0. Nothing can be added while editing.
+            this.tsmAddSiblingGroup.Enabled = !this.IsEditing;
             this.tsmAddChildTool.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null && this.tvTools.SelectedNode.ImageIndex != 0;
-            this.tsmAddSiblingTool.Enabled = !this.IsEditing && this.tvTools.SelectedNode != null;
-            // The split button's own click runs tsmAddSiblingGroup_Click, which needs a selected
-            // node, so the button shares that item's enabled state.
+            this.tsmAddSiblingTool.Enabled = !this.IsEditing;
+            // The split button's own click runs tsmAddSiblingGroup_Click, so the button shares
+            // that item's enabled state.
             this.tssbAdd.Enabled = this.tsmAddSiblingGroup.Enabled;
 
             // 工具栏按钮
@@ -626,6 +629,23 @@ namespace iNotepad.Forms.Tools
                 this.LoadInfo(tool);
             }
 
+            this.SetState();
+		}
+		/// <summary>
+        /// 工具列表选中项改变事件
+		/// </summary>
+        /// <param name="sender">事件来源</param>
+        /// <param name="e">事件参数</param>
+		private void tvTools_AfterSelect(object sender, System.Windows.Forms.TreeViewEventArgs e)
+		{
+			// A node chosen with the keyboard loads its fields as a click does, so SaveInfo writes
+			// them back to the node they came from. Pending edits are kept as for clicks.
+			if (e.Node == null || this.IsEditing)
+			{
+				return;
+			}
+
+            this.LoadInfo(e.Node.Tag as Tool);
             this.SetState();
 		}
 		/// <summary>
@@ -722,9 +742,9 @@ namespace iNotepad.Forms.Tools
             nd.Text = ToolInfo.Title;
             nd.Tag = ToolInfo;
             nd.ImageIndex = 1;
-            // At the top level the new entry goes straight into the tree, and Manager.Tools picks
-            // it up from the nodes on save.
-            if (this.tvTools.SelectedNode.Parent == null)
+            // With nothing selected or at the top level the new entry goes straight into the tree,
+            // and Manager.Tools picks it up from the nodes on save.
+            if (this.tvTools.SelectedNode == null || this.tvTools.SelectedNode.Parent == null)
             {
                 this.tvTools.Nodes.Add(nd);
             }
@@ -789,9 +809,9 @@ namespace iNotepad.Forms.Tools
             nd.Text = ToolInfo.Title;
             nd.Tag = ToolInfo;
             nd.ImageIndex = 0;
-            // At the top level the new tool goes straight into the tree, and Manager.Tools picks
-            // it up from the nodes on save.
-            if (this.tvTools.SelectedNode.Parent == null)
+            // With nothing selected or at the top level the new tool goes straight into the tree,
+            // and Manager.Tools picks it up from the nodes on save.
+            if (this.tvTools.SelectedNode == null || this.tvTools.SelectedNode.Parent == null)
             {
                 this.tvTools.Nodes.Add(nd);
             }
@@ -834,6 +854,7 @@ namespace iNotepad.Forms.Tools
                 // This must follow ClearInfo, because clearing the fields raises change events
                 // that set IsEditing back to true.
                 this.IsEditing = false;
+                this.IsAdding = false;
             }
 
             this.SetState();
@@ -925,12 +946,13 @@ namespace iNotepad.Forms.Tools
             if (this.IsAdding)
             {
                 // Only an entry added in this edit is removed. The parent Tool's Tools list is
-                // left as is, and SaveTool drops the entry on save. For an existing entry, leaving
-                // edit mode is enough, because field edits reach the Tag only through SaveInfo.
+                // left as is, and SaveTool drops the entry on save. Field edits reach the Tag only
+                // through SaveInfo, so the fields are refilled from the node now selected.
                 this.tvTools.SelectedNode.Remove();
                 this.IsAdding = false;
             }
             this.IsEditing = false;
+            this.LoadInfo(this.SelectedTool);
 
             this.SetState();
         }
@@ -1033,6 +1055,7 @@ namespace iNotepad.Forms.Tools
             this.tvTools.Size = new System.Drawing.Size(217, 372);
             this.tvTools.TabIndex = 1;
             this.tvTools.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvTools_NodeMouseClick);
+            this.tvTools.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvTools_AfterSelect);
             // 
             // tsAction
             // 

@@ -299,6 +299,8 @@ namespace iNotepad.Setting.Tools
                                 _process.Start();
                             }
                         }
+                        // The started program runs on without it; only this handle is released.
+                        _process.Dispose();
                         #endregion
 
                         break;
@@ -326,8 +328,8 @@ namespace iNotepad.Setting.Tools
         void ProcessRunner_ProcessExited(object sender, EventArgs e)
         {
             // The runner is killed and cleared once its process reports exit, so the next Execute
-            // builds a fresh one.
-            if (Runner != null)
+            // builds a fresh one. An earlier run's exit leaves a later run's runner alone.
+            if (Runner != null && Runner == sender)
             {
                 Runner.Kill();
                 Runner = null; //使用完毕后，立即消除对象
@@ -393,8 +395,8 @@ namespace iNotepad.Setting.Tools
                     _dotIndex = filename.Length;
                 }
                 result = result.Replace("%p", filename.Substring(0, _slashIndex));
-                result = result.Replace("%f", filename.Substring(_slashIndex));
-                result = result.Replace("%n", filename.Substring(_slashIndex, _dotIndex - _slashIndex));
+                result = result.Replace("%f", filename);
+                result = result.Replace("%n", filename.Substring(_slashIndex + 1, _dotIndex - _slashIndex - 1));
                 result = result.Replace("%e", filename.Substring(_dotIndex));
             }
             else
@@ -432,9 +434,9 @@ namespace iNotepad.Setting.Tools
             foreach (Tool _toolchild in this.Tools)
             {
                 _child = new Tool();
-                // The clone's child list holds the same child instances as the source, so a change
-                // to a child made through the clone also shows in the source.
-                _child = _toolchild;
+                // Each child is cloned in turn, so a change made through the clone leaves the source
+                // as it was.
+                _child = (Tool)_toolchild.Clone();
               
                 _tool.Tools.Add(_child);
             }
