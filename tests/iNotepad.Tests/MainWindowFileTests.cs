@@ -170,6 +170,23 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void CloseAllButThisClosesAPictureThatListsItsFolder()
+        {
+            WithMain((main, dir) =>
+            {
+                string text = Write(dir, "a.txt", "a"), picture = Path.Combine(dir, "b.png");
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+                Call(main, "OpenFile", text);
+                Call(main, "OpenFile", picture);
+                // A double-click lists the picture's folder; unloading then steps through it instead of closing.
+                Raise(Find<iNotepad.ImageView.ImageViewer>((Form)main.ActiveMdiChild, "ivShow"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
+                ((Form)main.MdiChildren[0]).Activate();
+                Click(main, "tsmFileCloseAllButThis_Click");
+                Assert.Equal(new[] { text }, Files(main));
+            });
+        }
+
+        [Fact]
         public void CompareFilesOffersTheOpenFiles()
         {
             WithMain((main, dir) =>

@@ -714,10 +714,9 @@ namespace iNotepad.Forms.Document
             foreach (System.Windows.Forms.Form form in this.MainWindow.MdiChildren)
             {
                 Window window = (Window)form;
-                // Only UnLoad is called here and no form is closed, so other documents stay on
-                // screen. Unlike CloseAll, every child is cast straight to Window without a type
-                // check.
-                if (!window.Equals(ActiveWindow) && !window.UnLoad())
+                // Each other document is closed as Close(Window) does, so its tab goes. Unlike
+                // CloseAll, every child is cast straight to Window without a type check.
+                if (!window.Equals(ActiveWindow) && !this.Close(window))
                 {
                     return false;
                 }
