@@ -290,6 +290,24 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void MoveToKeepsTheDocumentOnCancelAndTheFileWhenTheNameIsTaken()
+        {
+            WithMain((main, dir) =>
+            {
+                string text = Write(dir, "a.txt", "one"), taken = Directory.CreateDirectory(Path.Combine(dir, "taken")).FullName;
+                Write(taken, "a.txt", "other");
+                Call(main, "OpenFile", text);
+                WithDialogs(() => Click(main, "tsmFileActionMoveTo_Click"), d => Press(d, "Cancel"));
+                Assert.Equal(new[] { text }, Files(main));
+
+                WithDialogs(() => Click(main, "tsmFileActionMoveTo_Click"), d => AnswerFolder(d, taken));
+                Assert.Equal("one", File.ReadAllText(text));
+                Assert.Equal("other", File.ReadAllText(Path.Combine(taken, "a.txt")));
+                Assert.NotEmpty(Application.OpenForms.OfType<iNotepad.Common.Forms.frmTooltip>());
+            });
+        }
+
+        [Fact]
         public void CopyFileNamePathAndDateTime()
         {
             WithMain((main, dir) =>

@@ -416,20 +416,28 @@ namespace iNotepad.Forms
                     string sFilename = window.Filename;
                     if (File.Exists(sFilename))
                     {
-                        // The editor is unloaded before the copy so the file is closed. If UnLoad
-                        // returns false, nothing is moved.
-                        if (window.UnLoad())
+                        // The folder is asked for first, so a cancelled picker leaves the editor
+                        // open. The editor is unloaded before the copy so the file is closed. If
+                        // UnLoad returns false, nothing is moved.
+                        string sFilePath = Functions.GetFilePath();
+                        if (Directory.Exists(sFilePath))
                         {
-                            string sFilePath = Functions.GetFilePath();
-                            if (Directory.Exists(sFilePath))
+                            if (window.UnLoad())
                             {
-                                // File.Copy without overwrite throws if the target folder already
-                                // holds a file of that name. In that case the delete below is
-                                // never reached, so the source survives.
-                                File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
-                                // The source is deleted only after the copy has succeeded, which
-                                // makes the move a copy followed by a delete.
-                                File.Delete(sFilename);
+                                try
+                                {
+                                    // File.Copy without overwrite throws if the target folder already
+                                    // holds a file of that name. In that case the delete below is
+                                    // never reached, so the source survives and the error is shown.
+                                    File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
+                                    // The source is deleted only after the copy has succeeded, which
+                                    // makes the move a copy followed by a delete.
+                                    File.Delete(sFilename);
+                                }
+                                catch (Exception exp)
+                                {
+                                    Functions.ShowMessageInfo(exp.Message);
+                                }
                             }
                         }
                     }
