@@ -290,7 +290,7 @@ namespace iNotepad.Tests
         }
 
         [Fact]
-        public void MoveToKeepsTheDocumentOnCancelAndTheFileWhenTheNameIsTaken()
+        public void MoveToKeepsTheDocumentOnCancelAndMoveToAndCopyToKeepTheFilesWhenTheNameIsTaken()
         {
             WithMain((main, dir) =>
             {
@@ -302,6 +302,8 @@ namespace iNotepad.Tests
 
                 WithDialogs(() => Click(main, "tsmFileActionMoveTo_Click"), d => AnswerFolder(d, taken));
                 Assert.Equal("one", File.ReadAllText(text));
+                Call(main, "OpenFile", text);
+                WithDialogs(() => Click(main, "tsmFileActionCopyTo_Click"), d => AnswerFolder(d, taken));
                 Assert.Equal("other", File.ReadAllText(Path.Combine(taken, "a.txt")));
                 Assert.NotEmpty(Application.OpenForms.OfType<iNotepad.Common.Forms.frmTooltip>());
             });

@@ -462,7 +462,16 @@ namespace iNotepad.Forms
                             string sFilePath = Functions.GetFilePath();
                             if (Directory.Exists(sFilePath))
                             {
-                                File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
+                                try
+                                {
+                                    // As in Move To, a file of that name in the target folder is
+                                    // kept and the error is shown.
+                                    File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
+                                }
+                                catch (Exception exp)
+                                {
+                                    Functions.ShowMessageInfo(exp.Message);
+                                }
                             }
                         }
                     }
