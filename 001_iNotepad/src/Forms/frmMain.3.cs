@@ -455,9 +455,9 @@ namespace iNotepad.Forms
                     string sFilename = window.Filename;
                     if (File.Exists(sFilename))
                     {
-                        // The editor is unloaded even though this is only a copy, so the document
-                        // closes either way.
-                        if (window.UnLoad())
+                        // The document is saved first, so that the copy matches the editor, and
+                        // stays open since this is only a copy.
+                        if (window.Save())
                         {
                             string sFilePath = Functions.GetFilePath();
                             if (Directory.Exists(sFilePath))
