@@ -225,12 +225,11 @@ namespace iNotepad.Forms
             if (window != null && File.Exists(window.Filename))
             {
                 FileAttributes attr = File.GetAttributes(window.Filename);
-                // Setting Normal replaces every attribute, not only the read-only bit. Setting
-                // ReadOnly also replaces the others.
+                // Only the read-only bit is flipped; the other attributes are kept.
                 if ((attr & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
-                    File.SetAttributes(window.Filename, FileAttributes.Normal);
+                    File.SetAttributes(window.Filename, attr & ~FileAttributes.ReadOnly);
                 else
-                    File.SetAttributes(window.Filename, FileAttributes.ReadOnly);
+                    File.SetAttributes(window.Filename, attr | FileAttributes.ReadOnly);
             }
         }
 
