@@ -145,7 +145,8 @@ namespace iNotepad
                 }
                 else
                 {
-                    LogManager.WriteLog(ex.Message);
+                    sErrorMsg = ex.Message;
+                    LogManager.WriteLog(sErrorMsg);
                 }
             }
             catch (Exception exc)
@@ -154,7 +155,7 @@ namespace iNotepad
             }
             finally
             {
-                // The report text is built only in the debugger branch above.
+                // Under a debugger the full report is shown, else only the message.
                 if (e.IsTerminating)
                 {
                     Functions.ShowMessageInfo(sErrorMsg);
