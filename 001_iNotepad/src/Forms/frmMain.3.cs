@@ -337,12 +337,12 @@ namespace iNotepad.Forms
                     }
                     try
                     {
-                        // Mail errors are swallowed, so a failed send leaves no trace.
+                        // Mail errors are shown to the user, as delete errors are.
                         mail.uploadDocumentAsy();
                     }
-                    catch
+                    catch (Exception exp)
                     {
-
+                        Functions.ShowMessageInfo(exp.Message);
                     }
                 }
             }
@@ -397,9 +397,9 @@ namespace iNotepad.Forms
                     {
                         mail.uploadDocumentAsy();
                     }
-                    catch
+                    catch (Exception exp)
                     {
-
+                        Functions.ShowMessageInfo(exp.Message);
                     }
                 }
             }
