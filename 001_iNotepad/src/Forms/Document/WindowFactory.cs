@@ -679,9 +679,8 @@ namespace iNotepad.Forms.Document
             {
                 return false;
             }
-            // Unlike Close(Window), this only unloads the document and never calls Close on the
-            // form, so the tab stays open.
-            return windowFromFilename.UnLoad();
+            // Closed as Close(Window) does, so the tab goes too.
+            return this.Close(windowFromFilename);
         }
 
         public bool CloseAll()
