@@ -170,6 +170,23 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void CloseAllButThisClosesAPictureThatListsItsFolder()
+        {
+            WithMain((main, dir) =>
+            {
+                string text = Write(dir, "a.txt", "a"), picture = Path.Combine(dir, "b.png");
+                using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(8, 8)) bitmap.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+                Call(main, "OpenFile", text);
+                Call(main, "OpenFile", picture);
+                // A double-click lists the picture's folder; unloading then steps through it instead of closing.
+                Raise(Find<iNotepad.ImageView.ImageViewer>((Form)main.ActiveMdiChild, "ivShow"), "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 1, 1, 0));
+                ((Form)main.MdiChildren[0]).Activate();
+                Click(main, "tsmFileCloseAllButThis_Click");
+                Assert.Equal(new[] { text }, Files(main));
+            });
+        }
+
+        [Fact]
         public void CompareFilesOffersTheOpenFiles()
         {
             WithMain((main, dir) =>
@@ -269,6 +286,26 @@ namespace iNotepad.Tests
                 WithDialogs(() => Click(main, "tsmFileActionMoveTo_Click"), d => AnswerFolder(d, moved));
                 Assert.Equal("one", File.ReadAllText(Path.Combine(moved, "a.txt")));
                 Assert.False(File.Exists(text));
+            });
+        }
+
+        [Fact]
+        public void MoveToKeepsTheDocumentOnCancelAndMoveToAndCopyToKeepTheFilesWhenTheNameIsTaken()
+        {
+            WithMain((main, dir) =>
+            {
+                string text = Write(dir, "a.txt", "one"), taken = Directory.CreateDirectory(Path.Combine(dir, "taken")).FullName;
+                Write(taken, "a.txt", "other");
+                Call(main, "OpenFile", text);
+                WithDialogs(() => Click(main, "tsmFileActionMoveTo_Click"), d => Press(d, "Cancel"));
+                Assert.Equal(new[] { text }, Files(main));
+
+                WithDialogs(() => Click(main, "tsmFileActionMoveTo_Click"), d => AnswerFolder(d, taken));
+                Assert.Equal("one", File.ReadAllText(text));
+                Call(main, "OpenFile", text);
+                WithDialogs(() => Click(main, "tsmFileActionCopyTo_Click"), d => AnswerFolder(d, taken));
+                Assert.Equal("other", File.ReadAllText(Path.Combine(taken, "a.txt")));
+                Assert.NotEmpty(Application.OpenForms.OfType<iNotepad.Common.Forms.frmTooltip>());
             });
         }
 

@@ -225,12 +225,11 @@ namespace iNotepad.Forms
             if (window != null && File.Exists(window.Filename))
             {
                 FileAttributes attr = File.GetAttributes(window.Filename);
-                // Setting Normal replaces every attribute, not only the read-only bit. Setting
-                // ReadOnly also replaces the others.
+                // Only the read-only bit is flipped; the other attributes are kept.
                 if ((attr & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
-                    File.SetAttributes(window.Filename, FileAttributes.Normal);
+                    File.SetAttributes(window.Filename, attr & ~FileAttributes.ReadOnly);
                 else
-                    File.SetAttributes(window.Filename, FileAttributes.ReadOnly);
+                    File.SetAttributes(window.Filename, attr | FileAttributes.ReadOnly);
             }
         }
 
@@ -338,12 +337,12 @@ namespace iNotepad.Forms
                     }
                     try
                     {
-                        // Mail errors are swallowed, so a failed send leaves no trace.
+                        // Mail errors are shown to the user, as delete errors are.
                         mail.uploadDocumentAsy();
                     }
-                    catch
+                    catch (Exception exp)
                     {
-
+                        Functions.ShowMessageInfo(exp.Message);
                     }
                 }
             }
@@ -398,9 +397,9 @@ namespace iNotepad.Forms
                     {
                         mail.uploadDocumentAsy();
                     }
-                    catch
+                    catch (Exception exp)
                     {
-
+                        Functions.ShowMessageInfo(exp.Message);
                     }
                 }
             }
@@ -416,20 +415,28 @@ namespace iNotepad.Forms
                     string sFilename = window.Filename;
                     if (File.Exists(sFilename))
                     {
-                        // The editor is unloaded before the copy so the file is closed. If UnLoad
-                        // returns false, nothing is moved.
-                        if (window.UnLoad())
+                        // The folder is asked for first, so a cancelled picker leaves the editor
+                        // open. The editor is unloaded before the copy so the file is closed. If
+                        // UnLoad returns false, nothing is moved.
+                        string sFilePath = Functions.GetFilePath();
+                        if (Directory.Exists(sFilePath))
                         {
-                            string sFilePath = Functions.GetFilePath();
-                            if (Directory.Exists(sFilePath))
+                            if (window.UnLoad())
                             {
-                                // File.Copy without overwrite throws if the target folder already
-                                // holds a file of that name. In that case the delete below is
-                                // never reached, so the source survives.
-                                File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
-                                // The source is deleted only after the copy has succeeded, which
-                                // makes the move a copy followed by a delete.
-                                File.Delete(sFilename);
+                                try
+                                {
+                                    // File.Copy without overwrite throws if the target folder already
+                                    // holds a file of that name. In that case the delete below is
+                                    // never reached, so the source survives and the error is shown.
+                                    File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
+                                    // The source is deleted only after the copy has succeeded, which
+                                    // makes the move a copy followed by a delete.
+                                    File.Delete(sFilename);
+                                }
+                                catch (Exception exp)
+                                {
+                                    Functions.ShowMessageInfo(exp.Message);
+                                }
                             }
                         }
                     }
@@ -447,14 +454,23 @@ namespace iNotepad.Forms
                     string sFilename = window.Filename;
                     if (File.Exists(sFilename))
                     {
-                        // The editor is unloaded even though this is only a copy, so the document
-                        // closes either way.
-                        if (window.UnLoad())
+                        // The document is saved first, so that the copy matches the editor, and
+                        // stays open since this is only a copy.
+                        if (window.Save())
                         {
                             string sFilePath = Functions.GetFilePath();
                             if (Directory.Exists(sFilePath))
                             {
-                                File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
+                                try
+                                {
+                                    // As in Move To, a file of that name in the target folder is
+                                    // kept and the error is shown.
+                                    File.Copy(sFilename, sFilePath + Path.DirectorySeparatorChar + Path.GetFileName(sFilename));
+                                }
+                                catch (Exception exp)
+                                {
+                                    Functions.ShowMessageInfo(exp.Message);
+                                }
                             }
                         }
                     }
