@@ -217,11 +217,11 @@ namespace iNotepad.Project {
 
             // Each entry ends with ';' and the extension gets a ';' appended, so a partial
             // extension such as ".vb" cannot match inside ".vbp;". A file without extension gives
-            // ";", which does not match since every ';' is preceded by a letter.
+            // a lone ";", which is refused.
             const string projectTypes = ".dsp;.vcproj;.csproj;.vbp;.vbproj;";
 
             string ext = Path.GetExtension(filename).ToLower() + ";";
-            return (projectTypes.IndexOf(ext) >= 0);
+            return (ext.Length > 1 && projectTypes.IndexOf(ext) >= 0);
         }
 
         public static bool IsDotNetProjectFile(string ProjectFilename) {
@@ -239,7 +239,7 @@ namespace iNotepad.Project {
             const string dotNetProjectTypes = ".vcproj;.csproj;.vbproj;";
 
             string ext = Path.GetExtension(filename).ToLower() + ";";
-            return (dotNetProjectTypes.IndexOf(ext) >= 0);
+            return (ext.Length > 1 && dotNetProjectTypes.IndexOf(ext) >= 0);
         }
 
         /// <summary>

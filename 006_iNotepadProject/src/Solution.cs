@@ -127,7 +127,7 @@ namespace iNotepad.Project {
                     // or lower-case entries are skipped.
                     if (lineStr.StartsWith("Project")) {
                         // resolve the current project's full path
-                        fullPath = Path.GetFullPath(Path.GetDirectoryName(this.Filename) + Path.DirectorySeparatorChar + lineStr.Split('=')[1].Split('-')[0].Trim());
+                        fullPath = Path.GetFullPath(Path.GetDirectoryName(this.Filename) + Path.DirectorySeparatorChar + lineStr.Split('=')[1].Split(new string[] { " - " }, StringSplitOptions.None)[0].Trim());
                         proj = new VCProject();
                         // If the resolved file does not exist the setter ignores it, and the
                         // project is still added with an empty filename.
@@ -283,8 +283,9 @@ namespace iNotepad.Project {
                     // missing path; the default branch then creates a plain Project whose filename
                     // stays empty.
                     if (lineStr.StartsWith("Project")) {
-                        // resolve the current project's full path
-                        fullPath = Path.GetFullPath(Path.GetDirectoryName(this.Filename) + Path.DirectorySeparatorChar + lineStr.Split('"')[5]);
+                        // resolve the current project's full path; a web project given by its URL is not
+                        // joined to the folder and is added like a missing project
+                        fullPath = lineStr.Split('"')[5].Contains("://") ? lineStr.Split('"')[5] : Path.GetFullPath(Path.GetDirectoryName(this.Filename) + Path.DirectorySeparatorChar + lineStr.Split('"')[5]);
                         proj = null;
                         switch (Project.GetProjectType(fullPath)) {
                             case ProjectType.VC:

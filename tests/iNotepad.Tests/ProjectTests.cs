@@ -151,6 +151,25 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void HyphenatedWorkspaceProjectIsListed_AndExtensionlessFileIsNoProject()
+        {
+            string dir = Write(new Dictionary<string, string>
+            {
+                { "Ws.dsw", "Project: \"my-app\"=.\\my-app\\my-app.dsp - Package Owner=<4>\r\n" },
+                { "my-app/my-app.dsp", "# Begin Source File\r\nSOURCE=.\\main.cpp\r\n# End Source File\r\n" },
+                { "my-app/main.cpp", "" }, { "Makefile", "all:" },
+            });
+            Assert.False(iNotepad.Project.Project.IsProjectFile(Path.Combine(dir, "Makefile")));
+            Assert.False(iNotepad.Project.Project.IsDotNetProjectFile(Path.Combine(dir, "Makefile")));
+            WithView((view, tree, tools) =>
+            {
+                view.OpenProject(Path.Combine(dir, "Ws.dsw"));
+                Assert.Equal("my-app", Texts(tree.Nodes[0].Nodes));
+                Assert.Equal("main.cpp", Texts(tree.Nodes[0].Nodes[0].Nodes));
+            });
+        }
+
+        [Fact]
         public void MissingProjectAndUnknownSolutionFormat_AddNothing()
         {
             string dir = Write(new Dictionary<string, string>
