@@ -478,6 +478,11 @@ namespace iNotepad.SQLServer
             // 节点颜色为SlateGray时，不需要加载相应的下级节点
             if (e.Node.ForeColor == Color.SlateGray)
                 return;
+            // 下级节点从节点所在的服务器加载（根节点的Tag为其连接字符串）
+            TreeNode serverNode = e.Node;
+            while (serverNode.Parent != null)
+                serverNode = serverNode.Parent;
+            Server nodeServer = new Server(serverNode.Tag.ToString());
             // ImageIndex doubles as the node kind. A value not listed here expands without loading
             // anything.
             switch ((SQLServerType)e.Node.ImageIndex)
@@ -495,63 +500,63 @@ namespace iNotepad.SQLServer
                     break;
                 // 加载指定数据库上的用户表
                 case SQLServerType.UserTableGroup:
-                    MSSQLServer.LoadUserTableGroup(e.Node);
+                    nodeServer.LoadUserTableGroup(e.Node);
                     break;
                 // 加载指定数据库上的系统表
                 case SQLServerType.SystemTableGroup:
-                     MSSQLServer.LoadSystemTableGroup(e.Node);
+                     nodeServer.LoadSystemTableGroup(e.Node);
                     break;
                 // 加载指定数据库上的视图
                 case SQLServerType.ViewGroup:
-                    MSSQLServer.LoadViewGroup(e.Node); 
+                    nodeServer.LoadViewGroup(e.Node); 
                     break;
                 // 加载指定数据库上的存储过程
                 case SQLServerType.StoreProcedureGroup:
-                    MSSQLServer.LoadStoreProcedureGroup(e.Node);
+                    nodeServer.LoadStoreProcedureGroup(e.Node);
                     break;
                 // 加载指定数据库上的用户自定义函数
                 case SQLServerType.UserDefinedFunctionGroup:
-                    MSSQLServer.LoadFunctionGroup(e.Node);
+                    nodeServer.LoadFunctionGroup(e.Node);
                     break;
                 // 加载指定数据库上的用户自定义数据类型
                 case SQLServerType.UserDefinedDataTypeGroup:
-                    MSSQLServer.LoadUserDefinedTypeGroup(e.Node);
+                    nodeServer.LoadUserDefinedTypeGroup(e.Node);
                     break;
                 // 加载指定数据库上的默认值对象
                 case SQLServerType.DefaultValueGroup:
-                    MSSQLServer.LoadDefaultValueGroup(e.Node);
+                    nodeServer.LoadDefaultValueGroup(e.Node);
                     break;
                 // 加载指定数据库上的用户
                 case SQLServerType.UserGroup:
-                    MSSQLServer.LoadUserGroup(e.Node);
+                    nodeServer.LoadUserGroup(e.Node);
                     break;
                 // 加载指定数据库上的角色
                 case SQLServerType.RoleGroup:
-                    MSSQLServer.LoadRoleGroup(e.Node);
+                    nodeServer.LoadRoleGroup(e.Node);
                     break;
                 // 加载指定数据库上的全文搜索编录
                 case SQLServerType.FullTextGroup:
-                    MSSQLServer.LoadFullTextGroup(e.Node);
+                    nodeServer.LoadFullTextGroup(e.Node);
                     break;
                 // 加载指定数据库上的用户表上的列
                 case SQLServerType.UserTable:
-                    MSSQLServer.LoadColumnList(e.Node);
+                    nodeServer.LoadColumnList(e.Node);
                     break;
                 // 加载指定数据库上的系统表上的列
                 case SQLServerType.SystemTable:
-                    MSSQLServer.LoadColumnList(e.Node); 
+                    nodeServer.LoadColumnList(e.Node); 
                     break;
                 // 加载指定的数据库上的视图上的列
                 case SQLServerType.View:
-                    MSSQLServer.LoadColumnList(e.Node); 
+                    nodeServer.LoadColumnList(e.Node); 
                     break;
                 // 加载指定的数据库上的存储过程上的参数   
                 case SQLServerType.StoreProcedure:
-                    MSSQLServer.LoadParameterList(e.Node); 
+                    nodeServer.LoadParameterList(e.Node); 
                     break;
                 // 加载指定的数据库上的用户自定义函数上的参数   
                 case SQLServerType.Function:
-                    MSSQLServer.LoadParameterList(e.Node);
+                    nodeServer.LoadParameterList(e.Node);
                     break;
             }
         }

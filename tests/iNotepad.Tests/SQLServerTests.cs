@@ -1,11 +1,16 @@
 using System.Collections.Generic;
 using System.Data.SqlClient;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
 using iNotepad.SQLServer;
 using Microsoft.Data.ConnectionUI;
 using Xunit;
 
 namespace iNotepad.Tests
 {
+    [Collection("SQL Server stand-in")]
     public class SQLServerTests
     {
         [Fact]
@@ -48,6 +53,42 @@ namespace iNotepad.Tests
                 Assert.True(integrated.IntegratedSecurity);
                 Assert.Equal(string.Empty, integrated.UserID);
                 Assert.Equal(string.Empty, integrated.InitialCatalog);
+            }
+        }
+
+        [Fact]
+        public void GroupUnderTheFirstOfTwoSavedServersLoadsFromItsOwnServer()
+        {
+            SqlServerStandIn.NewDatabase("two_servers");
+            SqlServerStandIn.Exec("two_servers", "CREATE TABLE item (id int NOT NULL)");
+            // The second saved server is down: nothing listens on a port just freed.
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            SqlConnectionStringBuilder down = new SqlConnectionStringBuilder(SqlServerStandIn.Connection) { ConnectTimeout = 2 };
+            down.DataSource += "," + ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            string[] slots = Enumerable.Range(0, 10).SelectMany(i => new[] { "ConnectionString" + i, null }).ToArray();
+            slots[1] = SqlServerStandIn.Connection;
+            slots[3] = down.ConnectionString;
+            SqlServerStandIn.Settings(slots);
+            try
+            {
+                // Both servers expand at load; the group under the first loads after the second.
+                SqlServerStandIn.Shown(() => new SQLTreeView(), view =>
+                {
+                    TreeNode db = view.Controls.OfType<TreeView>().Single().Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "two_servers");
+                    TreeNode tables = db.Nodes.Cast<TreeNode>().Single(n => n.ImageIndex == (int)SQLServerType.UserTableGroup);
+                    tables.Expand();
+                    Assert.Equal("dbo.item", string.Join(",", tables.Nodes.Cast<TreeNode>().Select(n => n.Text)));
+                    foreach (Form tip in Application.OpenForms.OfType<iNotepad.Common.Forms.frmTooltip>().ToArray())
+                        tip.Dispose();
+                });
+            }
+            finally
+            {
+                SqlServerStandIn.Settings(slots.Select((v, i) => i % 2 == 0 ? v : null).ToArray());
+                SqlConnection.ClearAllPools();
+                SqlServerStandIn.Exec("master", "DROP DATABASE [two_servers]");
             }
         }
     }
