@@ -49,9 +49,8 @@ namespace iNotepad.Project
             pProjectXml.XmlResolver = null;
             pProjectXml.Load(this.Filename);
 
-            // Files inside one level of Filter are read first; nested filters are not matched by
-            // this path.
-            XmlNodeList NodeList = pProjectXml.SelectNodes("VisualStudioProject/Files/Filter/File");
+            // Files inside a Filter, at any depth of nested filters, are read first.
+            XmlNodeList NodeList = pProjectXml.SelectNodes("VisualStudioProject/Files//Filter/File");
             foreach (XmlNode pNode in NodeList)
             {
                 // A File node without RelativePath makes GetNamedItem return null and the Value
