@@ -1437,7 +1437,7 @@ namespace iNotepad.SQLServer
             // tscbDatabase
             // 
             this.tscbDatabase.AutoCompleteMode = AutoCompleteMode.SuggestAppend;
-            this.tscbDatabase.AutoCompleteSource = AutoCompleteSource.AllSystemSources;
+            this.tscbDatabase.AutoCompleteSource = AutoCompleteSource.ListItems;
             this.tscbDatabase.AutoToolTip = true;
             this.tscbDatabase.Name = "tscbDatabase";
             this.tscbDatabase.Size = new Size(140, 25);
