@@ -48,7 +48,9 @@ namespace AlreRel
             catch
             {
                 // An unreadable file gives an empty string instead of an exception, so callers
-                // must check for empty.
+                // must check for empty. A stream left open by a failed read is closed here.
+                if ( Stream != null )
+                    Stream.Close();
                 strResult = string.Empty;
             }
             return strResult;
@@ -76,6 +78,8 @@ namespace AlreRel
             }
             catch
             {
+                if ( Stream != null )
+                    Stream.Close();
                 strResult = string.Empty;
             }
             return strResult;
