@@ -23,9 +23,11 @@ namespace iNotepad.Common
                 (uint)Marshal.SizeOf(shinfo),
                 (uint)(Win32.FileInfoFlags.SHGFI_ICON | Win32.FileInfoFlags.SHGFI_SMALLICON)
             );
-            // Icon.FromHandle does not take ownership, so the native icon handle is not freed when
-            // the Icon is disposed.
-            return System.Drawing.Icon.FromHandle(shinfo.hIcon);
+            // Icon.FromHandle does not take ownership, so the icon is copied and the shell's
+            // native handle is destroyed.
+            System.Drawing.Icon icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+            Win32.DestroyIcon(shinfo.hIcon);
+            return icon;
         }
         /// <summary>
         /// Gets Large Icon.
@@ -42,7 +44,9 @@ namespace iNotepad.Common
                 (uint)Marshal.SizeOf(shinfo),
                 (uint)(Win32.FileInfoFlags.SHGFI_ICON | Win32.FileInfoFlags.SHGFI_LARGEICON)
             );
-            return System.Drawing.Icon.FromHandle(shinfo.hIcon);
+            System.Drawing.Icon icon = (System.Drawing.Icon)System.Drawing.Icon.FromHandle(shinfo.hIcon).Clone();
+            Win32.DestroyIcon(shinfo.hIcon);
+            return icon;
         }
     }
 }

@@ -92,6 +92,9 @@ namespace iNotepad.Common
 
         [DllImport( "shell32.dll", CharSet = CharSet.Auto )]
         public static extern IntPtr SHGetFileInfo( string pszPath, uint dwFileAttributes, ref SHFILEINFO psfi, uint cbFileInfo, uint uFlags );
+
+        [DllImport( "user32.dll" )]
+        public static extern bool DestroyIcon( IntPtr hIcon );
         #endregion
 
         #region System
