@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using iNotepad.Forms.Document;
+using Microsoft.Win32;
 using Xunit;
 using static iNotepad.Tests.DocumentTestHelper;
 
@@ -201,6 +202,27 @@ namespace iNotepad.Tests
                 using (Bitmap canvas = new Bitmap(10, 10))
                 using (Graphics g = Graphics.FromImage(canvas))
                     Raise(Find<iNotepad.ImageView.ImageViewer>(empty, "ivShow"), "OnPaint", new PaintEventArgs(g, new Rectangle(0, 0, 10, 10)));
+            });
+        }
+
+        [Fact]
+        public void WallpaperIsSavedInTheUsersFolder()
+        {
+            Sta(() =>
+            {
+                string picture = Path.Combine(TempFolder(), "w.png");
+                using (Bitmap bitmap = new Bitmap(20, 10)) bitmap.Save(picture, ImageFormat.Png);
+                string wallpaper = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "iNotepad.bmp");
+                File.Delete(wallpaper);
+                // Windows always has this key; Mono's own registry needs it made.
+                RegistryKey desktop = Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop");
+                Photo photo = new Photo();
+                Assert.True(photo.Open(picture));
+                photo.Show();
+                ToolStripItemCollection styles = ((ToolStripDropDownButton)ToolItem(photo, "tsdbSetWallPaper")).DropDownItems;
+
+                styles["tsmTile"].PerformClick();
+                Assert.True(File.Exists(wallpaper));
             });
         }
 

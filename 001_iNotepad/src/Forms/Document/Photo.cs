@@ -518,7 +518,7 @@ namespace iNotepad.Forms.Document
             try
             {
                 Bitmap bitmap = new Bitmap(Filename);
-                String path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System),"iNotepad.bmp");
+                String path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"iNotepad.bmp");
                 bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
                 RegistryKey regkey = Registry.CurrentUser.OpenSubKey("Control Panel", true);
                 RegistryKey regkey2 = regkey.OpenSubKey("Desktop", true);
