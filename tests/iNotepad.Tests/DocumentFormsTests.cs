@@ -206,7 +206,7 @@ namespace iNotepad.Tests
         }
 
         [Fact]
-        public void WallpaperIsSavedInTheUsersFolder()
+        public void WallpaperIsSavedInTheUsersFolderAndTileAndStretchSetTheirValues()
         {
             Sta(() =>
             {
@@ -215,7 +215,8 @@ namespace iNotepad.Tests
                 string wallpaper = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "iNotepad.bmp");
                 File.Delete(wallpaper);
                 // Windows always has this key; Mono's own registry needs it made.
-                RegistryKey desktop = Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop");
+                Registry.CurrentUser.CreateSubKey(@"Control Panel\Desktop").Close();
+                Func<object[]> values = () => { using (RegistryKey desktop = Registry.CurrentUser.OpenSubKey(@"Control Panel\Desktop")) return new[] { desktop.GetValue("WallpaperStyle"), desktop.GetValue("TileWallpaper") }; };
                 Photo photo = new Photo();
                 Assert.True(photo.Open(picture));
                 photo.Show();
@@ -223,6 +224,9 @@ namespace iNotepad.Tests
 
                 styles["tsmTile"].PerformClick();
                 Assert.True(File.Exists(wallpaper));
+                Assert.Equal(new object[] { "0", "1" }, values());
+                styles["tsmStretch"].PerformClick();
+                Assert.Equal(new object[] { "2", "0" }, values());
             });
         }
 

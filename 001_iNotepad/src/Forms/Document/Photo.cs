@@ -523,7 +523,9 @@ namespace iNotepad.Forms.Document
                 RegistryKey regkey = Registry.CurrentUser.OpenSubKey("Control Panel", true);
                 RegistryKey regkey2 = regkey.OpenSubKey("Desktop", true);
                 regkey2.SetValue("Wallpaper", path);
-                regkey2.SetValue("WallpaperStyle", Style.ToString());
+                // Tile is style 0 with TileWallpaper 1; center and stretch set TileWallpaper 0.
+                regkey2.SetValue("WallpaperStyle", Style == 1 ? "0" : Style.ToString());
+                regkey2.SetValue("TileWallpaper", Style == 1 ? "1" : "0");
                 // 0x2 asks Windows to broadcast the setting change so running programs pick up the
                 // new wallpaper.
                 Win32.SystemParametersInfo(Win32.SPI_SETDESKWALLPAPER, 1, path, 0x2);
