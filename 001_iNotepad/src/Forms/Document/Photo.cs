@@ -530,8 +530,9 @@ namespace iNotepad.Forms.Document
                 // new wallpaper.
                 Win32.SystemParametersInfo(Win32.SPI_SETDESKWALLPAPER, 1, path, 0x2);
             }
-            catch
+            catch (Exception ex)
             {
+                Functions.ShowMessageInfo(ex.Message);
             }
         }
         private Boolean CreatePhoto(String PhotoFilename, int LeftPosition, int TopPosition, int TagInfo)
