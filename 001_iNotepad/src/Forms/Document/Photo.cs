@@ -520,12 +520,15 @@ namespace iNotepad.Forms.Document
                 Bitmap bitmap = new Bitmap(Filename);
                 String path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"iNotepad.bmp");
                 bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
+                bitmap.Dispose();
                 RegistryKey regkey = Registry.CurrentUser.OpenSubKey("Control Panel", true);
                 RegistryKey regkey2 = regkey.OpenSubKey("Desktop", true);
                 regkey2.SetValue("Wallpaper", path);
                 // Tile is style 0 with TileWallpaper 1; center and stretch set TileWallpaper 0.
                 regkey2.SetValue("WallpaperStyle", Style == 1 ? "0" : Style.ToString());
                 regkey2.SetValue("TileWallpaper", Style == 1 ? "1" : "0");
+                regkey2.Close();
+                regkey.Close();
                 // 0x2 asks Windows to broadcast the setting change so running programs pick up the
                 // new wallpaper.
                 Win32.SystemParametersInfo(Win32.SPI_SETDESKWALLPAPER, 1, path, 0x2);
