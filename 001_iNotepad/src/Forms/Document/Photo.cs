@@ -192,10 +192,16 @@ namespace iNotepad.Forms.Document
                     stream.Close();
                     // The memory stream is left open on purpose: GDI+ needs the source stream for
                     // the life of an Image made by Image.FromStream. Copying the bytes first lets
-                    // the file handle close, so the file is not locked while it is shown.
+                    // the file handle close, so the file is not locked while it is shown. The
+                    // previous picture is disposed once the new one decodes.
                     MemoryStream mStream = new MemoryStream(bytes);
+                    Image previous = ivShow.Image;
                     ivShow.ZoomFactor = 1;
                     ivShow.Image = Image.FromStream(mStream);
+                    if (previous != null)
+                    {
+                        previous.Dispose();
+                    }
                     // The tab's file name, title and icon change only after the picture decodes. A
                     // failed open leaves the previous picture and name in place.
                     this.Filename = Filename;
