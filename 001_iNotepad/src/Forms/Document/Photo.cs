@@ -253,9 +253,9 @@ namespace iNotepad.Forms.Document
             }
             String PhotoFile = ".bmp;.jpe;.jpg;.jpeg;.gif;.png;.ico;.tif;.tiff;.wmf;.jfif;";
             // Each list entry ends with ';' and the search adds one, so only whole extensions
-            // match: ".tif;" is found but ".ti;" is not.
+            // match: ".tif;" is found but ".ti;" is not. A name without an extension matches none.
             String ExtName = Path.GetExtension(Filename).ToLower() + ";";
-            return PhotoFile.IndexOf(ExtName) >= 0;
+            return Path.HasExtension(Filename) && PhotoFile.IndexOf(ExtName) >= 0;
         }
         /// <summary>
         /// Callers pass CurrentIndex, which is the value range-checked here. Entries whose files
