@@ -597,7 +597,7 @@ namespace iNotepad.Forms.Document
                     // The IsLoading flag in the caller makes that call return at once.
                     Application.DoEvents();
                     CreatePhoto(Photos[i], LeftBegin, TopBegin, i);
-                    if (i > 0 && i % ColCount == ColCount - 1)
+                    if (i % ColCount == ColCount - 1)
                     {
                         //Move Down
                         TopBegin += ih;
