@@ -166,7 +166,7 @@ namespace iNotepad.Forms.Document
             // tscbRight
             // 
             this.tscbRight.AutoCompleteMode = System.Windows.Forms.AutoCompleteMode.SuggestAppend;
-            this.tscbRight.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.AllSystemSources;
+            this.tscbRight.AutoCompleteSource = System.Windows.Forms.AutoCompleteSource.FileSystem;
             this.tscbRight.Name = "tscbRight";
             this.tscbRight.Size = new System.Drawing.Size(320, 22);
             // 
