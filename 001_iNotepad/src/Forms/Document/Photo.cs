@@ -192,10 +192,16 @@ namespace iNotepad.Forms.Document
                     stream.Close();
                     // The memory stream is left open on purpose: GDI+ needs the source stream for
                     // the life of an Image made by Image.FromStream. Copying the bytes first lets
-                    // the file handle close, so the file is not locked while it is shown.
+                    // the file handle close, so the file is not locked while it is shown. The
+                    // previous picture is disposed once the new one decodes.
                     MemoryStream mStream = new MemoryStream(bytes);
+                    Image previous = ivShow.Image;
                     ivShow.ZoomFactor = 1;
                     ivShow.Image = Image.FromStream(mStream);
+                    if (previous != null)
+                    {
+                        previous.Dispose();
+                    }
                     // The tab's file name, title and icon change only after the picture decodes. A
                     // failed open leaves the previous picture and name in place.
                     this.Filename = Filename;
@@ -247,9 +253,9 @@ namespace iNotepad.Forms.Document
             }
             String PhotoFile = ".bmp;.jpe;.jpg;.jpeg;.gif;.png;.ico;.tif;.tiff;.wmf;.jfif;";
             // Each list entry ends with ';' and the search adds one, so only whole extensions
-            // match: ".tif;" is found but ".ti;" is not.
+            // match: ".tif;" is found but ".ti;" is not. A name without an extension matches none.
             String ExtName = Path.GetExtension(Filename).ToLower() + ";";
-            return PhotoFile.IndexOf(ExtName) >= 0;
+            return Path.HasExtension(Filename) && PhotoFile.IndexOf(ExtName) >= 0;
         }
         /// <summary>
         /// Callers pass CurrentIndex, which is the value range-checked here. Entries whose files
@@ -518,18 +524,24 @@ namespace iNotepad.Forms.Document
             try
             {
                 Bitmap bitmap = new Bitmap(Filename);
-                String path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System),"iNotepad.bmp");
+                String path = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),"iNotepad.bmp");
                 bitmap.Save(path, System.Drawing.Imaging.ImageFormat.Bmp);
+                bitmap.Dispose();
                 RegistryKey regkey = Registry.CurrentUser.OpenSubKey("Control Panel", true);
                 RegistryKey regkey2 = regkey.OpenSubKey("Desktop", true);
                 regkey2.SetValue("Wallpaper", path);
-                regkey2.SetValue("WallpaperStyle", Style.ToString());
+                // Tile is style 0 with TileWallpaper 1; center and stretch set TileWallpaper 0.
+                regkey2.SetValue("WallpaperStyle", Style == 1 ? "0" : Style.ToString());
+                regkey2.SetValue("TileWallpaper", Style == 1 ? "1" : "0");
+                regkey2.Close();
+                regkey.Close();
                 // 0x2 asks Windows to broadcast the setting change so running programs pick up the
                 // new wallpaper.
                 Win32.SystemParametersInfo(Win32.SPI_SETDESKWALLPAPER, 1, path, 0x2);
             }
-            catch
+            catch (Exception ex)
             {
+                Functions.ShowMessageInfo(ex.Message);
             }
         }
         private Boolean CreatePhoto(String PhotoFilename, int LeftPosition, int TopPosition, int TagInfo)
@@ -585,7 +597,7 @@ namespace iNotepad.Forms.Document
                     // The IsLoading flag in the caller makes that call return at once.
                     Application.DoEvents();
                     CreatePhoto(Photos[i], LeftBegin, TopBegin, i);
-                    if (i > 0 && i % ColCount == ColCount - 1)
+                    if (i % ColCount == ColCount - 1)
                     {
                         //Move Down
                         TopBegin += ih;
