@@ -258,9 +258,8 @@ namespace iNotepad.Favorite
                 return false;
             }
 
-            // Loading stops at the first child that fails, leaving the nodes already added in the
-            // tree and returning false. A single folder or project whose Load fails ends the rest
-            // of the file.
+            // A child that cannot be loaded, such as a folder or project whose Load fails, is
+            // skipped, so the rest of the file still loads.
             foreach (XmlNode TheNode in Document.DocumentElement.ChildNodes)
             {
                 if (!LoadNodeList(ParentNode, TheNode))
@@ -285,10 +284,12 @@ namespace iNotepad.Favorite
                 return false;
             }
 
+            // An element that GetNode rejects is skipped, not counted as a failure, so the
+            // elements after it still load and are kept by the next save.
             FavoriteNode TheNode = GetNode(TextNode);
             if (TheNode == null)
             {
-                return false;
+                return true;
             }
 
             ParentNode.Nodes.Add(TheNode);
@@ -322,8 +323,7 @@ namespace iNotepad.Favorite
                 return null;
             }
 
-            // Every element needs both Title and Memo, even if empty, or it is rejected and
-            // loading stops.
+            // Every element needs both Title and Memo, even if empty, or it is rejected.
             if ((TextNode.Attributes.GetNamedItem("Title") == null) || (TextNode.Attributes.GetNamedItem("Memo") == null))
             {
                 return null;
@@ -356,8 +356,7 @@ namespace iNotepad.Favorite
                         FolderInfo.Title = TextNode.Attributes.GetNamedItem("Title").Value.Trim();
                         FolderInfo.Memo = TextNode.Attributes.GetNamedItem("Memo").Value.Trim();
 
-                        // A folder whose Load fails yields null, which stops loading in
-                        // LoadNodeList.
+                        // A folder whose Load fails yields null, which LoadNodeList skips.
                         if (FolderInfo.Load())
                         {
                             return FolderInfo;
@@ -872,7 +871,7 @@ namespace iNotepad.Favorite
             }
 
             // Notes go through LoadNodeList, so they follow the same element rules as the
-            // favorites file. The first child that fails to load ends the rest.
+            // favorites file. A child that cannot be loaded is skipped.
             foreach (XmlNode childNode in theNode.ChildNodes)
             {
                 if (!LoadNodeList(BugNode, childNode))

@@ -173,6 +173,14 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void AFolderGoneFromDiskLeavesTheLaterFavoritesLoaded()
+        {
+            File.WriteAllText(ConfigFile, "<Favorites><Group Title=\"Work\" Memo=\"\"><Folder Title=\"Gone\" Memo=\"\" Link=\"" + Path.Combine(dir, "Gone") + "\" />" +
+                "<File Title=\"a.txt\" Memo=\"\" Link=\"" + Path.Combine(dir, "a.txt") + "\" /></Group><URL Title=\"Home\" Memo=\"\" Link=\"http://example.com/\" /></Favorites>");
+            WithViews(open => Assert.Equal("Work(a.txt),Home", Dump(Tree(open()).Nodes[0].Nodes)));
+        }
+
+        [Fact]
         public void RefusedPropertiesLeaveTheFavoriteAsItWasOnCancel()
         {
             File.WriteAllText(Path.Combine(dir, "App.vbp"), "Type=Exe\r\nName=\"App\"\r\n");
