@@ -924,7 +924,8 @@ namespace iNotepad.Favorite
         {
             // The file to write depends on the current selection, not on which tree changed. A
             // handler must therefore call this while the changed node, or its parent, is selected.
-            // BugRootNode is the root built by the latest LoadBugList call.
+            // BugRootNode is the root built by the latest LoadBugList call; SaveInfo writes the
+            // notes of every bug root from it.
             if (IsBugNode())
             {
                 return SaveInfo(BugRootNode, BugFilename);
@@ -980,12 +981,21 @@ namespace iNotepad.Favorite
 
             // The root tree node itself is not written. Its children become children of the
             // document element, matching how LoadInfo hangs the document element's children under
-            // the root node.
-            foreach (FavoriteNode TheNode in ParentNode.Nodes)
+            // the root node. Every user's bug root shares SDR.config, so for a bug root the
+            // children of all bug roots are written.
+            foreach (TreeNode RootNode in tvFavorite.Nodes)
             {
-                if (!SaveNode(Document, TheNode, Root))
+                if ((RootNode != ParentNode) && !((RootNode is MyBugNode) && (ParentNode is MyBugNode)))
                 {
-                    return false;
+                    continue;
+                }
+
+                foreach (FavoriteNode TheNode in RootNode.Nodes)
+                {
+                    if (!SaveNode(Document, TheNode, Root))
+                    {
+                        return false;
+                    }
                 }
             }
 

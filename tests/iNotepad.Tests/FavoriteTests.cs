@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +13,8 @@ using Xunit;
 namespace iNotepad.Tests
 {
     // Favorites.config lives beside the test host; each test keeps and restores what was there.
+    // The bug tree's test shares the SDR database and settings with FavoriteBugTreeTests.
+    [Collection("SQL Server stand-in")]
     public class FavoriteTests : IDisposable
     {
         static readonly string ConfigFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Favorites.config");
@@ -178,6 +181,42 @@ namespace iNotepad.Tests
             File.WriteAllText(ConfigFile, "<Favorites><Group Title=\"Work\" Memo=\"\"><Folder Title=\"Gone\" Memo=\"\" Link=\"" + Path.Combine(dir, "Gone") + "\" />" +
                 "<File Title=\"a.txt\" Memo=\"\" Link=\"" + Path.Combine(dir, "a.txt") + "\" /></Group><URL Title=\"Home\" Memo=\"\" Link=\"http://example.com/\" /></Favorites>");
             WithViews(open => Assert.Equal("Work(a.txt),Home", Dump(Tree(open()).Nodes[0].Nodes)));
+        }
+
+        [Fact]
+        public void ANoteUnderTheFirstUsersReportKeepsTheNotesOfEveryUser()
+        {
+            string sdr = Path.Combine(Path.GetDirectoryName(ConfigFile), "SDR.config");
+            SqlServerStandIn.NewDatabase("FSWebStar");
+            SqlServerStandIn.Exec("FSWebStar",
+                "CREATE TABLE WS_SDRInfo (SDRNumber varchar(20) NOT NULL, Status char(1) NULL, Priority varchar(10) NULL, CustWaiting int NULL)\r\n" +
+                "CREATE TABLE WS_SDRLog (SDRNumber varchar(20) NOT NULL, AssignedTo varchar(20) NULL, EntryDate datetime NULL)\r\n" +
+                "INSERT INTO WS_SDRInfo VALUES ('1001', 'O', '', 0)\r\nINSERT INTO WS_SDRInfo VALUES ('1002', 'O', '', 0)\r\n" +
+                "INSERT INTO WS_SDRLog VALUES ('1001', 'u1', NULL)\r\nINSERT INTO WS_SDRLog VALUES ('1002', 'u2', NULL)");
+            File.WriteAllText(sdr, "<SDR><NO1002><URL Title=\"Kept\" Memo=\"\" Link=\"http://kept.example/\" /></NO1002></SDR>");
+            SqlServerStandIn.Settings("UserGroup", "u1;u2", "SDRServer", "localhost");
+            try
+            {
+                WithViews(open =>
+                {
+                    FavoriteView view = open();
+                    TreeView tree = Tree(view);
+                    tree.SelectedNode = tree.Nodes[1].Nodes[2].Nodes[1].Nodes[0];
+                    Answer(() => Click(view, "tsbAddURL"), Fields("txtTitle", "Mine", "txtLink", "http://mine.example/"));
+                });
+                var doc = new XmlDocument();
+                doc.Load(sdr);
+                Assert.Equal("<NO1001><URL Link=\"http://mine.example/\" Title=\"Mine\" Memo=\"\" /></NO1001>" +
+                    "<NO1002><URL Link=\"http://kept.example/\" Title=\"Kept\" Memo=\"\" /></NO1002>",
+                    string.Concat(doc.SelectNodes("/SDR/*[starts-with(name(), 'NO')]").Cast<XmlNode>().Select(n => n.OuterXml)));
+            }
+            finally
+            {
+                SqlServerStandIn.Settings("UserGroup", null, "SDRServer", null);
+                File.Delete(sdr);
+                SqlConnection.ClearAllPools();
+                SqlServerStandIn.Exec("master", "DROP DATABASE [FSWebStar]");
+            }
         }
 
         [Fact]
