@@ -1298,10 +1298,18 @@ namespace iNotepad.Favorite
             Point TargetPoint = tvFavorite.PointToClient(new Point(e.X, e.Y));
             TreeNode TargetNode = tvFavorite.GetNodeAt(TargetPoint);
             // The drop is ignored if the target is the current parent, cannot take children, or is
-            // a bug group.
+            // a bug group, and also if it is the dragged node itself or one of its descendants.
             if ((TargetNode == null) || (TargetNode == SourceNode.Parent) || (!(TargetNode is FavoriteNode)) || (!(TargetNode as FavoriteNode).CanAddChild) || (TargetNode is BugGroupNode))
             {
                 return;
+            }
+
+            for (TreeNode CheckNode = TargetNode; CheckNode != null; CheckNode = CheckNode.Parent)
+            {
+                if (CheckNode == SourceNode)
+                {
+                    return;
+                }
             }
 
             // A TreeNode already in a collection cannot be added to another, so it must leave its

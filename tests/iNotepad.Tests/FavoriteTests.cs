@@ -220,6 +220,27 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void AGroupDroppedOntoItselfOrItsOwnGroupStaysWhereItWas()
+        {
+            File.WriteAllText(ConfigFile, "<Favorites><Group Title=\"Work\" Memo=\"\"><Group Title=\"Inner\" Memo=\"\" /></Group></Favorites>");
+            bool done = false;   // Mono ends the view's thread without an error on a stack overflow.
+            WithViews(open =>
+            {
+                TreeView tree = Tree(open());
+                tree.ExpandAll();
+                TreeNode work = tree.Nodes[0].Nodes[0];
+                foreach (TreeNode target in new[] { work, work.Nodes[0] })
+                {
+                    System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+                    DocumentTestHelper.Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(work), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                    Assert.Equal("Work(Inner)", Dump(tree.Nodes[0].Nodes));
+                }
+                done = true;
+            });
+            Assert.True(done);
+        }
+
+        [Fact]
         public void RefusedPropertiesLeaveTheFavoriteAsItWasOnCancel()
         {
             File.WriteAllText(Path.Combine(dir, "App.vbp"), "Type=Exe\r\nName=\"App\"\r\n");
