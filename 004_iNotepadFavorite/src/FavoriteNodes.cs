@@ -712,19 +712,14 @@ namespace iNotepad.Favorite
             }
             else if (Filename.Length > 0)
             {
-                // Here the file name is not empty but no such file exists, so the parts are cut
-                // out by hand. Every Substring assumes a "\" is present; with no backslash
-                // LastIndexOf returns -1 and Substring throws, and Execute's catch turns that into
-                // a logged failure.
-                Result = Result.Replace("%p", Filename.Substring(0, Filename.LastIndexOf("\\")));
-                // Unlike the branch above, %f here is only the tail starting at the last
-                // backslash, separator included: for "C:\src\a.txt" it gives "\a.txt", not the
-                // full path.
-                Result = Result.Replace("%f", Filename.Substring(Filename.LastIndexOf("\\")));
+                // Here the file name is not empty but no such file exists, such as an unsaved
+                // document. The parts come from the name alone; a name without a folder or an
+                // extension gives empty text for %p or %e.
+                Result = Result.Replace("%p", System.IO.Path.GetDirectoryName(Filename));
+                Result = Result.Replace("%f", Filename);
                 Result = Result.Replace("%n", System.IO.Path.GetFileNameWithoutExtension(Filename));
-                // %e is everything from the last dot, dot included: "C:\src\a.txt" gives ".txt". A
-                // name with no dot throws the same way a missing backslash does.
-                Result = Result.Replace("%e", Filename.Substring(Filename.LastIndexOf(".")));
+                // %e is the extension, dot included: "C:\src\a.txt" gives ".txt".
+                Result = Result.Replace("%e", System.IO.Path.GetExtension(Filename));
             }
             else
             {

@@ -336,6 +336,23 @@ namespace iNotepad.Tests
             });
         }
 
+        [Fact]
+        public void CommandsRunForANameNotOnDiskWithoutAFolderOrAnExtension()
+        {
+            string output = Path.Combine(dir, "out.txt");
+            File.WriteAllText(ConfigFile, "<Favorites><Command Title=\"c\" Memo=\"\"><Command><Filename>sh</Filename>" +
+                "<Arguments>-c \"echo ran e=%e &gt; " + output + "\"</Arguments><InitialDirectory /></Command></Command></Favorites>");
+            WithViews(open =>
+            {
+                var command = (CommandNode)Tree(open()).Nodes[0].Nodes[0];
+                command.Execute("Untitled1");
+                Assert.Equal("ran e=", ReadWhenWritten(output));
+                File.Delete(output);
+                command.Execute("docs\\README");
+                Assert.Equal("ran e=", ReadWhenWritten(output));
+            });
+        }
+
         static string ReadWhenWritten(string file)
         {
             for (int i = 0; i < 100 && (!File.Exists(file) || new FileInfo(file).Length == 0); i++) Thread.Sleep(50);
