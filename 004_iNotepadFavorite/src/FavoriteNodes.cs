@@ -73,10 +73,12 @@ namespace iNotepad.Favorite
         /// </summary>
         public virtual DialogResult ShowPropertyDialog()
         {
-            FavoriteProperty PropertyDialog = new FavoriteProperty();
-            PropertyDialog.LoadInfo(this);
-            PropertyDialog.CurrentNode = this;
-            return PropertyDialog.ShowDialog();
+            using (FavoriteProperty PropertyDialog = new FavoriteProperty())
+            {
+                PropertyDialog.LoadInfo(this);
+                PropertyDialog.CurrentNode = this;
+                return PropertyDialog.ShowDialog();
+            }
         }
     }
     #endregion
@@ -565,10 +567,12 @@ namespace iNotepad.Favorite
         /// </summary>
         public override DialogResult ShowPropertyDialog()
         {
-            CommandProperty PropertyDialog = new CommandProperty();
-            PropertyDialog.CurrentNode = this;
-            PropertyDialog.LoadInfo(this);
-            return PropertyDialog.ShowDialog();
+            using (CommandProperty PropertyDialog = new CommandProperty())
+            {
+                PropertyDialog.CurrentNode = this;
+                PropertyDialog.LoadInfo(this);
+                return PropertyDialog.ShowDialog();
+            }
         }
         public void Execute()
         {
