@@ -913,6 +913,8 @@ namespace iNotepad.Favorite
             }
             catch
             {
+                // Without a reader nothing else closes the connection.
+                SqlConnectInfo.Dispose();
                 return null;
             }
         }
