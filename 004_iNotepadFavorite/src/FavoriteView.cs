@@ -258,9 +258,8 @@ namespace iNotepad.Favorite
                 return false;
             }
 
-            // Loading stops at the first child that fails, leaving the nodes already added in the
-            // tree and returning false. A single folder or project whose Load fails ends the rest
-            // of the file.
+            // A child that cannot be loaded, such as a folder or project whose Load fails, is
+            // skipped, so the rest of the file still loads.
             foreach (XmlNode TheNode in Document.DocumentElement.ChildNodes)
             {
                 if (!LoadNodeList(ParentNode, TheNode))
@@ -285,10 +284,12 @@ namespace iNotepad.Favorite
                 return false;
             }
 
+            // An element that GetNode rejects is skipped, not counted as a failure, so the
+            // elements after it still load and are kept by the next save.
             FavoriteNode TheNode = GetNode(TextNode);
             if (TheNode == null)
             {
-                return false;
+                return true;
             }
 
             ParentNode.Nodes.Add(TheNode);
@@ -322,8 +323,7 @@ namespace iNotepad.Favorite
                 return null;
             }
 
-            // Every element needs both Title and Memo, even if empty, or it is rejected and
-            // loading stops.
+            // Every element needs both Title and Memo, even if empty, or it is rejected.
             if ((TextNode.Attributes.GetNamedItem("Title") == null) || (TextNode.Attributes.GetNamedItem("Memo") == null))
             {
                 return null;
@@ -356,8 +356,7 @@ namespace iNotepad.Favorite
                         FolderInfo.Title = TextNode.Attributes.GetNamedItem("Title").Value.Trim();
                         FolderInfo.Memo = TextNode.Attributes.GetNamedItem("Memo").Value.Trim();
 
-                        // A folder whose Load fails yields null, which stops loading in
-                        // LoadNodeList.
+                        // A folder whose Load fails yields null, which LoadNodeList skips.
                         if (FolderInfo.Load())
                         {
                             return FolderInfo;
@@ -872,7 +871,7 @@ namespace iNotepad.Favorite
             }
 
             // Notes go through LoadNodeList, so they follow the same element rules as the
-            // favorites file. The first child that fails to load ends the rest.
+            // favorites file. A child that cannot be loaded is skipped.
             foreach (XmlNode childNode in theNode.ChildNodes)
             {
                 if (!LoadNodeList(BugNode, childNode))
@@ -914,6 +913,8 @@ namespace iNotepad.Favorite
             }
             catch
             {
+                // Without a reader nothing else closes the connection.
+                SqlConnectInfo.Dispose();
                 return null;
             }
         }
@@ -925,7 +926,8 @@ namespace iNotepad.Favorite
         {
             // The file to write depends on the current selection, not on which tree changed. A
             // handler must therefore call this while the changed node, or its parent, is selected.
-            // BugRootNode is the root built by the latest LoadBugList call.
+            // BugRootNode is the root built by the latest LoadBugList call; SaveInfo writes the
+            // notes of every bug root from it.
             if (IsBugNode())
             {
                 return SaveInfo(BugRootNode, BugFilename);
@@ -981,12 +983,21 @@ namespace iNotepad.Favorite
 
             // The root tree node itself is not written. Its children become children of the
             // document element, matching how LoadInfo hangs the document element's children under
-            // the root node.
-            foreach (FavoriteNode TheNode in ParentNode.Nodes)
+            // the root node. Every user's bug root shares SDR.config, so for a bug root the
+            // children of all bug roots are written.
+            foreach (TreeNode RootNode in tvFavorite.Nodes)
             {
-                if (!SaveNode(Document, TheNode, Root))
+                if ((RootNode != ParentNode) && !((RootNode is MyBugNode) && (ParentNode is MyBugNode)))
                 {
-                    return false;
+                    continue;
+                }
+
+                foreach (FavoriteNode TheNode in RootNode.Nodes)
+                {
+                    if (!SaveNode(Document, TheNode, Root))
+                    {
+                        return false;
+                    }
                 }
             }
 
@@ -1289,10 +1300,18 @@ namespace iNotepad.Favorite
             Point TargetPoint = tvFavorite.PointToClient(new Point(e.X, e.Y));
             TreeNode TargetNode = tvFavorite.GetNodeAt(TargetPoint);
             // The drop is ignored if the target is the current parent, cannot take children, or is
-            // a bug group.
+            // a bug group, and also if it is the dragged node itself or one of its descendants.
             if ((TargetNode == null) || (TargetNode == SourceNode.Parent) || (!(TargetNode is FavoriteNode)) || (!(TargetNode as FavoriteNode).CanAddChild) || (TargetNode is BugGroupNode))
             {
                 return;
+            }
+
+            for (TreeNode CheckNode = TargetNode; CheckNode != null; CheckNode = CheckNode.Parent)
+            {
+                if (CheckNode == SourceNode)
+                {
+                    return;
+                }
             }
 
             // A TreeNode already in a collection cannot be added to another, so it must leave its

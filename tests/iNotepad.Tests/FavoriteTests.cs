@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -12,6 +13,8 @@ using Xunit;
 namespace iNotepad.Tests
 {
     // Favorites.config lives beside the test host; each test keeps and restores what was there.
+    // The bug tree's test shares the SDR database and settings with FavoriteBugTreeTests.
+    [Collection("SQL Server stand-in")]
     public class FavoriteTests : IDisposable
     {
         static readonly string ConfigFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Favorites.config");
@@ -173,6 +176,71 @@ namespace iNotepad.Tests
         }
 
         [Fact]
+        public void AFolderGoneFromDiskLeavesTheLaterFavoritesLoaded()
+        {
+            File.WriteAllText(ConfigFile, "<Favorites><Group Title=\"Work\" Memo=\"\"><Folder Title=\"Gone\" Memo=\"\" Link=\"" + Path.Combine(dir, "Gone") + "\" />" +
+                "<File Title=\"a.txt\" Memo=\"\" Link=\"" + Path.Combine(dir, "a.txt") + "\" /></Group><URL Title=\"Home\" Memo=\"\" Link=\"http://example.com/\" /></Favorites>");
+            WithViews(open => Assert.Equal("Work(a.txt),Home", Dump(Tree(open()).Nodes[0].Nodes)));
+        }
+
+        [Fact]
+        public void ANoteUnderTheFirstUsersReportKeepsTheNotesOfEveryUser()
+        {
+            string sdr = Path.Combine(Path.GetDirectoryName(ConfigFile), "SDR.config");
+            SqlServerStandIn.NewDatabase("FSWebStar");
+            SqlServerStandIn.Exec("FSWebStar",
+                "CREATE TABLE WS_SDRInfo (SDRNumber varchar(20) NOT NULL, Status char(1) NULL, Priority varchar(10) NULL, CustWaiting int NULL)\r\n" +
+                "CREATE TABLE WS_SDRLog (SDRNumber varchar(20) NOT NULL, AssignedTo varchar(20) NULL, EntryDate datetime NULL)\r\n" +
+                "INSERT INTO WS_SDRInfo VALUES ('1001', 'O', '', 0)\r\nINSERT INTO WS_SDRInfo VALUES ('1002', 'O', '', 0)\r\n" +
+                "INSERT INTO WS_SDRLog VALUES ('1001', 'u1', NULL)\r\nINSERT INTO WS_SDRLog VALUES ('1002', 'u2', NULL)");
+            File.WriteAllText(sdr, "<SDR><NO1002><URL Title=\"Kept\" Memo=\"\" Link=\"http://kept.example/\" /></NO1002></SDR>");
+            SqlServerStandIn.Settings("UserGroup", "u1;u2", "SDRServer", "localhost");
+            try
+            {
+                WithViews(open =>
+                {
+                    FavoriteView view = open();
+                    TreeView tree = Tree(view);
+                    tree.SelectedNode = tree.Nodes[1].Nodes[2].Nodes[1].Nodes[0];
+                    Answer(() => Click(view, "tsbAddURL"), Fields("txtTitle", "Mine", "txtLink", "http://mine.example/"));
+                });
+                var doc = new XmlDocument();
+                doc.Load(sdr);
+                Assert.Equal("<NO1001><URL Link=\"http://mine.example/\" Title=\"Mine\" Memo=\"\" /></NO1001>" +
+                    "<NO1002><URL Link=\"http://kept.example/\" Title=\"Kept\" Memo=\"\" /></NO1002>",
+                    string.Concat(doc.SelectNodes("/SDR/*[starts-with(name(), 'NO')]").Cast<XmlNode>().Select(n => n.OuterXml)));
+            }
+            finally
+            {
+                SqlServerStandIn.Settings("UserGroup", null, "SDRServer", null);
+                File.Delete(sdr);
+                SqlConnection.ClearAllPools();
+                SqlServerStandIn.Exec("master", "DROP DATABASE [FSWebStar]");
+            }
+        }
+
+        [Fact]
+        public void AGroupDroppedOntoItselfOrItsOwnGroupStaysWhereItWas()
+        {
+            File.WriteAllText(ConfigFile, "<Favorites><Group Title=\"Work\" Memo=\"\"><Group Title=\"Inner\" Memo=\"\" /></Group></Favorites>");
+            bool done = false;   // Mono ends the view's thread without an error on a stack overflow.
+            WithViews(open =>
+            {
+                TreeView tree = Tree(open());
+                tree.ExpandAll();
+                TreeNode work = tree.Nodes[0].Nodes[0];
+                foreach (TreeNode target in new[] { work, work.Nodes[0] })
+                {
+                    System.Drawing.Point at = tree.PointToScreen(new System.Drawing.Point(target.Bounds.X + 2, target.Bounds.Y + 2));
+                    DocumentTestHelper.Raise(tree, "OnDragDrop", new DragEventArgs(new DataObject(work), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move));
+                    Assert.Equal("Work(Inner)", Dump(tree.Nodes[0].Nodes));
+                }
+                done = true;
+            });
+            Assert.True(done);
+        }
+
+        [Fact]
         public void RefusedPropertiesLeaveTheFavoriteAsItWasOnCancel()
         {
             File.WriteAllText(Path.Combine(dir, "App.vbp"), "Type=Exe\r\nName=\"App\"\r\n");
@@ -265,6 +333,23 @@ namespace iNotepad.Tests
                 File.Delete(output);
                 nodes[2].GetType().GetMethod("Execute", new[] { typeof(string) }).Invoke(nodes[2], new object[] { Path.Combine(dir, "a.txt") });
                 Assert.Equal("f=" + Path.Combine(dir, "a.txt") + " p=" + dir, ReadWhenWritten(output));
+            });
+        }
+
+        [Fact]
+        public void CommandsRunForANameNotOnDiskWithoutAFolderOrAnExtension()
+        {
+            string output = Path.Combine(dir, "out.txt");
+            File.WriteAllText(ConfigFile, "<Favorites><Command Title=\"c\" Memo=\"\"><Command><Filename>sh</Filename>" +
+                "<Arguments>-c \"echo ran e=%e &gt; " + output + "\"</Arguments><InitialDirectory /></Command></Command></Favorites>");
+            WithViews(open =>
+            {
+                var command = (CommandNode)Tree(open()).Nodes[0].Nodes[0];
+                command.Execute("Untitled1");
+                Assert.Equal("ran e=", ReadWhenWritten(output));
+                File.Delete(output);
+                command.Execute("docs\\README");
+                Assert.Equal("ran e=", ReadWhenWritten(output));
             });
         }
 
