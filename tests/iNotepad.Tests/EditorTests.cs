@@ -285,6 +285,12 @@ namespace iNotepad.Tests
                 Assert.Equal("after\n", editor.TextContent);
                 Assert.False(editor.Modified);
                 Assert.Empty(WithDialogs(() => editor.ValidateFile(), d => Press(d, "OK")));
+
+                // A reload that finds the file gone by the time OK is pressed keeps the text as unsaved work.
+                File.WriteAllText(path, "later\n");
+                Assert.Single(WithDialogs(() => editor.ValidateFile(), d => { File.Delete(path); Press(d, "OK"); }));
+                Assert.Equal("after\n", editor.TextContent);
+                Assert.True(editor.Modified);
             });
         }
     }

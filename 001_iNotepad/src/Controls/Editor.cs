@@ -344,6 +344,8 @@ namespace iNotepad.Controls
                     HasMessage = true;
                     if (MessageBox.Show(string.Format(ResourceHelper.GetString("SFileChanged"), FileName), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
+                        // A reload that fails puts this text back as unsaved work.
+                        string OldText = Document.Text;
                         try
                         {
                             // The flag is cleared before reloading so that the FileNameChanged
@@ -355,9 +357,14 @@ namespace iNotepad.Controls
                             // Marking the cleared document as saved lets the reopen replace it
                             // without being treated as unsaved work.
                             Saved = true;
-                            Open(FileName, true);
+                            if (!Open(FileName, true))
+                                Document.Text = OldText;
                         }
-                        catch (Exception) { }
+                        catch (Exception exp)
+                        {
+                            Document.Text = OldText;
+                            Functions.ShowMessageInfo(exp.Message);
+                        }
                     }
                 }
             }
