@@ -293,5 +293,30 @@ namespace iNotepad.Tests
                 Assert.True(editor.Modified);
             });
         }
+
+        [Fact]
+        public void RichTextToolbarLeavesAMixedSelection()
+        {
+            Sta(() =>
+            {
+                RTFEditor editor = new RTFEditor(null);
+                editor.Show();
+                iNotepad.Controls.RTFEditor text = Find<iNotepad.Controls.RTFEditor>(editor, "rtfDocument");
+                editor.InsertText("small big");
+                text.Select(6, 3);
+                text.SelectionFont = new Font("DejaVu Serif", 20F);
+                text.Select(0, 5);
+                text.SelectionFont = new Font("Nimbus Mono PS", 8F);
+                // Selecting shows the font at the caret, then the mixed selection's, and changes no text.
+                string rtf = text.Rtf;
+                text.Select(7, 0);
+                text.Select(0, 9);
+                Assert.Equal(rtf, text.Rtf);
+                // A size the user picks is applied.
+                ((ToolStripComboBox)ToolItem(editor, "tscmbSize")).SelectedItem = 14;
+                text.Select(7, 1);
+                Assert.Equal(14F, text.SelectionFont.Size);
+            });
+        }
     }
 }

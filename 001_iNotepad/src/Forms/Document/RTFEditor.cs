@@ -25,6 +25,8 @@ namespace iNotepad.Forms.Document
         #region 私有字段
 
         private WindowFactory Factory;
+        // True while SetSelectionState shows the selection's font in the toolbar boxes.
+        private bool IsSettingSelectionState;
 
         #endregion
 
@@ -846,8 +848,10 @@ namespace iNotepad.Forms.Document
                 font = rtfDocument.GetFontDetails();
             }
 
+            IsSettingSelectionState = true;
             tscmbFont.Text = font.Name;
             tscmbSize.Text = font.Size.ToString();
+            IsSettingSelectionState = false;
 
             // Each style is tested as a flag bit, so Bold|Italic checks both buttons.
             tsbBold.Checked = ((font.Style & FontStyle.Bold) == FontStyle.Bold);
@@ -1192,8 +1196,8 @@ namespace iNotepad.Forms.Document
 
         private void tscmbFont_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // A blank or all-space font name is ignored.
-            if (tscmbFont.Text.Trim().Length <= 0)
+            // A blank or all-space font name is ignored, as is the name shown for a selection.
+            if (IsSettingSelectionState || tscmbFont.Text.Trim().Length <= 0)
             {
                 return;
             }
@@ -1205,9 +1209,9 @@ namespace iNotepad.Forms.Document
         {
             float fontSize = 0;
 
-            // Blank text or text that does not parse as a float, such as "12pt", leaves the font
-            // unchanged.
-            if (tscmbSize.Text.Trim().Length <= 0 || !float.TryParse(tscmbSize.Text.Trim(), out fontSize))
+            // Blank text, the size shown for a selection, or text that does not parse as a float,
+            // such as "12pt", leaves the font unchanged.
+            if (IsSettingSelectionState || tscmbSize.Text.Trim().Length <= 0 || !float.TryParse(tscmbSize.Text.Trim(), out fontSize))
             {
                 return;
             }
