@@ -318,5 +318,27 @@ namespace iNotepad.Tests
                 Assert.Equal(14F, text.SelectionFont.Size);
             });
         }
+
+        [Fact]
+        public void RichTextFindsBackwardsAndSelectsALineAndColumn()
+        {
+            Sta(() =>
+            {
+                RTFEditor editor = new RTFEditor(null);
+                editor.Show();
+                iNotepad.Controls.RTFEditor text = Find<iNotepad.Controls.RTFEditor>(editor, "rtfDocument");
+                editor.InsertText("a cat\nthe cat sat\ncat end\n");
+                editor.FindNext("cat");
+                editor.FindNext();
+                editor.FindNext();
+                Assert.Equal(18, text.SelectionStart);
+                editor.FindPrevious();
+                Assert.Equal(10, text.SelectionStart);
+                editor.FindPrevious();
+                Assert.Equal(2, text.SelectionStart);
+                editor.FindPrevious();
+                Assert.Equal(18, text.SelectionStart);
+            });
+        }
     }
 }

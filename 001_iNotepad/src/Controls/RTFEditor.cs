@@ -684,7 +684,17 @@ namespace iNotepad.Controls
         /// </summary>
         public void FindPrevious()
         {
-            this.FindNext(this.LastFindWhat);
+            if (string.IsNullOrEmpty(this.LastFindWhat))
+            {
+                return;
+            }
+
+            // The search goes back from the current hit, and round to the end before the first one.
+            int index = this.Find(this.LastFindWhat, 0, this.SelectionStart, RichTextBoxFinds.Reverse);
+            if (index < 0)
+                index = this.Find(this.LastFindWhat, 0, -1, RichTextBoxFinds.Reverse);
+            if (index >= 0)
+                this.Select(index, this.LastFindWhat.Length);
         }
         /// <summary>
         /// 替换
