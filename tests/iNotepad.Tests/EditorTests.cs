@@ -338,6 +338,9 @@ namespace iNotepad.Tests
                 Assert.Equal(2, text.SelectionStart);
                 editor.FindPrevious();
                 Assert.Equal(18, text.SelectionStart);
+
+                editor.SetSelected(1, 8, "sat");
+                Assert.Equal("sat", text.SelectedText);
             });
         }
     }

@@ -743,7 +743,7 @@ namespace iNotepad.Controls
         }
         public void SetSelected(int LineNumber, int Column, string SelectedText)
         {
-            this.SelectionStart = LineNumber;
+            this.SelectionStart = this.GetFirstCharIndexFromLine(LineNumber) + Column;
             this.SelectionLength = SelectedText.Length;
         }
         #endregion
