@@ -295,10 +295,11 @@ namespace iNotepad.Tests
         }
 
         [Fact]
-        public void RichTextToolbarLeavesAMixedSelection()
+        public void RichTextToolbarLeavesAMixedSelectionAndSavingTellsTheWindow()
         {
             Sta(() =>
             {
+                string path = Path.Combine(TempFolder(), "m.rtf");
                 RTFEditor editor = new RTFEditor(null);
                 editor.Show();
                 iNotepad.Controls.RTFEditor text = Find<iNotepad.Controls.RTFEditor>(editor, "rtfDocument");
@@ -316,6 +317,11 @@ namespace iNotepad.Tests
                 ((ToolStripComboBox)ToolItem(editor, "tscmbSize")).SelectedItem = 14;
                 text.Select(7, 1);
                 Assert.Equal(14F, text.SelectionFont.Size);
+
+                int saved = 0;
+                editor.EditorFileSaved += delegate { saved++; };
+                WithDialogs(() => Assert.True(editor.SaveAs()), d => AnswerFileDialog(d, path));
+                Assert.Equal(1, saved);
             });
         }
 

@@ -149,8 +149,16 @@ namespace iNotepad.Controls
                 // baseline ValidateFile compares against. Set it only once the file holds the
                 // content being edited.
                 this.Editor_FileNameChanged(this, new EventArgs());
+                if (this.FileNameChanged != null)
+                {
+                    this.FileNameChanged(this, new EventArgs());
+                }
             }
         }
+        /// <summary>
+        /// 文件名改变(打开、保存或重命名之后)
+        /// </summary>
+        public event EventHandler FileNameChanged;
         /// <summary>
         /// 标题
         /// </summary>

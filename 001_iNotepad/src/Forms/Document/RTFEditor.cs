@@ -1849,6 +1849,7 @@ namespace iNotepad.Forms.Document
             this.rtfDocument.SelectionChanged += new System.EventHandler(this.rtfEditor_SelectionChange);
             this.rtfDocument.ModifiedChanged += new System.EventHandler(this.rtfEditor_ModifiedChanged);
             this.rtfDocument.LinkClicked += new System.Windows.Forms.LinkClickedEventHandler(this.rtfEditor_LinkClicked);
+            this.rtfDocument.FileNameChanged += new System.EventHandler(this.rtfEditor_FileNameChanged);
             // 
             // RTFEditor
             // 
