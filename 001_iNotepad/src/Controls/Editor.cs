@@ -169,6 +169,7 @@ namespace iNotepad.Controls
 
                         PdfWriter pdfWriter = new PdfWriter();
                         pdfWriter.Write(TempFile, Filename2);
+                        File.Delete(TempFile);
 
                         return true;
                     }
