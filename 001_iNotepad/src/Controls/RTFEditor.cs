@@ -611,7 +611,8 @@ namespace iNotepad.Controls
                 return;
             }
 
-            Image img = Image.FromFile(Filename);
+            // Read from memory, so the file is not held open; the image stays with the clipboard.
+            Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(Filename)));
             // RichTextBox has no direct image insert, so the image goes through the clipboard.
             // This replaces whatever the user had copied.
             Clipboard.SetDataObject(img);
