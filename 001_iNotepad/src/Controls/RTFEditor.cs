@@ -818,6 +818,7 @@ namespace iNotepad.Controls
             temp.Select(charPos, selLength);
             // Modify the currently selected text
             this.SelectedRtf = temp.SelectedRtf;
+            temp.Dispose();
 
             // Replacing SelectedRtf moves the selection, so the original range is selected again.
             this.Select(selStart, selLength);
@@ -1070,6 +1071,7 @@ namespace iNotepad.Controls
             }
 
             Font newFontDetails = new Font(currentFontFamily, currentFontSize, fs);
+            temp.Dispose();
             return newFontDetails;
         }
         #endregion
