@@ -285,6 +285,68 @@ namespace iNotepad.Tests
                 Assert.Equal("after\n", editor.TextContent);
                 Assert.False(editor.Modified);
                 Assert.Empty(WithDialogs(() => editor.ValidateFile(), d => Press(d, "OK")));
+
+                // A reload that finds the file gone by the time OK is pressed keeps the text as unsaved work.
+                File.WriteAllText(path, "later\n");
+                Assert.Single(WithDialogs(() => editor.ValidateFile(), d => { File.Delete(path); Press(d, "OK"); }));
+                Assert.Equal("after\n", editor.TextContent);
+                Assert.True(editor.Modified);
+            });
+        }
+
+        [Fact]
+        public void RichTextToolbarLeavesAMixedSelectionAndSavingTellsTheWindow()
+        {
+            Sta(() =>
+            {
+                string path = Path.Combine(TempFolder(), "m.rtf");
+                RTFEditor editor = new RTFEditor(null);
+                editor.Show();
+                iNotepad.Controls.RTFEditor text = Find<iNotepad.Controls.RTFEditor>(editor, "rtfDocument");
+                editor.InsertText("small big");
+                text.Select(6, 3);
+                text.SelectionFont = new Font("DejaVu Serif", 20F);
+                text.Select(0, 5);
+                text.SelectionFont = new Font("Nimbus Mono PS", 8F);
+                // Selecting shows the font at the caret, then the mixed selection's, and changes no text.
+                string rtf = text.Rtf;
+                text.Select(7, 0);
+                text.Select(0, 9);
+                Assert.Equal(rtf, text.Rtf);
+                // A size the user picks is applied.
+                ((ToolStripComboBox)ToolItem(editor, "tscmbSize")).SelectedItem = 14;
+                text.Select(7, 1);
+                Assert.Equal(14F, text.SelectionFont.Size);
+
+                int saved = 0;
+                editor.EditorFileSaved += delegate { saved++; };
+                WithDialogs(() => Assert.True(editor.SaveAs()), d => AnswerFileDialog(d, path));
+                Assert.Equal(1, saved);
+            });
+        }
+
+        [Fact]
+        public void RichTextFindsBackwardsAndSelectsALineAndColumn()
+        {
+            Sta(() =>
+            {
+                RTFEditor editor = new RTFEditor(null);
+                editor.Show();
+                iNotepad.Controls.RTFEditor text = Find<iNotepad.Controls.RTFEditor>(editor, "rtfDocument");
+                editor.InsertText("a cat\nthe cat sat\ncat end\n");
+                editor.FindNext("cat");
+                editor.FindNext();
+                editor.FindNext();
+                Assert.Equal(18, text.SelectionStart);
+                editor.FindPrevious();
+                Assert.Equal(10, text.SelectionStart);
+                editor.FindPrevious();
+                Assert.Equal(2, text.SelectionStart);
+                editor.FindPrevious();
+                Assert.Equal(18, text.SelectionStart);
+
+                editor.SetSelected(1, 8, "sat");
+                Assert.Equal("sat", text.SelectedText);
             });
         }
     }

@@ -169,6 +169,7 @@ namespace iNotepad.Controls
 
                         PdfWriter pdfWriter = new PdfWriter();
                         pdfWriter.Write(TempFile, Filename2);
+                        File.Delete(TempFile);
 
                         return true;
                     }
@@ -344,6 +345,8 @@ namespace iNotepad.Controls
                     HasMessage = true;
                     if (MessageBox.Show(string.Format(ResourceHelper.GetString("SFileChanged"), FileName), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                     {
+                        // A reload that fails puts this text back as unsaved work.
+                        string OldText = Document.Text;
                         try
                         {
                             // The flag is cleared before reloading so that the FileNameChanged
@@ -355,9 +358,14 @@ namespace iNotepad.Controls
                             // Marking the cleared document as saved lets the reopen replace it
                             // without being treated as unsaved work.
                             Saved = true;
-                            Open(FileName, true);
+                            if (!Open(FileName, true))
+                                Document.Text = OldText;
                         }
-                        catch (Exception) { }
+                        catch (Exception exp)
+                        {
+                            Document.Text = OldText;
+                            Functions.ShowMessageInfo(exp.Message);
+                        }
                     }
                 }
             }

@@ -149,8 +149,16 @@ namespace iNotepad.Controls
                 // baseline ValidateFile compares against. Set it only once the file holds the
                 // content being edited.
                 this.Editor_FileNameChanged(this, new EventArgs());
+                if (this.FileNameChanged != null)
+                {
+                    this.FileNameChanged(this, new EventArgs());
+                }
             }
         }
+        /// <summary>
+        /// 文件名改变(打开、保存或重命名之后)
+        /// </summary>
+        public event EventHandler FileNameChanged;
         /// <summary>
         /// 标题
         /// </summary>
@@ -603,7 +611,8 @@ namespace iNotepad.Controls
                 return;
             }
 
-            Image img = Image.FromFile(Filename);
+            // Read from memory, so the file is not held open; the image stays with the clipboard.
+            Image img = Image.FromStream(new MemoryStream(File.ReadAllBytes(Filename)));
             // RichTextBox has no direct image insert, so the image goes through the clipboard.
             // This replaces whatever the user had copied.
             Clipboard.SetDataObject(img);
@@ -684,7 +693,17 @@ namespace iNotepad.Controls
         /// </summary>
         public void FindPrevious()
         {
-            this.FindNext(this.LastFindWhat);
+            if (string.IsNullOrEmpty(this.LastFindWhat))
+            {
+                return;
+            }
+
+            // The search goes back from the current hit, and round to the end before the first one.
+            int index = this.Find(this.LastFindWhat, 0, this.SelectionStart, RichTextBoxFinds.Reverse);
+            if (index < 0)
+                index = this.Find(this.LastFindWhat, 0, -1, RichTextBoxFinds.Reverse);
+            if (index >= 0)
+                this.Select(index, this.LastFindWhat.Length);
         }
         /// <summary>
         /// 替换
@@ -733,7 +752,7 @@ namespace iNotepad.Controls
         }
         public void SetSelected(int LineNumber, int Column, string SelectedText)
         {
-            this.SelectionStart = LineNumber;
+            this.SelectionStart = this.GetFirstCharIndexFromLine(LineNumber) + Column;
             this.SelectionLength = SelectedText.Length;
         }
         #endregion
@@ -799,6 +818,7 @@ namespace iNotepad.Controls
             temp.Select(charPos, selLength);
             // Modify the currently selected text
             this.SelectedRtf = temp.SelectedRtf;
+            temp.Dispose();
 
             // Replacing SelectedRtf moves the selection, so the original range is selected again.
             this.Select(selStart, selLength);
@@ -1051,6 +1071,7 @@ namespace iNotepad.Controls
             }
 
             Font newFontDetails = new Font(currentFontFamily, currentFontSize, fs);
+            temp.Dispose();
             return newFontDetails;
         }
         #endregion
