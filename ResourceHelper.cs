@@ -50,14 +50,12 @@ namespace iNotepad
 
         public static Bitmap LoadBitmap(string name)
         {
-            object bmp = ImageManager.GetObject(name);
-            return ((Bitmap)bmp);
+            return (Bitmap)ImageManager.GetObject(name);
         }
 
         public static Icon LoadIcon(string name)
         {
-            object icn = ImageManager.GetObject(name);
-            return ((Icon)icn);
+            return (Icon)ImageManager.GetObject(name);
         }
 
         public static string GetString(string name)
