@@ -689,15 +689,15 @@ namespace iNotepad.Forms
                     string filename = (sender as Document.Window).Filename;
                     if (!String.IsNullOrEmpty(filename))
                     {
-                        string flag = ResourceHelper.GetString("SDocumentTitle");
+                        string titlePrefix = ResourceHelper.GetString("SDocumentTitle");
                         // Only the first two characters of the untitled-document title are
                         // compared. Any path starting with those two characters is also left out
                         // of the list.
-                        if(flag.Length > 2)
+                        if(titlePrefix.Length > 2)
                         {
-                            flag = flag.Substring(0, 2);
+                            titlePrefix = titlePrefix.Substring(0, 2);
                         }
-                        if (!String.IsNullOrEmpty(filename) && !filename.StartsWith(flag))
+                        if (!String.IsNullOrEmpty(filename) && !filename.StartsWith(titlePrefix))
                         {
                             bool flagExists = false;
                             foreach (ToolStripItem tsi in tsmFileClosedFiles.DropDownItems)
