@@ -1259,13 +1259,13 @@ namespace iNotepad.Forms
             {
                 case Win32.WM_COPYDATA:
                     Win32.COPYDATASTRUCT cds = (Win32.COPYDATASTRUCT)m.GetLParam(typeof(Win32.COPYDATASTRUCT));
-                    string str = cds.lpData;
+                    string strArgs = cds.lpData;
                     // The payload is split on double quotes and empty pieces are dropped. So
                     // "\"C:\a.txt\" \"C:\b.txt\"" yields "C:\a.txt", " " and "C:\b.txt". The blank
                     // piece trims to empty and fails File.Exists, so only existing files are
                     // opened. An unquoted list such as C:\a.txt C:\b.txt stays one piece and opens
                     // nothing unless that whole string is a file.
-                    string[] filenames = str.Split("\"".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                    string[] filenames = strArgs.Split("\"".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                     foreach (string filename in filenames)
                     {
                         if (File.Exists(filename.Trim()))
