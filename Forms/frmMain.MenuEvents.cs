@@ -100,8 +100,7 @@ namespace iNotepad.Forms
             {
                 string sProjectFilter = ResourceHelper.GetString("SProjectFilter");
 
-                string sFilter = sProjectFilter;
-                string s = Functions.GetOpenFilename(sFilter);
+                string s = Functions.GetOpenFilename(sProjectFilter);
                 if (!string.IsNullOrEmpty(s))
                 {
                     #region OpenProject
