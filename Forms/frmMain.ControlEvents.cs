@@ -296,14 +296,14 @@ namespace iNotepad.Forms
                             // Consecutive separators give empty words, so "a  b" becomes "a++b".
                             // Each word is escaped, so "#", "&" and "+" stay part of the query.
                             string[] words = text.Split(new char[] { ' ', '\'', '\"' });
-                            string baiduSearch = ResourceHelper.GetString("SGoogleSearch");
+                            string googleSearch = ResourceHelper.GetString("SGoogleSearch");
                             foreach (string word in words)
                             {
-                                baiduSearch += Uri.EscapeDataString(word) + "+";
+                                googleSearch += Uri.EscapeDataString(word) + "+";
                             }
                             // Every word is followed by "+", so the last character is cut off. For
                             // example prefix + "foo+bar+" becomes prefix + "foo+bar".
-                            OpenURL(baiduSearch.Substring(0, baiduSearch.Length - 1), string.Empty, true);
+                            OpenURL(googleSearch.Substring(0, googleSearch.Length - 1), string.Empty, true);
                         }
                         else
                         {
