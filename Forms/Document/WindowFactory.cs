@@ -46,19 +46,19 @@ namespace iNotepad.Forms.Document
 
         public bool NewWindow()
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 Window window = new Window();
                 window.Title = string.Format(ResourceHelper.GetString("SDocumentTitle"), this.MaxPage);
                 window.Show(this.MainWindow.MainPanel);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         /// <summary>
@@ -66,20 +66,20 @@ namespace iNotepad.Forms.Document
         /// </summary>
         public bool NewWindow(string Filename)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             return this.NewWindow(Filename.Trim(), true);
         }
 
         public bool NewWindow(string Filename, bool CheckReopened)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string path = Filename.Trim();
             // A missing path does not fail. It opens an empty untitled Window instead, so callers
@@ -161,18 +161,18 @@ namespace iNotepad.Forms.Document
                 // This is reached even when the typed opener returned false, because those return
                 // values are ignored. Only an exception escaping the switch makes this method
                 // report failure.
-                flag = true;
+                opened = true;
             }
             catch (Exception exception2)
             {
                 iNotepad.Common.LogManager.WriteLog(exception2.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewEditor()
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 Editor editor = new Editor();
@@ -181,54 +181,54 @@ namespace iNotepad.Forms.Document
                 // have updated TabText for the tooltip to show the new name.
                 editor.ToolTipText = editor.TabText;
                 editor.Show(this.MainWindow.MainPanel);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewEditor(string Filename)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string fileName = Filename.Trim();
             // Unlike NewWindow, the editor overloads return false for a missing file rather than
             // opening a blank document.
             if (!File.Exists(fileName))
             {
-                return flag;
+                return opened;
             }
             try
             {
                 Editor editor = new Editor();
                 editor.Open(fileName);
                 editor.Show(this.MainWindow.MainPanel);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewEditor(string Filename, int LineNumber)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string fileName = Filename.Trim();
             if (!File.Exists(fileName))
             {
-                return flag;
+                return opened;
             }
             try
             {
@@ -238,26 +238,26 @@ namespace iNotepad.Forms.Document
                 // GotoLine runs after Show, so the editor is already on the dock panel when it
                 // moves to the line.
                 editor.GotoLine(LineNumber);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewEditor(string Filename, bool CheckReopened)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string path = Filename.Trim();
             if (!File.Exists(path))
             {
-                return flag;
+                return opened;
             }
             try
             {
@@ -281,20 +281,20 @@ namespace iNotepad.Forms.Document
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewEditor(string Filename, bool CheckReopened, int LineNumber)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string path = Filename.Trim();
             if (!File.Exists(path))
             {
-                return flag;
+                return opened;
             }
             try
             {
@@ -317,20 +317,20 @@ namespace iNotepad.Forms.Document
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewEditor(string Filename, bool CheckReopened, int LineNumber, int Column, string SelectedText)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string fileName = Filename.Trim();
             if (!File.Exists(fileName))
             {
-                return flag;
+                return opened;
             }
             try
             {
@@ -353,70 +353,70 @@ namespace iNotepad.Forms.Document
                 editor.Open(fileName);
                 editor.Show(this.MainWindow.MainPanel);
                 editor.SetSelected(LineNumber, Column, SelectedText);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewRTFEditor()
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 RTFEditor editor = new RTFEditor(this.MainWindow);
                 editor.Title = string.Format(ResourceHelper.GetString("SDocumentTitle"), this.MaxPage);
                 editor.ToolTipText = editor.TabText;
                 editor.Show(this.MainWindow.MainPanel);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewRTFEditor(string Filename)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string fileName = Filename.Trim();
             if (!File.Exists(fileName))
             {
-                return flag;
+                return opened;
             }
             try
             {
                 RTFEditor editor = new RTFEditor(this.MainWindow);
                 editor.Open(fileName);
                 editor.Show(this.MainWindow.MainPanel);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewRTFEditor(string Filename, bool CheckReopened)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string path = Filename.Trim();
             if (!File.Exists(path))
             {
-                return flag;
+                return opened;
             }
             try
             {
@@ -438,12 +438,12 @@ namespace iNotepad.Forms.Document
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewBrowser(string URLInfo, string TextInfo, bool CheckReopened)
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 // Reuse applies only to a non-empty URL. Content given as text is never matched
@@ -468,26 +468,26 @@ namespace iNotepad.Forms.Document
                     Browser browser = new Browser(this.MainWindow);
                     browser.Navigate(URLInfo.Trim());
                     browser.Show(this.MainWindow.MainPanel);
-                    flag = true;
+                    opened = true;
                 }
                 else if (TextInfo.Length > 0)
                 {
                     Browser browser2 = new Browser(this.MainWindow);
                     browser2.NavigateText(TextInfo);
                     browser2.Show(this.MainWindow.MainPanel);
-                    flag = true;
+                    opened = true;
                 }
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewPhoto()
         {
-            bool flag = false;
+            bool opened = false;
             try
             {
                 Photo photo = new Photo();
@@ -495,21 +495,21 @@ namespace iNotepad.Forms.Document
                 // With no file given, the new photo tab is filled with a screen capture. It is
                 // shown first so the tab exists before the capture is taken.
                 photo.CaptureScreen();
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewPhoto(string Filename, bool CheckReopened)
         {
-            bool flag = false;
+            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return flag;
+                return opened;
             }
             string fileName = Filename.Trim();
             // The length test cannot be true after IsNullOrEmpty unless the name was whitespace
@@ -535,22 +535,22 @@ namespace iNotepad.Forms.Document
                 Photo photo = new Photo();
                 photo.Open(fileName);
                 photo.Show(this.MainWindow.MainPanel);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool NewDifference(string LeftFilename, string RightFilename)
         {
-            bool flag = false;
+            bool opened = false;
             // Only null is rejected; empty or nonexistent names pass through to Difference.Open.
             if ((LeftFilename == null) || (RightFilename == null))
             {
-                return flag;
+                return opened;
             }
             string leftFilename = LeftFilename.Trim();
             string rightFilename = RightFilename.Trim();
@@ -573,13 +573,13 @@ namespace iNotepad.Forms.Document
                 }
                 difference.Open(leftFilename, rightFilename);
                 difference.Show(this.MainWindow.MainPanel);
-                flag = true;
+                opened = true;
             }
             catch (Exception exception)
             {
                 iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
-            return flag;
+            return opened;
         }
 
         public bool Save(Window ActiveWindow)
@@ -659,12 +659,12 @@ namespace iNotepad.Forms.Document
             }
             // UnLoad runs first and decides whether closing may go ahead, for example after a
             // prompt to save changes. The form closes only when it returns true.
-            bool flag = ActiveWindow.UnLoad();
-            if (flag)
+            bool unloaded = ActiveWindow.UnLoad();
+            if (unloaded)
             {
                 ActiveWindow.Close();
             }
-            return flag;
+            return unloaded;
         }
 
         public bool Close(string Filename)
