@@ -66,10 +66,9 @@ namespace iNotepad.Forms.Document
         /// </summary>
         public bool NewWindow(string Filename)
         {
-            bool opened = false;
             if (string.IsNullOrEmpty(Filename))
             {
-                return opened;
+                return false;
             }
             return this.NewWindow(Filename.Trim(), true);
         }
@@ -669,12 +668,11 @@ namespace iNotepad.Forms.Document
 
         public bool Close(string Filename)
         {
-            string path = Filename;
-            if (string.IsNullOrEmpty(path))
+            if (string.IsNullOrEmpty(Filename))
             {
                 return false;
             }
-            Window windowFromFilename = this.GetWindowFromFilename(path);
+            Window windowFromFilename = this.GetWindowFromFilename(Filename);
             if (windowFromFilename == null)
             {
                 return false;
@@ -725,8 +723,7 @@ namespace iNotepad.Forms.Document
 
         public Window GetWindowFromFilename(string Filename)
         {
-            string path = Filename;
-            if (string.IsNullOrEmpty(path))
+            if (string.IsNullOrEmpty(Filename))
             {
                 return null;
             }
@@ -734,7 +731,7 @@ namespace iNotepad.Forms.Document
             {
                 Window window = (Window)form;
                 // Returns the first match by case-insensitive path, whatever the viewer type.
-                if ((window != null) && (window.Filename.ToLower() == path.ToLower()))
+                if ((window != null) && (window.Filename.ToLower() == Filename.ToLower()))
                 {
                     return window;
                 }
