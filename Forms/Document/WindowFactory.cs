@@ -162,9 +162,9 @@ namespace iNotepad.Forms.Document
                 // report failure.
                 opened = true;
             }
-            catch (Exception exception2)
+            catch (Exception exception)
             {
-                iNotepad.Common.LogManager.WriteLog(exception2.Message);
+                iNotepad.Common.LogManager.WriteLog(exception.Message);
             }
             return opened;
         }
@@ -471,9 +471,9 @@ namespace iNotepad.Forms.Document
                 }
                 else if (TextInfo.Length > 0)
                 {
-                    Browser browser2 = new Browser(this.MainWindow);
-                    browser2.NavigateText(TextInfo);
-                    browser2.Show(this.MainWindow.MainPanel);
+                    Browser browser = new Browser(this.MainWindow);
+                    browser.NavigateText(TextInfo);
+                    browser.Show(this.MainWindow.MainPanel);
                     opened = true;
                 }
             }
