@@ -211,19 +211,19 @@ namespace iNotepad.Forms.Document
             }
 
             // The trimmed path is the one opened and shown as title and tooltip.
-            string s = Filename.Trim();
-            if (s.Length <= 0)
+            string strFilename = Filename.Trim();
+            if (strFilename.Length <= 0)
             {
                 return false;
             }
-            if (!File.Exists(s))
+            if (!File.Exists(strFilename))
             {
                 return false;
             }
 
-            rtfDocument.Open(s);
-            this.Title = Path.GetFileName(s);
-            this.ToolTipText = s;
+            rtfDocument.Open(strFilename);
+            this.Title = Path.GetFileName(strFilename);
+            this.ToolTipText = strFilename;
 
             return true;
         }
@@ -546,11 +546,11 @@ namespace iNotepad.Forms.Document
         public override void IncreaseFontSize()
         {
             // There is no upper bound. Each call adds one point, for example 9 to 10.
-            Font font2 = new Font(this.FontName, this.FontSize + 1);
+            Font font = new Font(this.FontName, this.FontSize + 1);
 
-            rtfDocument.Font = font2;
-            this.FontName = font2.Name;
-            this.FontSize = font2.Size;
+            rtfDocument.Font = font;
+            this.FontName = font.Name;
+            this.FontSize = font.Size;
         }
 
         /// <summary>
@@ -565,11 +565,11 @@ namespace iNotepad.Forms.Document
                 return;
             }
 
-            Font font2 = new Font(this.FontName, this.FontSize - 1);
+            Font font = new Font(this.FontName, this.FontSize - 1);
 
-            rtfDocument.Font = font2;
-            this.FontName = font2.Name;
-            this.FontSize = font2.Size;
+            rtfDocument.Font = font;
+            this.FontName = font.Name;
+            this.FontSize = font.Size;
         }
 
         #endregion
@@ -1299,8 +1299,8 @@ namespace iNotepad.Forms.Document
         private void tsbInsertPicture_Click(object sender, EventArgs e)
         {
             // The filter is the description, then "|", then the ";"-separated patterns.
-            string s1 = "All Picture Files (*.bmp;*.jpg;*.gif;*.png)|*.bmp;*.jpg;*.gif;*.png";
-            string filename = Functions.GetOpenFilename(s1);
+            string filter = "All Picture Files (*.bmp;*.jpg;*.gif;*.png)|*.bmp;*.jpg;*.gif;*.png";
+            string filename = Functions.GetOpenFilename(filter);
             // An empty path inserts no picture.
             if (!string.IsNullOrEmpty(filename))
             {
