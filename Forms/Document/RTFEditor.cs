@@ -1217,7 +1217,7 @@ namespace iNotepad.Forms.Document
             }
             // Sizes of 1 or less are ignored, so "1" or "0.5" change nothing, while "1.5" is
             // applied.
-            if ((fontSize - 0) <= 1)
+            if (fontSize <= 1)
             {
                 return;
             }
