@@ -321,14 +321,14 @@ namespace iNotepad.Controls
                 HasMessage = true;
                 if (MessageBox.Show(string.Format(ResourceHelper.GetString("SFileDeleted"), FileName), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
                 {
-                    iNotepad.Forms.Document.Window document = (iNotepad.Forms.Document.Window)(object)FindForm();
+                    iNotepad.Forms.Document.Window document = (iNotepad.Forms.Document.Window)FindForm();
                     if (document != null)
                     {
                         // HasMessage is reset before closing so the flag does not outlive the
                         // prompt that set it.
                         HasMessage = false;
                         Close();
-                        ((Form)document).Close();
+                        document.Close();
 
                         return;
                     }
