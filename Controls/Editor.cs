@@ -339,8 +339,8 @@ namespace iNotepad.Controls
                 // The comparison ignores case because the stored and fresh hashes are both hex
                 // text. An empty FileMD5, as left by Close or by a file name set while a prompt
                 // was showing, never matches, so such a file is reported as changed.
-                string x = DTHasher.GetMD5Hash(FileName);
-                if (string.Compare(FileMD5, x, StringComparison.OrdinalIgnoreCase) != 0)
+                string CurrentMD5 = DTHasher.GetMD5Hash(FileName);
+                if (string.Compare(FileMD5, CurrentMD5, StringComparison.OrdinalIgnoreCase) != 0)
                 {
                     HasMessage = true;
                     if (MessageBox.Show(string.Format(ResourceHelper.GetString("SFileChanged"), FileName), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)

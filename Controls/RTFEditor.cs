@@ -410,8 +410,8 @@ namespace iNotepad.Controls
             {
                 // The hashes are compared case-insensitively, so upper- and lower-case hex digests
                 // match.
-                string s = DTHasher.GetMD5Hash(this.Filename);
-                if (string.Compare(this.FileMD5, s, StringComparison.OrdinalIgnoreCase) != 0)
+                string currentMD5 = DTHasher.GetMD5Hash(this.Filename);
+                if (string.Compare(this.FileMD5, currentMD5, StringComparison.OrdinalIgnoreCase) != 0)
                 {
                     this.HasMessage = true;
                     if (MessageBox.Show(string.Format(ResourceHelper.GetString("SFileChanged"), this.Filename), Application.ProductName, MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.OK)
@@ -423,7 +423,7 @@ namespace iNotepad.Controls
                             // already false and the old hash stays, so the next call prompts
                             // again.
                             this.LoadFile(this.Filename);
-                            this.FileMD5 = s;
+                            this.FileMD5 = currentMD5;
                             return;
                         }
                         catch { }
