@@ -292,14 +292,14 @@ namespace iNotepad.Controls
         /// </summary>
         public bool SaveAs()
         {
-            string c = "RTF Files (*.rtf)|*.rtf";
-            string n = Functions.GetSaveFilename(c, this.Filename);
-            if (string.IsNullOrEmpty(n))
+            string Filter = "RTF Files (*.rtf)|*.rtf";
+            string NewFilename = Functions.GetSaveFilename(Filter, this.Filename);
+            if (string.IsNullOrEmpty(NewFilename))
             {
                 return false;
             }
 
-            return this.SaveAs(n);
+            return this.SaveAs(NewFilename);
         }
         /// <summary>
         /// 另存为文件
@@ -323,16 +323,16 @@ namespace iNotepad.Controls
         /// </summary>
         public bool SaveSelectedText()
         {
-            string c = "RTF Files (*.rtf)|*.rtf";
-            string n = Functions.GetSaveFilename(c);
-            if (string.IsNullOrEmpty(n))
+            string Filter = "RTF Files (*.rtf)|*.rtf";
+            string Filename = Functions.GetSaveFilename(Filter);
+            if (string.IsNullOrEmpty(Filename))
             {
                 return false;
             }
 
             // Only the RTF of the selection is written. The editor's file name and hash stay as
             // they are.
-            File.WriteAllText(n, SelectedRtf);
+            File.WriteAllText(Filename, SelectedRtf);
             return true;
         }
         /// <summary>
