@@ -36,14 +36,14 @@ namespace iNotepad.CommandPrompt
 
         void LoadResource()
         {
-            this.tsbCopy.Image = (Image)ResourceHelper.LoadBitmap("Copy");
-            this.tsbPaste.Image = (Image)ResourceHelper.LoadBitmap("Paste");
-            this.tsbClear.Image = (Image)ResourceHelper.LoadBitmap("ClearText");
-            this.tsbChangePath.Image = (Image)ResourceHelper.LoadBitmap("Open");
-            this.tsbFileList.Image = (Image)ResourceHelper.LoadBitmap("FileList");
-            this.tsbHistory.Image = (Image)ResourceHelper.LoadBitmap("History");
-            this.tsbTerminate.Image = (Image)ResourceHelper.LoadBitmap("Stop");
-            this.tsbExport.Image = (Image)ResourceHelper.LoadBitmap("Export");
+            this.tsbCopy.Image = ResourceHelper.LoadBitmap("Copy");
+            this.tsbPaste.Image = ResourceHelper.LoadBitmap("Paste");
+            this.tsbClear.Image = ResourceHelper.LoadBitmap("ClearText");
+            this.tsbChangePath.Image = ResourceHelper.LoadBitmap("Open");
+            this.tsbFileList.Image = ResourceHelper.LoadBitmap("FileList");
+            this.tsbHistory.Image = ResourceHelper.LoadBitmap("History");
+            this.tsbTerminate.Image = ResourceHelper.LoadBitmap("Stop");
+            this.tsbExport.Image = ResourceHelper.LoadBitmap("Export");
             
             this.tsbCopy.ToolTipText = ResourceHelper.GetString("FCopyTooltip");
             this.tsbPaste.ToolTipText = ResourceHelper.GetString("FPasteTooltip");
