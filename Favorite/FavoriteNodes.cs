@@ -455,24 +455,24 @@ namespace iNotepad.Favorite
     #region class URLNode
     internal class URLNode : FavoriteNode
     {
-        private string uRL;
+        private string url;
         public URLNode()
         {
-            uRL = "";
+            url = "";
             
             this.ImageIndex = 6;
             this.SelectedImageIndex = 6;
         }
         public string URL
         {
-            get { return uRL; }
+            get { return url; }
             set 
             {
                 // A null or empty value is ignored; whitespace is stored and then rejected by
                 // IsOK.
                 if (!string.IsNullOrEmpty(value))
                 {
-                    uRL = value;
+                    url = value;
                     this.Tag = value;
                 }
             }
