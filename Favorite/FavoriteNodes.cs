@@ -689,9 +689,9 @@ namespace iNotepad.Favorite
                 Runner.Start();
                 Result = true;
             }
-            catch (Exception ErrorMessage)
+            catch (Exception ex)
             {
-                LogManager.WriteLog(ErrorMessage.Message);
+                LogManager.WriteLog(ex.Message);
             }
             return Result;
         }
