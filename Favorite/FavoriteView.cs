@@ -752,33 +752,33 @@ namespace iNotepad.Favorite
             }
 
             //统计
-            int Critical = WaitingNode.Nodes.Count;
-            int NoneCritical = NoWaitingNode.Nodes.Count;
-            int Opening = Critical + NoneCritical;
+            int CustomWaiting = WaitingNode.Nodes.Count;
+            int NoCustomWaiting = NoWaitingNode.Nodes.Count;
+            int Opening = CustomWaiting + NoCustomWaiting;
             int Common = NoCriticalNode.Nodes.Count;
             int All = Opening + Common;
 
-            int thisweek = OneWeekNode.Nodes.Count;
-            int week = TwoWeekNode.Nodes.Count;
-            int lastweek = ThreeWeekNode.Nodes.Count;
+            int oneWeekAgo = OneWeekNode.Nodes.Count;
+            int twoWeekAgo = TwoWeekNode.Nodes.Count;
+            int threeWeekAgo = ThreeWeekNode.Nodes.Count;
             int earlier = LongLongAgoNode.Nodes.Count;
             // ClosedNode's own children include the four fixed week groups added above, so
             // subtracting 4 leaves only the reports closed since this Sunday that were added to it
             // directly. With two such reports, Nodes.Count is 6 and closed is 2.
             int closed = ClosedNode.Nodes.Count - 4;
-            int rest = closed + thisweek + week + lastweek + earlier;
+            int rest = closed + oneWeekAgo + twoWeekAgo + threeWeekAgo + earlier;
 
             //设置树节点的显示标题
-            if (Critical > 0)
+            if (CustomWaiting > 0)
             {
                 // A count is appended only when it is non-zero, so an empty group keeps its bare
                 // title.
-                WaitingNode.Text = string.Format("{0} ({1:d})", WaitingNode.Text, Critical);
+                WaitingNode.Text = string.Format("{0} ({1:d})", WaitingNode.Text, CustomWaiting);
             }
 
-            if (NoneCritical > 0)
+            if (NoCustomWaiting > 0)
             {
-                NoWaitingNode.Text = string.Format("{0} ({1:d})", NoWaitingNode.Text, NoneCritical);
+                NoWaitingNode.Text = string.Format("{0} ({1:d})", NoWaitingNode.Text, NoCustomWaiting);
             }
 
             if (Opening > 0)
@@ -808,19 +808,19 @@ namespace iNotepad.Favorite
             }
 
             //统计链接数
-            if (thisweek > 0)
+            if (oneWeekAgo > 0)
             {
-                OneWeekNode.Text = string.Format("{0} ({1:d})", OneWeekNode.Text, thisweek);
+                OneWeekNode.Text = string.Format("{0} ({1:d})", OneWeekNode.Text, oneWeekAgo);
             }
 
-            if (week > 0)
+            if (twoWeekAgo > 0)
             {
-                TwoWeekNode.Text = string.Format("{0} ({1:d})", TwoWeekNode.Text, week);
+                TwoWeekNode.Text = string.Format("{0} ({1:d})", TwoWeekNode.Text, twoWeekAgo);
             }
 
-            if (lastweek > 0)
+            if (threeWeekAgo > 0)
             {
-                ThreeWeekNode.Text = string.Format("{0} ({1:d})", ThreeWeekNode.Text, lastweek);
+                ThreeWeekNode.Text = string.Format("{0} ({1:d})", ThreeWeekNode.Text, threeWeekAgo);
             }
 
             if (earlier > 0)
