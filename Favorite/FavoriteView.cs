@@ -1201,18 +1201,18 @@ namespace iNotepad.Favorite
             LoadInfo(FavoriteRootNode, FavoriteFilename);
 
             //加载SDR数据
-            string loadgroup = Config.GetValue("UserGroup", string.Empty);
+            string userGroup = Config.GetValue("UserGroup", string.Empty);
             string domain = Environment.UserDomainName;
 
-            if (!string.IsNullOrEmpty(loadgroup))
+            if (!string.IsNullOrEmpty(userGroup))
             {
                 // UserGroup holds semicolon-separated user IDs. Empty entries are dropped, so
                 // "a;;b" loads two roots. Without that setting, reports are loaded for the Windows
                 // user name only when the domain matches the fixed name below.
-                string[] groups = loadgroup.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-                foreach (string gp in groups)
+                string[] userIDs = userGroup.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                foreach (string userID in userIDs)
                 {
-                    LoadBugList(gp);
+                    LoadBugList(userID);
                 }
             }
             else if (!string.IsNullOrEmpty(domain) && domain.ToUpper() == "SELLAREXAPAC")
