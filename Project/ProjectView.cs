@@ -394,9 +394,9 @@ namespace iNotepad.Project
                     {
                         ParentNode.Nodes.Add(_Root);
                     }
-                    foreach (Project _Project0 in _Solution.Projects)
+                    foreach (Project _SubProject in _Solution.Projects)
                     {
-                        this.AddNode(_Root, _Project0);
+                        this.AddNode(_Root, _SubProject);
                     }
                 }
             }
