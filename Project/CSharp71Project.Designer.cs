@@ -23,8 +23,8 @@ namespace iNotepad.Project
                     return false;
                 }
 
-                string pSolutionExtension = Path.GetExtension(this.Filename).ToLower();
-                return (pSolutionExtension == ".csproj");
+                string pProjectExtension = Path.GetExtension(this.Filename).ToLower();
+                return (pProjectExtension == ".csproj");
             }
         }
 

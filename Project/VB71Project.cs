@@ -26,8 +26,8 @@ namespace iNotepad.Project
                     return false;
                 }
 
-                string pSolutionExtension = Path.GetExtension(this.Filename).ToLower();
-                return (pSolutionExtension == ".vbproj");
+                string pProjectExtension = Path.GetExtension(this.Filename).ToLower();
+                return (pProjectExtension == ".vbproj");
             }
         }
 
