@@ -1002,31 +1002,31 @@ namespace iNotepad.SQLServer
                 FindInObjects dlg = FindInObjects.CreateSingleInstance(this.FindForm());
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
-                    TreeNode tnCurrentDatabase = null;
+                    TreeNode tnFindResult = null;
                     // The search target is the child of the selected database that is painted
                     // SlateGray. BeforeExpand skips SlateGray nodes, so the final Expand shows
                     // these results instead of reloading them from the server.
-                    foreach (TreeNode tnDatabase in tvExplorer.SelectedNode.Nodes)
+                    foreach (TreeNode tnChild in tvExplorer.SelectedNode.Nodes)
                     {
-                        if (tnDatabase.ForeColor == Color.SlateGray)
+                        if (tnChild.ForeColor == Color.SlateGray)
                         {
-                            tnCurrentDatabase = tnDatabase;
+                            tnFindResult = tnChild;
                             break;
                         }
                     }
                     // With no SlateGray child there is nowhere to put results, and the search ends
                     // without a message.
-                    if (tnCurrentDatabase == null)
+                    if (tnFindResult == null)
                         return;
 
                     // The children of the search node are taken by position: user tables, views,
                     // stored procedures, functions, then user-defined data types. Inserting or
                     // reordering group nodes under it would send results to the wrong group.
-                    TreeNode tnUserTable = tnCurrentDatabase.Nodes[0];
-                    TreeNode tnView = tnCurrentDatabase.Nodes[1];
-                    TreeNode tnStoreProcedure = tnCurrentDatabase.Nodes[2];
-                    TreeNode tnFunction = tnCurrentDatabase.Nodes[3];
-                    TreeNode tnUserDefinedDataType = tnCurrentDatabase.Nodes[4];
+                    TreeNode tnUserTable = tnFindResult.Nodes[0];
+                    TreeNode tnView = tnFindResult.Nodes[1];
+                    TreeNode tnStoreProcedure = tnFindResult.Nodes[2];
+                    TreeNode tnFunction = tnFindResult.Nodes[3];
+                    TreeNode tnUserDefinedDataType = tnFindResult.Nodes[4];
                     // All five groups are emptied before searching, including those whose search
                     // box is unchecked, so each one shows only this search's hits or nothing.
                     tnUserTable.Nodes.Clear();
@@ -1056,8 +1056,8 @@ namespace iNotepad.SQLServer
                     }
                     // EnsureVisible expands the parents and scrolls to the results node. Expand
                     // then shows its groups without a reload because the node is SlateGray.
-                    tnCurrentDatabase.EnsureVisible();
-                    tnCurrentDatabase.Expand();
+                    tnFindResult.EnsureVisible();
+                    tnFindResult.Expand();
                 }
             }
             catch (Exception ex)
